@@ -1,0 +1,9 @@
+namespace SysaLix.PluginCore.Plugin
+{
+    public interface IInitiable
+    {
+        bool Init();
+
+        void Uninit();
+    }
+}
