@@ -66,7 +66,7 @@ namespace SysaLix.AlgorithmLib
         {
             try
             {
-                var resource = MultilanguageManager.GetInstance(strClass)?.CurrentLanguageResource;
+                var resource = MultilanguageManager.GetInstance(strClass)?.CurrentLanguage;
                 // Description keys take the form "Class.Method"; a missing resource, a missing key
                 // or any exception all yield empty text.
                 return resource == null ? "" : resource.GetValueOrDefault(strClass + "." + strMethod, "");
@@ -87,7 +87,7 @@ namespace SysaLix.AlgorithmLib
             ParamInfo[] param = new ParamInfo[0];
             try
             {
-                var resource = MultilanguageManager.GetInstance(strClass)?.CurrentLanguageResource;
+                var resource = MultilanguageManager.GetInstance(strClass)?.CurrentLanguage;
 
                 // GetMethod throws when the name is overloaded and returns null when it is not
                 // found; either way the catch returns the empty array.

@@ -93,7 +93,7 @@ namespace SysaLix.Multilanguage
                 foreach (DataGridViewColumn item in dataGridView.Columns)
                 {
                     languageManger.UpdateTextWithPropertyName(language, keyPrefix, item, "HeaderText");
-                    languageManger.UpdateTextWithPropertyName(language, keyPrefix, item, "ToolTipText", "ToolTip");
+                    languageManger.UpdateTextWithPropertyName(language, keyPrefix, item, "Name", "ToolTipText", "ToolTip");
                 }
             }
             else if (control is ListView listView)

@@ -147,10 +147,9 @@ namespace SysaLix.Multilanguage
                     {
                         var localeName = segments[segments.Length - 3];
                         var code = segments[segments.Length - 2];
-                        // IndexOf finds the first occurrence, so the assembly name is everything
-                        // before the first match of that segment.
-                        var localeIndex = fileInfo.Name.IndexOf(localeName);
-                        var assemblyName = fileInfo.Name.Substring(0, localeIndex - 1);
+                        // The assembly name is every segment before the code, so it may contain dots
+                        // and the code itself.
+                        var assemblyName = string.Join(".", segments, 0, segments.Length - 3);
                         var language = new Language
                         {
                             Assembly = assemblyName,

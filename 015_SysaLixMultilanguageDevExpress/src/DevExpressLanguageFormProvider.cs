@@ -15,7 +15,7 @@ namespace SysaLix.Multilanguage.DevExpress
 {
     public class DevExpressLanguageFormProvider : DefaultLanguageFormProvider
     {
-        protected override void LoadControlResourceInternal(LanguageManager languageManger, LanguageResource resource, string keyPrefix, Control control, ToolTip toolTip = null)
+        protected override void LoadControlResourceInternal(LanguageManager languageManger, Language resource, string keyPrefix, Control control, ToolTip toolTip = null)
         {
             base.LoadControlResourceInternal(languageManger, resource, keyPrefix, control, toolTip);
             // The base handling runs first, so the DevExpress-specific captions below are applied
@@ -75,7 +75,7 @@ namespace SysaLix.Multilanguage.DevExpress
             }
         }
 
-        private void LoadRibbonFormResource(RibbonForm ribbonForm, LanguageManager languageManger, LanguageResource resource, string keyPrefix)
+        private void LoadRibbonFormResource(RibbonForm ribbonForm, LanguageManager languageManger, Language resource, string keyPrefix)
         {
             foreach (object item in ribbonForm.Ribbon.Items)
             {
@@ -95,7 +95,7 @@ namespace SysaLix.Multilanguage.DevExpress
             }
         }
 
-        private void LoadFormResource(IComponentForm form, LanguageManager languageManger, LanguageResource resource, string keyPrefix)
+        private void LoadFormResource(IComponentForm form, LanguageManager languageManger, Language resource, string keyPrefix)
         {
             // Forms without a components container have no bar managers to translate, so they are
             // skipped.
@@ -118,7 +118,7 @@ namespace SysaLix.Multilanguage.DevExpress
             }
         }
 
-        private void UpdateControlText(LayoutControl layoutControl, LanguageManager languageManger, LanguageResource resource, string keyPrefix)
+        private void UpdateControlText(LayoutControl layoutControl, LanguageManager languageManger, Language resource, string keyPrefix)
         {
             foreach (BaseLayoutItem item in layoutControl.Items)
             {

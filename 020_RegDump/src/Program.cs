@@ -37,11 +37,11 @@ namespace RegDump
                 }
             }
 
-            InitDumpReg(args[0], args[1]);  
+            InitDumpReg(args[0], args[1], int.Parse(args[2]), int.Parse(args[3]));  
             Console.WriteLine("按任意键关闭窗口 ......");
         }  
 
-        public static void InitDumpReg(string name, string dataPath)
+        public static void InitDumpReg(string name, string dataPath, int count, int type)
         {    
             try
             {
@@ -64,12 +64,11 @@ namespace RegDump
                 // The key is reopened with write access because the results of CreateSubKey above
                 // are not kept, and both paths must end with a writable handle.
                 RegistryKey AppkeyName = hkml.OpenSubKey(regDir + "\\" + name, true);
-                // The count is always 5, whatever was entered at the prompt.
-                AppkeyName.SetValue("DumpCount", 5, RegistryValueKind.DWord);
-                Console.WriteLine("创建 DumpCount：5");
-                // 2 is the full dump type, matching option 2 (FULL) in the prompt.
-                AppkeyName.SetValue("DumpType", 2, RegistryValueKind.DWord);
-                Console.WriteLine("创建 DumpType：2");
+                AppkeyName.SetValue("DumpCount", count, RegistryValueKind.DWord);
+                Console.WriteLine("创建 DumpCount：" + count);
+                // 1 is a mini dump and 2 a full dump, as the prompt offers.
+                AppkeyName.SetValue("DumpType", type, RegistryValueKind.DWord);
+                Console.WriteLine("创建 DumpType：" + type);
                 // ExpandString lets the folder hold environment variables, such as %LOCALAPPDATA%,
                 // that are expanded when the value is read.
                 AppkeyName.SetValue("DumpFolder", dataPath, RegistryValueKind.ExpandString);

@@ -191,7 +191,7 @@ namespace SysaLix.EasyVisionSystem
             // IndexOf gives -1 when the current language is not in the list, which leaves the
             // combo with no selection.
             this.cmbLanguages.SelectedIndex =
-                this.cmbLanguages.Properties.Items.IndexOf(MultilanguageManager.EntryInstance.CurrentLanguageResource.ToString());
+                this.cmbLanguages.Properties.Items.IndexOf(MultilanguageManager.EntryInstance.CurrentLanguage.ToString());
             //加载管理员权限
             this.ckbEnablePassword.Checked = AppSetting.Instance.PasswordEnabled;
             this.spnInterval.Value = AppSetting.Instance.EnterPasswordIntervalInMinute;

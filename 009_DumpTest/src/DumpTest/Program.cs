@@ -20,6 +20,7 @@ namespace DumpTest
             // A task exception nobody observed would otherwise reach the finalizer thread; here it
             // is shown and then marked observed.
             TaskScheduler.UnobservedTaskException += TaskScheduler_UnobservedTaskException;
+            Application.ThreadException += Application_ThreadException;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new FrmTest());

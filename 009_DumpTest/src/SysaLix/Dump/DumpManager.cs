@@ -28,7 +28,7 @@ namespace SysaLix.Dump
                     // directory. Each text argument is quoted so that spaces in the name or folder
                     // stay in one argument.
                     var processStartInfo =
-                        new ProcessStartInfo(".\\Libs\\RegDump.exe",
+                        new ProcessStartInfo(Path.Combine(".", "Libs", "RegDump.exe"),
                         $"{QuoteArgument(name)} {QuoteArgument(dumpFolder)} {count} {type}")
                     {
                         CreateNoWindow = true
@@ -66,10 +66,10 @@ namespace SysaLix.Dump
             var hklm = Registry.LocalMachine;
             RegistryKey software = hklm.OpenSubKey(dir);
             subkeyNames = software.GetSubKeyNames();
-            //取得该项下所有子项的名称的序列      
+            //取得该项下所有子项的名称的序列（注册表项名不区分大小写）
             foreach (string keyName in subkeyNames)
             {
-                if (keyName == name)
+                if (string.Equals(keyName, name, StringComparison.OrdinalIgnoreCase))
                 {
                     hklm.Close();
                     return true;
@@ -83,10 +83,10 @@ namespace SysaLix.Dump
         /// 创建当前进程Full快照,
         /// </summary>
         /// <param name="dumpFolder">快照得创建地址,</param>
-        public static string Dump(string dumpFolder = @".\Dump\")
+        public static string Dump(string dumpFolder = null)
         {
-            // Always a full dump of the current process.
-            return DumpFull(dumpFolder);
+            // Always a full dump of the current process, by default into .\Dump\.
+            return DumpFull(dumpFolder ?? Path.Combine(".", "Dump"));
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace SysaLix.Dump
             //构建开始信息
             var psi = new ProcessStartInfo();
             // Chooses the tool build that matches the bitness of the calling process.
-            psi.FileName = ".\\Libs\\procdump" + (Environment.Is64BitProcess ? "64" : "") + ".exe";
+            psi.FileName = Path.Combine(".", "Libs", "procdump" + (Environment.Is64BitProcess ? "64" : "") + ".exe");
             // -ma writes all memory, -mm writes a mini dump.
             psi.Arguments = $@"{(full ? "-ma" : "-mm")} {QuoteArgument(id)} {QuoteArgument(dumpFile)}";
             //启动dump进程
@@ -163,10 +163,9 @@ namespace SysaLix.Dump
             // with the rest.
             proc.WaitForExit();
             //限制备份数量  
-            var dumpFiles = dir.GetFiles($"*.{Ext}").ToArray();
-            // Deletes the first Length minus MaxDumpFiles files as they were listed. For example,
-            // 7 files and a limit of 5 means 2 are deleted. If there are no more files than the
-            // limit, nothing is deleted.
+            var dumpFiles = dir.GetFiles($"*.{Ext}").OrderBy(x => x.Name).ToArray();
+            // The names are timestamps, so by name the oldest come first. The first Length minus
+            // MaxDumpFiles are deleted: 7 files and a limit of 5 means the 2 oldest go.
             for (int i = 0; i < dumpFiles.Length - MaxDumpFiles; i++)
             {
                 File.Delete(dumpFiles[i].FullName);
