@@ -51,5 +51,18 @@ namespace SysaLix.Geometry.Tests
             Assert.InRange(size.Width, 20, 22);
             Assert.InRange(rotate, 29, 31);
         }
+
+        [Fact]
+        public void PlaneFitThroughPointsOfAKnownPlane()
+        {
+            // z = 2x - y + 3 on a 4 x 3 grid, as x, y, z triples.
+            var points = (from x in Enumerable.Range(0, 4) from y in Enumerable.Range(0, 3) select new double[] { x, y, 2 * x - y + 3 })
+                .SelectMany(p => p).ToArray();
+            Assert.True(ShapeUtility.GetApproximatePlane(12, points, out double a, out double b, out double c, out double d));
+            // A x + B y + C z + D = 0 with z = -(A x + B y + D) / C.
+            Assert.Equal(2, -a / c, 6);
+            Assert.Equal(-1, -b / c, 6);
+            Assert.Equal(3, -d / c, 6);
+        }
     }
 }

@@ -206,7 +206,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 item.AlgorithmToolsToDependOn.Remove(algorithmTool2Delete);
                 // The id list is rebuilt from the object list so the two agree after the removal.
                 item.Ids4AlgorithmToolsToDependOn = item.AlgorithmToolsToDependOn.Select(x => x.Id).ToList();
-                if (item.ExecutionCondition.Type == ExecutionType.ByDependentAlgorithmTools)
+                if (item.ExecutionCondition.Type != ExecutionType.None)
                 {
                     //处理自身
                     var algorithmToolDependentItem = item.ExecutionCondition.Conditions.FirstOrDefault((AlgorithmToolDependentItem x) => x.AlgorithmToolId == id);
@@ -218,7 +218,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     // previous tool instead of keeping an empty condition list.
                     if (item.ExecutionCondition.Conditions.Count == 0)
                     {
-                        item.ExecutionCondition.Type = ExecutionType.ByPreviousAlgorithmTool;
+                        item.ExecutionCondition.Type = ExecutionType.None;
                     }
                 }
             }

@@ -1,4 +1,3 @@
-using SysaLix.EVSArithm;
 using SysaLix.EVSCore.Preprocessor;
 using Newtonsoft.Json;
 using System;

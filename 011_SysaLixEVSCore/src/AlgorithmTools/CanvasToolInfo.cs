@@ -1,4 +1,3 @@
-using SysaLix.EVSCore.Common.ImageProcess;
 using Newtonsoft.Json;
 using System;
 

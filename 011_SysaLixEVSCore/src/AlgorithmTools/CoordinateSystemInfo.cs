@@ -125,11 +125,12 @@ namespace SysaLix.EVSCore.AlgorithmTools
         /// </summary>
         public PointF GetPointFromImage2CoodinateSystem(PointF point, float lengthPerPixel)
         {
-            // Moves the point so it is relative to the origin, then scales pixels to length.
+            // The reverse of the conversion above: relative to the origin, scaled to length,
+            // turned back by -Angle, and the Y flip undone after the turn.
             var x1 = (point.X - Origin.X) * lengthPerPixel;
-            var y1 = (point.Y - Origin.Y) * lengthPerPixel * (RightHanded ? -1 : 1);
-            VectorUtility.RotateVector(ref x1, ref y1, Angle);
-            return new PointF(x1, y1);
+            var y1 = (point.Y - Origin.Y) * lengthPerPixel;
+            VectorUtility.RotateVector(ref x1, ref y1, -Angle);
+            return new PointF(x1, y1 * (RightHanded ? -1 : 1));
         }
     }
 }

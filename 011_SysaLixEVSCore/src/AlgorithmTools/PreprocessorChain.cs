@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using SysaLix.EVSArithmCaller;
+using EVSArithmCaller;
 
 namespace SysaLix.EVSCore.AlgorithmTools
 {

@@ -8,5 +8,7 @@ namespace SysaLix.EVSCore.Camera
         BGR,
         HSV,
         LAB,
+        GRAY,
+        LCL0,
     }
 }

@@ -2,7 +2,6 @@ using SysaLix.EVSCore.AlgorithmTools;
 using Newtonsoft.Json;
 using SysaLix.PluginCore.Json;
 using System.ComponentModel;
-using SysaLix.PictureProcessor;
 using System.Drawing;
 
 namespace SysaLix.EVSCore.GraspRoi

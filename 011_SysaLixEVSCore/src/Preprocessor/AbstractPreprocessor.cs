@@ -1,7 +1,6 @@
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
 using SysaLix.EVSCore.Common.Property;
-using SysaLix.EVSCore.FormulaRegion;
 using SysaLix.PluginCore.Json;
 using SysaLix.PluginCore.Plugin;
 using System;

@@ -57,7 +57,7 @@ namespace SysaLix.EVSCore.Camera.Default
 
         public override OperationResult Disconnect()
         {
-            _fetchResetEvent?.Dispose();
+            _fetchResetEvent.Reset();
 
             return base.Disconnect();
         }

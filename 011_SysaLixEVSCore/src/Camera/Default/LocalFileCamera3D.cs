@@ -39,6 +39,7 @@ namespace SysaLix.EVSCore.Camera.Default
         public LocalFileCamera3D()
         {
             Config = new CameraConfig();
+            _fetchResetEvent = new AutoResetEvent(false);
         }
 
         public LocalFileCamera3D(ICameraModel model, string id) : this(model, id, CameraConstants.LocalFileCamera3DFolder) { }
@@ -52,6 +53,8 @@ namespace SysaLix.EVSCore.Camera.Default
 
         public override OperationResult Start()
         {
+            // The sizing fetch in ReloadCameraDir needs the camera marked as started.
+            Started = true;
             var rst = ReloadCameraDir();
             Started = rst.Success;
 
@@ -61,7 +64,7 @@ namespace SysaLix.EVSCore.Camera.Default
 
         public override OperationResult Disconnect()
         {
-            _fetchResetEvent?.Dispose();
+            _fetchResetEvent.Reset();
 
             return base.Disconnect();
         }

@@ -15,7 +15,7 @@ using System.Linq;
 namespace SysaLix.Plugin.EVSAlogrithmTools.Tools.Measurement
 {
     [JsonSerializeFlag("07981dc8-0568-46b7-9c32-7f2a765455e3")]
-    [AlgorithmTool("GeometricMeasurementDistance", "Distance4CircleCenters2Line", "两圆心中心到直线的距离", orderNumber: 999)]
+    [AlgorithmTool("GeometricMeasurementDistance", "Distance4CircleCenters2Line", "两圆心中心到直线的距离", sequence: 999)]
     public class Distance4CircleCenters2Line : AbstractAlgorithmCanvasTool
     {
         private static readonly InputProperty[] InputList;

@@ -13,7 +13,7 @@ namespace SysaLix.Plugin.EVSAlogrithmTools.Tools.Measurement
     /// 两圆弧顶点间距离检测
     /// </summary>
     [JsonSerializeFlag("1e5b3b77-0d7c-40b7-a883-293137defd2f")]
-    [AlgorithmTool("GeometricMeasurementDistance", "Distance4CurveTips", "两弧线顶点间距离", algType: 999, needInRunning: true)]
+    [AlgorithmTool("GeometricMeasurementDistance", "Distance4CurveTips", "两弧线顶点间距离", sequence: 999, visible: true)]
     public class Distance4CurveTips : AbstractAlgorithmCanvasTool
     {
         /// <summary>

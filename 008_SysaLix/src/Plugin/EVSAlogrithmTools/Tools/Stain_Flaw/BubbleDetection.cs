@@ -14,7 +14,7 @@ namespace SysaLix.Plugin.EVSAlogrithmTools.Tools.Stain_Flaw
     /// 气泡检测（膜与膜之间的气泡）
     /// </summary>
     [JsonSerializeFlag("e64e4709-bcd2-4ee5-b073-8ed7e7ef2739")]
-    [AlgorithmTool("StainFlaw", "BubbleDetection", "气泡检测", "寻找膜与胶之间的气泡", 999, needInRunning: true)]
+    [AlgorithmTool("StainFlaw", "BubbleDetection", "气泡检测", "寻找膜与胶之间的气泡", 999, visible: true)]
     public class BubbleDetection : AbstractAlgorithmCanvasTool
     {
         /// <summary>
@@ -218,13 +218,13 @@ namespace SysaLix.Plugin.EVSAlogrithmTools.Tools.Stain_Flaw
                     searchRect,
                     exRects,
                     9999,
-                    DetectionMaskImage?.BitmapImage,
+                    DetectionMaskImage,
                     0))
                 {
                     return new OperationResult
                     {
                         Success = false,
-                        Message = EVSArithm.LastError
+                        Message = EVSArithm.Instance.LastError
                     };
                 }
 

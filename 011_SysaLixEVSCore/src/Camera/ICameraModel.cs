@@ -1,0 +1,11 @@
+using SysaLix.EVSCore.Peripheral;
+
+namespace SysaLix.EVSCore.Camera
+{
+    /// <summary>
+    /// 相机型号
+    /// </summary>
+    public interface ICameraModel : IPeripheralModel
+    {
+    }
+}
