@@ -1,3 +1,4 @@
+using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.IOController;
 using SysaLix.EVSCore.Light;
@@ -21,6 +22,7 @@ namespace SysaLix.EVSCore.Tests
             typeof(ILightControllerFactory), typeof(ILightController),
             typeof(IIOControllerFactory), typeof(IIOController),
             typeof(IZoomLensControllerFactory), typeof(IZoomLensController),
+            typeof(IAlgorithmControllerFactory), typeof(IAlgorithmController),
         };
 
         private static readonly Lazy<bool> _started = new Lazy<bool>(() =>

@@ -123,7 +123,7 @@ namespace SysaLix.EVSCore.AlgorithmTools
             TimeElapsed = (int)stopwatch.ElapsedMilliseconds;
             Sequence = Interlocked.Increment(ref _runSequence);
             OperationResult = result;
-            YieldStatistics.Increment(IsNg);
+            YieldStatistics.IncreaseNg(IsNg);
             IsFinished = true;
             ProcessFinishedEvent.Set();
             ProcessedImageUpdated?.Invoke(this, EventArgs.Empty);
