@@ -137,6 +137,7 @@ namespace SysaLix.CAD
             _cadImage.DrawMode = CADDrawMode.GDI;
             _cadImage.Painter.Settings.DefaultColor = Color.White.ToArgb();
             _cadImage.Painter.Settings.BackgroundColor = Color.Black.ToArgb();
+            _cadImageCenterPointF = new PointF(pbView.ClientSize.Width / 2f, pbView.ClientSize.Height / 2f);
 
             for (int x = 0; x < 1000; x++)
             {
