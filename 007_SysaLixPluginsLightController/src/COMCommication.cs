@@ -16,7 +16,7 @@ namespace SysaLix.Plugins.LightController
         /// </summary>
         public delegate void ReceivedStringCallBack(string str);
         public delegate void ReceivedByteCallBack(byte[] byts);
-        private SerialPort ComPort = null;
+        private ComSerialPort ComPort = null;
         /// <summary>
         /// Signalled by ComDataReceived after each chunk is read; SendAndWait blocks on it to pair
         /// a write with the next reply.
@@ -53,7 +53,7 @@ namespace SysaLix.Plugins.LightController
         {
             // A new SerialPort replaces any earlier one without closing it, so call CloseComPort
             // before reopening.
-            ComPort = new SerialPort(comStr, baudRate, pType, dataBit, sb);
+            ComPort = new ComSerialPort(comStr, baudRate, pType, dataBit, sb);
             try
             {
                 ComPort.Open();
@@ -195,6 +195,8 @@ namespace SysaLix.Plugins.LightController
             {
                 return result;
             }
+            //复位事件信号为未受信
+            _event.Reset();
             //发送消息
             ComPort.Write(str);
             //如果在超时之前接收到信号，返回接收到的数据
