@@ -87,7 +87,7 @@ namespace AnalyseArea
         private static extern void adjustMaskDll(IntPtr puchMask8, int nWidth, int nStride, int nHeight,
             int nSmoothBorderWidth, int nErodeTimes);
 
-        [System.Runtime.InteropServices.DllImport("AnalyseArea.dll", EntryPoint = "adjustMask", CallingConvention = CallingConvention.Cdecl)]
+        [System.Runtime.InteropServices.DllImport("AnalyseArea.dll", EntryPoint = "IsOutRange", CallingConvention = CallingConvention.Cdecl)]
         [return: MarshalAs(UnmanagedType.I1)]
         private static extern bool IsOutRange(IntPtr puchGray8, int nWidth, int nStride, int nHeight, int nBackVal,
             int nType);
@@ -229,7 +229,13 @@ namespace AnalyseArea
             public float width, height;
             public float angle;
             public int size;
+            // Trigger time of the frame the area comes from; nothing here sets it (0).
+            public long captureTriggerTime;
         }
+        /// <summary>
+        /// Angle meaning "no reference direction" for analyseAreaWithWhiteBack's SameDirectionAngle.
+        /// </summary>
+        public const float INVALID_ANGLE = 999;
         /// <summary>
         /// 调节亮度
         /// </summary>
@@ -343,7 +349,7 @@ namespace AnalyseArea
             int ox = 0, oy = 0;
             findTemplateDll(gray8_bd.Scan0, gray8_bd.Width, gray8_bd.Stride, gray8_bd.Height,
             m_Template, m_TemplateWidth, m_TemplateStride, m_TemplateHeight,
-            TemplateCenter.X + deltax, TemplateCenter.Y + deltay, 100, ref ox, ref oy);
+            TemplateCenter.X + deltax, TemplateCenter.Y + deltay, Margin, ref ox, ref oy);
             getSubDll(gray8_bd.Scan0, gray8_bd.Width, gray8_bd.Stride, gray8_bd.Height,
             subgray8_bd.Scan0, subgray8_bd.Width, subgray8_bd.Stride, subgray8_bd.Height,
             deltax + ox, deltay + oy);
@@ -1508,13 +1514,14 @@ namespace AnalyseArea
             {
                 return false;
             }
-            // The search starts from the first coordinate of the array.
-            Cen = Coords1f[0];
+            // The search starts from the first coordinate not yet grouped.
+            int nFirst = Array.IndexOf(Coords1f_valid, true);
+            Cen = Coords1f[nFirst];
             if (nValidNum < 2)
             {
                 return true;
             }
-            float old1 = Coords1f[0];
+            float old1 = Coords1f[nFirst];
             float EPS = 1.0f;
 
             float new1;

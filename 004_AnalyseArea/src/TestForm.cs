@@ -45,10 +45,10 @@ namespace AnalyseArea
             String[] calibrationStrings = new string[4];
             // Calibration strings are extracted per camera. Board 3 is processed first, but each
             // result goes to the slot matching its bitmap index.
-            Rectify.Rectify.getCalibrationStringOfQRDot(bitmaps[3], ref calibrationStrings[3], 0);
-            Rectify.Rectify.getCalibrationStringOfQRDot(bitmaps[0], ref calibrationStrings[0], 0);
-            Rectify.Rectify.getCalibrationStringOfQRDot(bitmaps[1], ref calibrationStrings[1], 0);
-            Rectify.Rectify.getCalibrationStringOfQRDot(bitmaps[2], ref calibrationStrings[2], 0);
+            Rectify.Rectify.getCalibrationStringOfQRDot(bitmaps[3], out calibrationStrings[3], 0);
+            Rectify.Rectify.getCalibrationStringOfQRDot(bitmaps[0], out calibrationStrings[0], 0);
+            Rectify.Rectify.getCalibrationStringOfQRDot(bitmaps[1], out calibrationStrings[1], 0);
+            Rectify.Rectify.getCalibrationStringOfQRDot(bitmaps[2], out calibrationStrings[2], 0);
 
             int count = 0;
             float IOffsetX = 0f;
@@ -121,7 +121,7 @@ namespace AnalyseArea
                 {
                     // Rectification stops at the first camera that fails, and later cameras are
                     // skipped.
-                    if (!Rectify.Rectify.getInstance(index).RectifyWithQRDotBoardFast(bitmaps[index], ref rectifyBitmaps[index]))
+                    if (!Rectify.Rectify.getInstance(index).RectifyWithQRDotBoardFast(bitmaps[index], out rectifyBitmaps[index]))
                         return;
                 }
             }

@@ -1,6 +1,6 @@
 namespace SysaLix.GeneralDieCuttingInspectionSystem
 {
-    using AnalyseArea.Environment;
+    using static AnalyseArea.Environment;
     using SysaLix.EVSCore.AlgorithmTools;
     using SysaLix.EVSCore.Common;
     using SysaLix.EVSCore.Notification;

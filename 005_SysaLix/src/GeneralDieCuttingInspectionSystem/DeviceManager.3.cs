@@ -97,9 +97,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
 
                 int maxAreaSize = 0, minAreaSize_ = 0;
                 // Without a template the angle is always sent as INVALID_ANGLE.
-                Environment.Instance.analyseAreaWithWhiteBack(clone, tolerance, minAreaSize, ref maxAreaSize, ref minAreaSize_,
+                Environment.Instance.analyseAreaWithWhiteBack(clone, tolerance, minAreaSize, out maxAreaSize, out minAreaSize_,
                     ratio4MinArea, minAreaSizeAtBoarder, marginH, maringV, template == null ? INVALID_ANGLE : angle, fillHoleMaxSize, erodeTimes,
-                        ref areaInfos, template, null);
+                        false, out areaInfos, template, null);
 
                 retMaxAreaSize = maxAreaSize;
                 retMinAreaSize = minAreaSize_;

@@ -1,4 +1,4 @@
-using AnalyseArea.Environment;
+using static AnalyseArea.Environment;
 
 using DevExpress.XtraEditors;
 
@@ -351,7 +351,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 }
                 int pos = global::AnalyseArea.Environment.Instance.getWorkpiecePosition(capturedImage.BitmapImage,
                     SettingManager.ProjectSetting.WorkpieceSetting.WorkpieceAreaSize / 8,
-                    SettingManager.ProjectSetting.WorkpieceSetting.Tolerance, MoveDirection.Horizontal);
+                    SettingManager.ProjectSetting.WorkpieceSetting.Tolerance, MoveDirection.Top2Bottom, false);
 
                 // A negative position means no usable workpiece position was found, so the feed is
                 // left unchanged.

@@ -465,9 +465,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                     SettingManager.DeviceSetting.CameraImageWidth,
                     SettingManager.DeviceSetting.CameraImageHeight,
                     (float)pixelLength,
-                    ref resMargin,
-                    ref resX,
-                    ref resY);
+                    out resMargin,
+                    out resX,
+                    out resY);
                 // The results are corrections relative to the current values, so they are added,
                 // not assigned.
                 margin += resMargin;

@@ -316,7 +316,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                 var ctrl = xtraTabControl.TabPages[i].Controls[0];
                 if (ctrl is CanvasPanel panel)
                 {
-                    AnalyseArea.Environment.Instance.getSegmentPart(databuffer, ref mask, i);
+                    AnalyseArea.Environment.Instance.getSegmentPart(databuffer, out mask, i);
                     panel.Canvas.SetBackgroundImage(mask);
                     panel.Canvas.FitView();
                 }

@@ -1,5 +1,4 @@
-using SysaLix.EVSArithm.Model;
-using AnalyseArea.Environment;
+using static AnalyseArea.Environment;
 
 namespace SysaLix.GeneralDieCuttingInspectionSystem.Setting
 {
