@@ -1,4 +1,4 @@
-using SysaLix.AlgorithmLib.Library.BGRProcess;
+using DllInterface = SysaLix.Plugin.Cameras.HikVisionCamera.BGRProcess.DllInterface;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Common;
 using SysaLix.Log;
@@ -1603,8 +1603,8 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                                         colorMode = Config.Bayer2GrayConfig.UseChannelB ? 6 : Config.Bayer2GrayConfig.UseChannelG ? 7 : 8;
                                     }
 
-                                    PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.GBRG, bFlip: false,
-                                pData, (int)Width, m_pcCurBmpTmp1, (int)tmpMemSize, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2]);
+                                    PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.GBRG, bRGB: false,
+                                pData, (int)Width, m_pcCurBmpTmp1, (int)tmpMemSize, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2], 1, 1, 1);
                                     if (Config.Bayer2GrayConfig.ApplyBayer2Gray)
                                     {
                                         m_pcCurFmt = PixelFormat.Format8bppIndexed;
@@ -1640,8 +1640,8 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                             }
                             else
                             {
-                                PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.GBRG, bFlip: false,
-                                pData, (int)Width, m_pcCurBmpTmp, (int)newDataLen, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2]);
+                                PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.GBRG, bRGB: false,
+                                pData, (int)Width, m_pcCurBmpTmp, (int)newDataLen, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2], 1, 1, 1);
                             }
                             break;
                         }
@@ -1677,8 +1677,8 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                                         colorMode = Config.Bayer2GrayConfig.UseChannelB ? 6 : Config.Bayer2GrayConfig.UseChannelG ? 7 : 8;
                                     }
 
-                                    PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.BGGR, bFlip: false,
-                                pData, (int)Width, m_pcCurBmpTmp1, (int)tmpMemSize, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2]);
+                                    PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.BGGR, bRGB: false,
+                                pData, (int)Width, m_pcCurBmpTmp1, (int)tmpMemSize, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2], 1, 1, 1);
                                     if (Config.Bayer2GrayConfig.ApplyBayer2Gray)
                                     {
                                         m_pcCurFmt = PixelFormat.Format8bppIndexed;
@@ -1704,8 +1704,8 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                             }
                             else
                             {
-                                PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.BGGR, bFlip: false,
-                                pData, (int)Width, m_pcCurBmpTmp, (int)newDataLen, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2]);
+                                PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.BGGR, bRGB: false,
+                                pData, (int)Width, m_pcCurBmpTmp, (int)newDataLen, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2], 1, 1, 1);
                             }
                             break;
                         }
@@ -1742,8 +1742,8 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                                     }
 
                                     Console.WriteLine($"{DateTime.Now:ssfff}");
-                                    PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.RGGB, bFlip: false,
-                                pData, (int)Width, m_pcCurBmpTmp1, (int)tmpMemSize, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2]);
+                                    PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.RGGB, bRGB: false,
+                                pData, (int)Width, m_pcCurBmpTmp1, (int)tmpMemSize, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2], 1, 1, 1);
                                     if (Config.Bayer2GrayConfig.ApplyBayer2Gray)
                                     {
                                         m_pcCurFmt = PixelFormat.Format8bppIndexed;
@@ -1770,8 +1770,8 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                             }
                             else
                             {
-                                PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.RGGB, bFlip: false,
-                                pData, (int)Width, m_pcCurBmpTmp, (int)newDataLen, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2]);
+                                PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.RGGB, bRGB: false,
+                                pData, (int)Width, m_pcCurBmpTmp, (int)newDataLen, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2], 1, 1, 1);
                             }
                             break;
                         }
@@ -1807,8 +1807,8 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                                         colorMode = Config.Bayer2GrayConfig.UseChannelB ? 6 : Config.Bayer2GrayConfig.UseChannelG ? 7 : 8;
                                     }
 
-                                    PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.GRBG, bFlip: false,
-                                pData, (int)Width, m_pcCurBmpTmp1, (int)tmpMemSize, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2]);
+                                    PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.GRBG, bRGB: false,
+                                pData, (int)Width, m_pcCurBmpTmp1, (int)tmpMemSize, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2], 1, 1, 1);
                                     if (Config.Bayer2GrayConfig.ApplyBayer2Gray)
                                     {
                                         m_pcCurFmt = PixelFormat.Format8bppIndexed;
@@ -1834,8 +1834,8 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                             }
                             else
                             {
-                                PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.GRBG, bFlip: false,
-                                pData, (int)Width, m_pcCurBmpTmp, (int)newDataLen, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2]);
+                                PictureFormatTransformCaller.PictureFormatTransform.Instance.BayerToColor24(PictureFormatTransformCaller.PictureFormatTransform.BayerType.GRBG, bRGB: false,
+                                pData, (int)Width, m_pcCurBmpTmp, (int)newDataLen, (int)Width, (int)Height, Config.CameraParamInfo.Gamma[0], Config.CameraParamInfo.Gamma[1], Config.CameraParamInfo.Gamma[2], 1, 1, 1);
                             }
                             break;
                         }
@@ -1843,7 +1843,7 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                         {
                             // YUYV is converted directly into the write buffer. The buffer is
                             // sized as 24-bit unless Bayer-to-gray is on.
-                            PictureFormatTransformCaller.PictureFormatTransform.Instance.YUV422Packed_To_DIB(YUV422_Type.YUV422_YUY2, pData, m_pcCurBmpTmp, (int)Width, (int)Height);
+                            PictureFormatTransformCaller.PictureFormatTransform.Instance.YUV422Packed_To_DIB(YUV422_Type.YUYV, pData, m_pcCurBmpTmp, (int)Width, (int)Height);
                             break;
                         }
                     // For an unsupported format, the buffers are not swapped and the event is not

@@ -1155,9 +1155,9 @@ namespace PictureFormatTransformCaller
         }
 
         /// <summary>
-        /// Reads the side file and the raw 16-bit file into the memory given by the BmpData out
-        /// parameter. It returns false and sets LastError on a missing file, a short file, or any
-        /// exception.
+        /// Reads the side file and the raw 16-bit file into new memory given by the BmpData out
+        /// parameter, which the caller frees with Marshal.FreeHGlobal. It returns false and sets
+        /// LastError on a missing file, a short file, or any exception.
         /// </summary>
         public bool LoadRaw16(string strFileName, out IntPtr BmpData, out int Width, out int Height)
         {
@@ -1193,8 +1193,7 @@ namespace PictureFormatTransformCaller
                             byte[] pData = new byte[fs.Length];
                             fs.Read(pData, 0, pData.Length);
 
-                            // The data is written to the pointer held in BmpData, which was set to
-                            // IntPtr.Zero at the top of this method and never changed.
+                            BmpData = Marshal.AllocHGlobal(Width * 2 * Height);
                             Marshal.Copy(pData, 0, BmpData, Width * 2 * Height);
                             return true;
                         }
@@ -1295,8 +1294,9 @@ namespace PictureFormatTransformCaller
         }
 
         /// <summary>
-        /// Reads the 8-bit raw file and its side file; failures set LastError and return false
-        /// instead of throwing.
+        /// Reads the 8-bit raw file and its side file into new memory given by the BmpData out
+        /// parameter, which the caller frees with Marshal.FreeHGlobal; failures set LastError and
+        /// return false instead of throwing.
         /// </summary>
         public bool LoadRaw8(string strFileName, out IntPtr BmpData, out int Width, out int Height)
         {
@@ -1332,8 +1332,7 @@ namespace PictureFormatTransformCaller
                             byte[] pData = new byte[fs.Length];
                             fs.Read(pData, 0, pData.Length);
 
-                            // BmpData still holds IntPtr.Zero from the top of this method when
-                            // this copy runs.
+                            BmpData = Marshal.AllocHGlobal(Width * Height);
                             Marshal.Copy(pData, 0, BmpData, Width * Height);
                             return true;
                         }

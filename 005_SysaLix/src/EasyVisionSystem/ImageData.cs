@@ -1,5 +1,4 @@
 using SysaLix.EVSCore;
-using SysaLix.EVSCore.Settings;
 using System;
 
 namespace SysaLix.EasyVisionSystem

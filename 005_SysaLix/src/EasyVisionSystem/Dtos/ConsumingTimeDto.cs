@@ -1,13 +1,10 @@
-using AnalyseAreaCaller;
 using SysaLix.EasyVisionSystem.Notification;
 using SysaLix.EVSCore;
 using SysaLix.EVSCore.Notification;
 using SysaLix.EVSLib.Common;
-using SysaLix.EVSLib.Json;
 using SysaLix.EVSLib.Message;
 using SysaLix.EVSLib.Settings;
 using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
-using SysaLix.GeneralDieCuttingInspectionSystem.Services;
 using Newtonsoft.Json;
 
 namespace SysaLix.EasyVisionSystem.Dtos

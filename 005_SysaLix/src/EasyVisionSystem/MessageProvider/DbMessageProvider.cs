@@ -1,7 +1,4 @@
-using SysaLix.EVSCore.Jobs;
 using SysaLix.EVSCore.Notification;
-using SysaLix.EVSCore.SqlSugarDatabase;
-using SysaLix.EVSCore.WorkStation;
 using SysaLix.EVSLib.Common;
 using SysaLix.EVSLib.Message;
 using System;

@@ -4,8 +4,6 @@ using System.Threading;
 using SysaLix.GeneralDieCuttingInspectionSystem.Notification;
 using SysaLix.EVSCore.Light;
 using SysaLix.EVSCore.Notification;
-using SysaLix.EVSCore.MultiCamera;
-using SysaLix.EVSCore.Commands;
 namespace SysaLix.EasyVisionSystem.MessageProvider
 {
     /// <summary>
