@@ -1,7 +1,6 @@
 using SysaLix.Authority.Domain;
 using SqlSugar;
 using System;
-using static SysaLix.GeneralDieCuttingInspectionSystem.Common.StateMachine;
 
 namespace SysaLix.GeneralDieCuttingInspectionSystem.Entity
 {

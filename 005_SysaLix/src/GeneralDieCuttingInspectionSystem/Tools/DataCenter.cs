@@ -359,7 +359,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
             // The checks below are not exclusive and later matches overwrite earlier ones. A path
             // containing both "NGImages" and the AQL folder name ends up as an AQL image, so
             // reordering them changes the classification.
-            if (type == FileType.Alg)
+            if (type == FileType.Image)
             {
                 if (filePath.Contains("OKImages"))
                 {
