@@ -263,9 +263,9 @@ namespace SysaLix.EVSCore.AlgorithmTools
             }
 
             /// <summary>
-            /// 沿 (ux, uy) 从 (sx, sy) 走 length 步，返回第 edgeIndex 个满足阈值与极性的梯度峰所在步数，未找到返回 -1
+            /// 沿 (ux, uy) 从 (sx, sy) 走 length 步，返回第 edgeIndex 个满足阈值与极性的边缘所在步数（亚像素：边缘内梯度的重心），未找到返回 -1
             /// </summary>
-            public int FindEdge(double sx, double sy, double ux, double uy, int length, int threshold, int polarity, int edgeIndex)
+            public double FindEdge(double sx, double sy, double ux, double uy, int length, int threshold, int polarity, int edgeIndex)
             {
                 var values = Enumerable.Range(0, Math.Max(0, length)).Select(s => At(sx + ux * s, sy + uy * s)).ToArray();
                 int found = 0;
@@ -275,19 +275,20 @@ namespace SysaLix.EVSCore.AlgorithmTools
                     int g = values[s + 1] - values[s - 1];
                     bool ok = polarity == 1 ? g >= threshold : polarity == 2 ? -g >= threshold : Math.Abs(g) >= threshold;
                     if (!ok) continue;
-                    // 同一边缘的连续像素只取梯度最大处
+                    // 同一边缘的连续像素合为一个边缘
                     int end = s;
                     while (end + 2 < values.Length && values[end + 2] >= 0 && Math.Sign(values[end + 2] - values[end]) == Math.Sign(g)
                         && Math.Abs(values[end + 2] - values[end]) >= threshold)
                     {
                         end++;
                     }
-                    int best = s;
+                    double sum = 0, weight = 0;
                     for (int i = s; i <= end; i++)
                     {
-                        if (Math.Abs(values[i + 1] - values[i - 1]) > Math.Abs(values[best + 1] - values[best - 1])) best = i;
+                        sum += i * Math.Abs(values[i + 1] - values[i - 1]);
+                        weight += Math.Abs(values[i + 1] - values[i - 1]);
                     }
-                    if (found++ == edgeIndex) return best;
+                    if (found++ == edgeIndex) return sum / weight;
                     s = end;
                 }
                 return -1;

@@ -1,4 +1,3 @@
-using SysaLix.PictureProcessor;
 using StitchCaller;
 using System.Collections.Generic;
 using System.Drawing;

@@ -7,7 +7,6 @@ using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
 using System.IO;
 using System.Drawing;
-using SysaLix.EVSCore.Services;
 using SysaLix.EVSCore.Common;
 using SysaLix.Log;
 using SysaLix.EVSLib.Project;
@@ -15,11 +14,9 @@ using SysaLix.PluginCore.Plugin;
 using SysaLix.PluginCore.Json;
 using SysaLix.EVSCore.Storage;
 using System.Windows.Forms;
-using SysaLix.AppUtils;
 using System.Drawing.Imaging;
 using StitchCaller;
 using System.Diagnostics;
-using SysaLix.PictureProcessor;
 using SysaLix.EVSLib.Message;
 
 namespace SysaLix.Plugin.Cameras.VirtualCamera
@@ -72,10 +69,8 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera
             {
                 PhyPerPix = virtualCameraInfo.PhyPerPix;
                 ImageProcessFlowConfigs = virtualCameraInfo.Cameras;
-                // Reads from _cameraInfo rather than the argument, so this relies on the
-                // constructor having set it; a null ExposureRatio throws at the next line and is
-                // caught below.
-                ExposureRatio = _cameraInfo.ExposureRatio;
+                // A null ExposureRatio throws at the next line and is caught below.
+                ExposureRatio = virtualCameraInfo.ExposureRatio;
                 // Ext factors start at 1.0 so they leave the base ratio unchanged until changed
                 // elsewhere.
                 ExposureRatioExt = new float[ExposureRatio.Length];
@@ -83,8 +78,8 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera
                 {
                     ExposureRatioExt[i] = 1.0f;
                 }
-                CalibrationString = _cameraInfo.CalibrationString;
-                RectF = _cameraInfo.RectF;
+                CalibrationString = virtualCameraInfo.CalibrationString;
+                RectF = virtualCameraInfo.RectF;
 
                 for (int i = 0; i < ImageProcessFlowConfigs.Count; i++)
                 {
@@ -213,7 +208,7 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera
             {
                 if (!camera.Disconnect().Success) result.Success = false;
             }
-
+            Connected = !result.Success;
             return result;
         }
         
@@ -301,7 +296,7 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera
         public override bool SetTriggerSource(string triggerSource)
         {
             bool res = false;
-            _cameras.All(x => x.SetTriggerSource(triggerSource));
+            res = _cameras.All(x => x.SetTriggerSource(triggerSource));
             return res;
         }
         public override bool IsTriggerMode()

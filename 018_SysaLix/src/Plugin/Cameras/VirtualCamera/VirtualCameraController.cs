@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Peripheral;
 using SysaLix.EVSCore.Storage;
-using SysaLix.EVSCore.Services;
 using IO = System.IO;
 using SysaLix.Log;
 using StitchCaller;

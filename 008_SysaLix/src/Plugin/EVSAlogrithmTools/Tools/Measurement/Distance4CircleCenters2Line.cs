@@ -1,11 +1,9 @@
 using SysaLix.Geometry;
-using SysaLix.EVSAlogrithmTools;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
 using SysaLix.EVSCore.Common.Property;
 using SysaLix.EVSCore.GraspRoi;
 using SysaLix.EVSCore.Shape;
-using SysaLix.PictureProcessor;
 using SysaLix.PluginCore.Json;
 
 using System.Collections.Generic;
