@@ -1,0 +1,235 @@
+using SysaLix.EVSCore.AlgorithmTools;
+using SysaLix.EVSCore.Camera;
+using SysaLix.EVSCore.Camera.Default;
+using SysaLix.EVSCore.Common;
+using SysaLix.EVSCore.Common.Property;
+using SysaLix.EVSCore.Notification;
+using SysaLix.EVSCore.Project;
+using SysaLix.EVSLib.Message;
+using SysaLix.EVSLib.Output;
+using SysaLix.EVSLib.OutputSetting;
+using SysaLix.EVSLib.PLC;
+using SysaLix.EVSLib.Project;
+using SysaLix.EVSLib.Settings;
+using SysaLix.PluginCore.Json;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace SysaLix.EVSLib.Tests
+{
+    /// <summary>
+    /// Measures the width of the bright bar on the middle row, judged against its limits.
+    /// </summary>
+    [JsonSerializeFlag("5b1f7e2a-9c43-4d18-a6e0-7f2b3c4d5e61")]
+    public class BarWidthTool : AbstractAlgorithmTool
+    {
+        public override InputProperty[] GetInputProperties() => new InputProperty[0];
+
+        public override OutputProperty[] GetOutputProperties() => new OutputProperty[]
+        {
+            new OutputProperty { Code = "Width", Name = "Width", ValueType = PropertyValueType.Double, IsJudgeCondition = true }
+        };
+
+        protected override OperationResult DoRun(bool editMode = false)
+        {
+            int y = Image.Height / 2, width = 0;
+            for (int x = 0; x < Image.Width; x++)
+            {
+                if (Image.GetPixel(x, y).R > 128) width++;
+            }
+            OutputProperties["Width"].Value = (double)width;
+            return new OperationResult(true);
+        }
+    }
+
+    internal class MessageRecorder : IMessageProvider
+    {
+        public readonly List<string> Messages = new List<string>();
+        public MessageMode Mode => MessageMode.MessageBox | MessageMode.RuntimeState;
+        public void Show(MessageEventArgs message) { lock (Messages) Messages.Add(message.Title); }
+        public void Dispose() { }
+    }
+
+    public class EngineTests
+    {
+        private static Bitmap Bar(int width)
+        {
+            var bmp = new Bitmap(60, 20, PixelFormat.Format24bppRgb);
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.Black);
+                g.FillRectangle(Brushes.White, 10, 0, width, 20);
+            }
+            return bmp;
+        }
+
+        private static BarWidthTool Tool(ImageProcessFlowConfig flow, double low, double high)
+        {
+            var tool = new BarWidthTool { Id = flow.GetNextAlgorithmToolId(), Name = "宽度", DisplaySequence = flow.GetNextAlgorithmToolSequence() };
+            tool.OutputProperties["Width"].LowerLimit = low;
+            tool.OutputProperties["Width"].HighLimit = high;
+            return tool;
+        }
+
+        private static void Until(Func<bool> condition, int timeoutMs = 20000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition() && DateTime.Now < end) Thread.Sleep(50);
+            Assert.True(condition());
+        }
+
+        [Fact]
+        public void TwoFlowsOnImageFoldersDetectDrawnPiecesJudgeSaveWriteAndNotify()
+        {
+            using (var data = new TempDataFolder())
+            {
+                TempDataFolder.SetUpMachine();
+                var project = TempDataFolder.AddProject("Engine");
+                // Flow 0 sees widths 25 35 22 25, flow 1 sees 25 25 25 15; limits 20..30 make pieces 2 and 4 NG.
+                var widths = new[] { new[] { 25, 35, 22, 25 }, new[] { 25, 25, 25, 15 } };
+                foreach (var flow in project.ImageProcessFlows)
+                {
+                    flow.Camera = null;
+                }
+                for (int ccd = 0; ccd < 2; ccd++)
+                {
+                    var dir = Path.Combine(data.Dir, "images", "CCD" + ccd);
+                    Directory.CreateDirectory(dir);
+                    for (int i = 0; i < 4; i++)
+                    {
+                        using (var bmp = Bar(widths[ccd][i])) bmp.Save(Path.Combine(dir, $"{i}.bmp"), ImageFormat.Bmp);
+                    }
+                    var flow = project.GetImageProcessFlow(ccd);
+                    flow.Camera = new LocalFileCamera(new CameraModel(LocalFileCameraController.Brand, CameraConstants.Generic), "TrivalId-00" + (ccd + 1), dir);
+                    flow.Camera.SetTriggerSource("Software");
+                    flow.DetectThreadCount = 2;
+                    flow.AddOrUpdateAlgorithmTool(Tool(flow, 20, 30));
+                }
+                var flow1 = project.GetImageProcessFlow(1);
+                // 202 runs only when 201 is NG, and then is NG too (limits it cannot meet).
+                var onlyIfNg = Tool(flow1, 100, 200);
+                onlyIfNg.ExecutionCondition = new AlgorithmToolExecutionCondition { Type = ExecutionType.All };
+                onlyIfNg.ExecutionCondition.Conditions.Add(new AlgorithmToolDependentItem { AlgorithmToolId = "201", ExecuteIfOk = false });
+                flow1.AddOrUpdateAlgorithmTool(onlyIfNg);
+
+                var setting = project.LoadSetting<ProjectSetting>();
+                setting.SaveNGImage = true;
+                setting.SaveOKImage = false;
+                setting.SaveNgImageFormat = "PNG";
+                project.SaveSetting(ProjectSettingType.GenernalSetting, setting);
+                project.SaveSetting(ProjectSettingType.FileOutput, new FileOutputSetting
+                {
+                    ExecuteOutput = true,
+                    SettingItems =
+                    {
+                        new FileOutputSettingItem { Title = "CCD0", PropertyName = "T101.Width.Value", Sequence = 1 },
+                        new FileOutputSettingItem { Title = "CCD1", PropertyName = "T201.Width.Value", Sequence = 2 },
+                    }
+                });
+                var plc = new TcpListener(IPAddress.Loopback, 0);
+                plc.Start();
+                project.SaveSetting(ProjectSettingType.PLC, new PLCSetting { Port = (ushort)((IPEndPoint)plc.LocalEndpoint).Port });
+                project.SaveSetting(ProjectSettingType.PLCOutputSetting, new PLCOutputSetting { SettingItems = { new PLCOutputSettingItem { Mode = OutputTriggerMode.All } } });
+                var plcLines = new ConcurrentQueue<string>();
+                var plcThread = new Thread(() =>
+                {
+                    using (var client = plc.AcceptTcpClient())
+                    using (var reader = new StreamReader(client.GetStream()))
+                    {
+                        string line;
+                        while ((line = reader.ReadLine()) != null) plcLines.Enqueue(line);
+                    }
+                }) { IsBackground = true };
+                plcThread.Start();
+
+                var events = new ConcurrentQueue<ObjectDetectionEventNotificationData>();
+                var subscribes = new List<EventSubscribeResponse>();
+                EventNotificationCenter.Subcribe<ObjectDetectionEventNotificationData>(e => events.Enqueue(e), ref subscribes);
+                var saved = new ConcurrentQueue<string>();
+                EventHandler<string> onSaved = (s, file) => saved.Enqueue(file);
+                ImageSaveQueue.OnImageSaved += onSaved;
+                var started = 0;
+                EventHandler afterStart = (s, e) => started++;
+                MainDetectMgr.AfterDetectionStartHandler += afterStart;
+                try
+                {
+                    MainDetectMgr.ClearDetectionFinished(true);
+                    Assert.True(MainDetectMgr.Start());
+                    Assert.True(MainDetectMgr.IsStarted && MainDetectMgr.IsDetecting);
+                    Assert.Equal(1, started);
+                    for (int i = 0; i < 4; i++)
+                    {
+                        MainDetectMgr.AutoRunDetect(false, 0);
+                    }
+                    Until(() => MainDetectMgr.YieldStatistics.Total == 4);
+                    Assert.True(MainDetectMgr.Stop());
+                    Assert.False(MainDetectMgr.IsStarted);
+                    Until(() => ImageSaveQueue.Count == 0 && plcLines.Count == 4);
+
+                    var expectedNg = new[] { false, true, false, true };
+                    for (int seq = 1; seq <= 4; seq++)
+                    {
+                        var piece = MainDetectMgr.GetProjectDetection(seq);
+                        Assert.Equal(expectedNg[seq - 1], piece.IsNG);
+                        Assert.Equal(new[] { 0, 1 }, piece.DetectionResult.Keys.OrderBy(x => x).ToArray());
+                        Assert.Equal((double)widths[0][seq - 1], piece.GetImageProcessFlowDetection(0).AlgorithmTools.Single().OutputProperties["Width"].Value);
+                        var tool202 = piece.GetImageProcessFlowDetection(1).AlgorithmTools.Single(x => x.Id == "202");
+                        Assert.Equal(seq == 4, tool202.IsFinished);
+                    }
+                    Assert.Equal(4, MainDetectMgr.YieldStatistics.Total);
+                    Assert.Equal(2, MainDetectMgr.YieldStatistics.NgCount);
+                    Assert.Equal(0, MainDetectMgr.DiscardedNumber);
+                    Assert.Equal(4, MainDetectMgr.GetLastProjectDetection().Sequence);
+                    Assert.Equal(1, AlgorithmToolRuntimeUtility.Instance.GetNgCount("101"));
+                    Assert.Equal(1, AlgorithmToolRuntimeUtility.Instance.GetNgCount("201"));
+                    Assert.Equal(4, project.GetImageProcessFlow(0).GetAlgorithmTool("101").YieldStatistics.Total);
+                    Assert.True(DetectionRuntimeUtility.Instance.MaxTime(-1) >= DetectionRuntimeUtility.Instance.MinTime(-1));
+                    Assert.True(DetectionRuntimeUtility.Instance.MaxImage2Process(0) >= 1);
+                    Assert.Equal(2, project.LoadSetting<ProjectSetting>().StatisticsInfo.NgCount);
+
+                    Assert.Equal(new long[] { 1, 2, 3, 4 }, events.Where(x => x.EventType == ObjectDetectionEventNotificationType.ImageProcess).Select(x => x.Sequence).OrderBy(x => x).ToArray());
+                    Assert.Contains(events, x => x.EventType == ObjectDetectionEventNotificationType.Stop);
+
+                    var csv = File.ReadAllLines(MainDetectMgr.GetFilePathByExpression(FileDirectory.SavedDetectResultFolder, MainDetectMgr.DataFilePathExpression));
+                    Assert.Equal("CCD0,CCD1", csv[0]);
+                    Assert.Equal(new[] { "25.000,25.000", "35.000,25.000", "22.000,25.000", "25.000,15.000" }.OrderBy(x => x), csv.Skip(1).OrderBy(x => x));
+
+                    var ngFolder = Path.Combine(MainDetectMgr.GetFilePathByExpression(FileDirectory.SavedImageFolder, MainDetectMgr.ImageFilePathExpression), "NG");
+                    var names = Directory.GetFiles(ngFolder).Select(Path.GetFileName).OrderBy(x => x).ToArray();
+                    Assert.Equal(new[] { "2-CCD0-0-Raw.png", "2-CCD0-0-Result.png", "2-CCD1-0-Raw.png", "2-CCD1-0-Result.png", "4-CCD0-0-Raw.png", "4-CCD0-0-Result.png", "4-CCD1-0-Raw.png", "4-CCD1-0-Result.png" }, names);
+                    Assert.Equal(8, saved.Count);
+                    using (var result = new Bitmap(Path.Combine(ngFolder, "2-CCD0-0-Result.png")))
+                    {
+                        Assert.Equal(60, result.Width);
+                    }
+                    Assert.Equal(new[] { "1,All,OK", "2,All,NG", "3,All,OK", "4,All,NG" }, plcLines.OrderBy(x => x).ToArray());
+
+                    // A flow with tools and no camera is refused with its message.
+                    var messages = new MessageRecorder();
+                    MessageCenter.Instance.Register(messages);
+                    flow1.Camera = null;
+                    Assert.False(MainDetectMgr.Start());
+                    Assert.False(MainDetectMgr.IsStarted);
+                    Assert.Contains(messages.Messages, x => x.Contains("CCD1") && x.Contains("没有相机"));
+                }
+                finally
+                {
+                    if (MainDetectMgr.IsStarted) MainDetectMgr.Stop(false);
+                    MainDetectMgr.AfterDetectionStartHandler -= afterStart;
+                    ImageSaveQueue.OnImageSaved -= onSaved;
+                    EventNotificationCenter.UnSubscribe(subscribes.ToArray());
+                    plc.Stop();
+                }
+            }
+        }
+    }
+}
