@@ -2,7 +2,6 @@ using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.Common.Property;
 using SysaLix.EVSCore.Notification;
 using SysaLix.EVSCore.Project;
 using SysaLix.EVSLib.Message;
@@ -11,7 +10,8 @@ using SysaLix.EVSLib.OutputSetting;
 using SysaLix.EVSLib.PLC;
 using SysaLix.EVSLib.Project;
 using SysaLix.EVSLib.Settings;
-using SysaLix.PluginCore.Json;
+using SysaLix.PluginCore;
+using SysaLix.PluginCore.Plugin;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -26,31 +26,6 @@ using Xunit;
 
 namespace SysaLix.EVSLib.Tests
 {
-    /// <summary>
-    /// Measures the width of the bright bar on the middle row, judged against its limits.
-    /// </summary>
-    [JsonSerializeFlag("5b1f7e2a-9c43-4d18-a6e0-7f2b3c4d5e61")]
-    public class BarWidthTool : AbstractAlgorithmTool
-    {
-        public override InputProperty[] GetInputProperties() => new InputProperty[0];
-
-        public override OutputProperty[] GetOutputProperties() => new OutputProperty[]
-        {
-            new OutputProperty { Code = "Width", Name = "Width", ValueType = PropertyValueType.Double, IsJudgeCondition = true }
-        };
-
-        protected override OperationResult DoRun(bool editMode = false)
-        {
-            int y = Image.Height / 2, width = 0;
-            for (int x = 0; x < Image.Width; x++)
-            {
-                if (Image.GetPixel(x, y).R > 128) width++;
-            }
-            OutputProperties["Width"].Value = (double)width;
-            return new OperationResult(true);
-        }
-    }
-
     internal class MessageRecorder : IMessageProvider
     {
         public readonly List<string> Messages = new List<string>();
@@ -72,11 +47,38 @@ namespace SysaLix.EVSLib.Tests
             return bmp;
         }
 
-        private static BarWidthTool Tool(ImageProcessFlowConfig flow, double low, double high)
+        private static readonly Lazy<IAlgorithmControllerFactory> Factory = new Lazy<IAlgorithmControllerFactory>(() =>
         {
-            var tool = new BarWidthTool { Id = flow.GetNextAlgorithmToolId(), Name = "宽度", DisplaySequence = flow.GetNextAlgorithmToolSequence() };
-            tool.OutputProperties["Width"].LowerLimit = low;
-            tool.OutputProperties["Width"].HighLimit = high;
+            // The plug-in loader finds 008's dll in the test output folder, as the program does.
+            Startup.Init(new[] { typeof(IAlgorithmControllerFactory), typeof(IAlgorithmController) });
+            return PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>();
+        });
+
+        private static void Line(IAlgorithmTool tool, int index, float x, float width)
+        {
+            var roi = ((ICanvasToolRequired)tool).CanvasTools[index].RoiData;
+            roi.Location = new PointF(x, 10);
+            roi.Angle = 0;
+            roi.Width = width;
+            roi.Height = 16;
+        }
+
+        /// <summary>
+        /// 008's two-line distance: one grasp on the bar's left edge (x = 10), one on its right
+        /// edge (x = 25 to 45), the perpendicular distance judged against the limits.
+        /// </summary>
+        private static IAlgorithmTool Tool(ImageProcessFlowConfig flow, double low, double high)
+        {
+            var tool = Factory.Value.GetAlgorithm("Distance4Line2LineSpecial");
+            Assert.NotNull(tool);
+            tool.Id = flow.GetNextAlgorithmToolId();
+            tool.Name = "宽度";
+            tool.DisplaySequence = flow.GetNextAlgorithmToolSequence();
+            tool.InputProperties["DistanceType"].Value = 1;
+            Line(tool, 0, 10, 16);
+            Line(tool, 1, 39, 38);
+            tool.OutputProperties["Distance"].LowerLimit = low;
+            tool.OutputProperties["Distance"].HighLimit = high;
             return tool;
         }
 
@@ -131,8 +133,8 @@ namespace SysaLix.EVSLib.Tests
                     ExecuteOutput = true,
                     SettingItems =
                     {
-                        new FileOutputSettingItem { Title = "CCD0", PropertyName = "T101.Width.Value", Sequence = 1 },
-                        new FileOutputSettingItem { Title = "CCD1", PropertyName = "T201.Width.Value", Sequence = 2 },
+                        new FileOutputSettingItem { Title = "CCD0", PropertyName = "T101.Distance.Value", Sequence = 1 },
+                        new FileOutputSettingItem { Title = "CCD1", PropertyName = "T201.Distance.Value", Sequence = 2 },
                     }
                 });
                 var plc = new TcpListener(IPAddress.Loopback, 0);
@@ -181,7 +183,8 @@ namespace SysaLix.EVSLib.Tests
                         var piece = MainDetectMgr.GetProjectDetection(seq);
                         Assert.Equal(expectedNg[seq - 1], piece.IsNG);
                         Assert.Equal(new[] { 0, 1 }, piece.DetectionResult.Keys.OrderBy(x => x).ToArray());
-                        Assert.Equal((double)widths[0][seq - 1], piece.GetImageProcessFlowDetection(0).AlgorithmTools.Single().OutputProperties["Width"].Value);
+                        var width = Convert.ToDouble(piece.GetImageProcessFlowDetection(0).AlgorithmTools.Single().OutputProperties["Distance"].Value);
+                        Assert.InRange(width, widths[0][seq - 1] - 0.5, widths[0][seq - 1] + 0.5);
                         var tool202 = piece.GetImageProcessFlowDetection(1).AlgorithmTools.Single(x => x.Id == "202");
                         Assert.Equal(seq == 4, tool202.IsFinished);
                     }

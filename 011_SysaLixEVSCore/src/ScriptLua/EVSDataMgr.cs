@@ -355,7 +355,9 @@ namespace SysaLix.EVSCore.ScriptLua
                 else
                 {
                     typeDict = new ConcurrentDictionary<string, EVSMathLuaData>();
-                    _processVariables.TryAdd(sequence, typeDict);//根节点一级正确做法，缺一不可
+                    // The root is in the tree before other flows' threads can see it, and they all share one tree.
+                    typeDict[RootNodeId] = new EVSMathLuaData(RootNodeId, RootNodeName) { Level = RootLevel };
+                    typeDict = _processVariables.GetOrAdd(sequence, typeDict);//根节点一级正确做法，缺一不可
                 }
 
                 var temps = new List<EVSMathLuaData>();

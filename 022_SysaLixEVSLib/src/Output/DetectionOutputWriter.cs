@@ -18,6 +18,7 @@ namespace SysaLix.EVSLib.Output
     internal class DetectionOutputWriter : IDisposable
     {
         private readonly object _fileLocker = new object();
+        private readonly object _plcLocker = new object();
         private readonly FileOutputSetting _fileSetting;
         private readonly IOOutputSetting _ioSetting;
         private readonly PLCOutputSetting _plcSetting;
@@ -53,7 +54,8 @@ namespace SysaLix.EVSLib.Output
         {
             WriteFile(detection);
             WriteIo(detection);
-            WritePlc(detection);
+            // Pieces finish on the flows' detect threads at once; they share the one PLC connection.
+            lock (_plcLocker) WritePlc(detection);
         }
 
         private void WriteFile(ProjectDetection detection)

@@ -96,53 +96,59 @@ namespace SysaLix.EVSLib.Output
         /// <summary>
         /// 在图像副本（24 位彩色）上画出算法工具的 ROI、结果与 NG 工具编号；OK/NG 工具各按设置画或不画
         /// </summary>
+        private static readonly object RenderLocker = new object();
+
         public static Bitmap RenderDetecionResult(Bitmap image, IEnumerable<IAlgorithmTool> algorithmTools, float penWidth, float fontSize, bool displayResultAlgorithmIds,
             bool okAlgorithmRoi, bool ngAlgorithmRoi, bool okAlgorithmResult, bool ngAlgorithmResult)
         {
             var bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format24bppRgb);
             var tools = (algorithmTools ?? new IAlgorithmTool[0]).Where(x => x != null && x.IsFinished).ToArray();
             var setting = Settings.AppSetting.Instance;
-            using (var g = Graphics.FromImage(bitmap))
-            using (var font = new Font(FontFamily.GenericSansSerif, Math.Max(fontSize, 1), GraphicsUnit.Pixel))
+            // GDI+ under Mono is not safe for drawing text from several threads at once.
+            lock (RenderLocker)
             {
-                g.DrawImage(image, 0, 0, image.Width, image.Height);
-                g.SmoothingMode = SmoothingMode.AntiAlias;
-                foreach (var tool in tools)
+                using (var g = Graphics.FromImage(bitmap))
+                using (var font = new Font(FontFamily.GenericSansSerif, Math.Max(fontSize, 1), GraphicsUnit.Pixel))
                 {
-                    var color = tool.IsNg ? setting.Color4NG : setting.Color4OK;
-                    var rois = (tool as ICanvasToolRequired)?.CanvasTools?.Where(x => x?.AutoRoiData != null).Select(x => x.AutoRoiData).ToArray() ?? new IRoiData[0];
-                    using (var pen = new Pen(color, Math.Max(penWidth, 1)))
-                    using (var brush = new SolidBrush(color))
+                    g.DrawImage(image, 0, 0, image.Width, image.Height);
+                    g.SmoothingMode = SmoothingMode.AntiAlias;
+                    foreach (var tool in tools)
                     {
-                        if (tool.IsNg ? ngAlgorithmRoi : okAlgorithmRoi)
+                        var color = tool.IsNg ? setting.Color4NG : setting.Color4OK;
+                        var rois = (tool as ICanvasToolRequired)?.CanvasTools?.Where(x => x?.AutoRoiData != null).Select(x => x.AutoRoiData).ToArray() ?? new IRoiData[0];
+                        using (var pen = new Pen(color, Math.Max(penWidth, 1)))
+                        using (var brush = new SolidBrush(color))
                         {
-                            foreach (var roi in rois)
+                            if (tool.IsNg ? ngAlgorithmRoi : okAlgorithmRoi)
                             {
-                                var state = g.Save();
-                                g.TranslateTransform(roi.CenterX, roi.CenterY);
-                                g.RotateTransform(roi.Angle);
-                                g.DrawRectangle(pen, -roi.Width / 2, -roi.Height / 2, roi.Width, roi.Height);
-                                g.Restore(state);
+                                foreach (var roi in rois)
+                                {
+                                    var state = g.Save();
+                                    g.TranslateTransform(roi.CenterX, roi.CenterY);
+                                    g.RotateTransform(roi.Angle);
+                                    g.DrawRectangle(pen, -roi.Width / 2, -roi.Height / 2, roi.Width, roi.Height);
+                                    g.Restore(state);
+                                }
+                            }
+                            if (tool.IsNg ? ngAlgorithmResult : okAlgorithmResult)
+                            {
+                                var at = rois.Length > 0 ? new PointF(rois[0].BoundingBox.Left, rois[0].BoundingBox.Bottom + 2) : new PointF(2, 2);
+                                var text = string.Join(" ", tool.OutputProperties.Values.Where(x => x.Value != null)
+                                    .Select(x => $"{x.Property?.Code}={FormatValue(x.Value)}"));
+                                g.DrawString($"{tool.Id} {text}", font, brush, at);
                             }
                         }
-                        if (tool.IsNg ? ngAlgorithmResult : okAlgorithmResult)
-                        {
-                            var at = rois.Length > 0 ? new PointF(rois[0].BoundingBox.Left, rois[0].BoundingBox.Bottom + 2) : new PointF(2, 2);
-                            var text = string.Join(" ", tool.OutputProperties.Values.Where(x => x.Value != null)
-                                .Select(x => $"{x.Property?.Code}={FormatValue(x.Value)}"));
-                            g.DrawString($"{tool.Id} {text}", font, brush, at);
-                        }
                     }
-                }
-                if (displayResultAlgorithmIds)
-                {
-                    var ids = string.Join(",", tools.Where(x => x.IsNg).Select(x => x.Id));
-                    if (ids.Length > 0)
+                    if (displayResultAlgorithmIds)
                     {
-                        using (var brush = new SolidBrush(setting.Color4NG))
+                        var ids = string.Join(",", tools.Where(x => x.IsNg).Select(x => x.Id));
+                        if (ids.Length > 0)
                         {
-                            var location = Settings.ProjectManager.CurrentProject?.LoadSetting<Settings.ProjectSetting>()?.ResultAlgorithmToolIdsStringLocation ?? new Point(10, 10);
-                            g.DrawString("NG: " + ids, font, brush, location);
+                            using (var brush = new SolidBrush(setting.Color4NG))
+                            {
+                                var location = Settings.ProjectManager.CurrentProject?.LoadSetting<Settings.ProjectSetting>()?.ResultAlgorithmToolIdsStringLocation ?? new Point(10, 10);
+                                g.DrawString("NG: " + ids, font, brush, location);
+                            }
                         }
                     }
                 }
