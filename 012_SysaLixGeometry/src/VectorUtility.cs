@@ -27,6 +27,14 @@ namespace SysaLix.Geometry
             fY = (float)y;
         }
 
+        public static Vector2D RotateVector(Vector2D vector, double fAngle)
+        {
+            double x = vector.X;
+            double y = vector.Y;
+            RotateVector(ref x, ref y, fAngle);
+            return new Vector2D(x, y);
+        }
+
         /// <summary>
         /// 二维叉积 x1*y2 - y1*x2
         /// </summary>

@@ -1,13 +1,15 @@
 // Stand-in for the ZMotion motion card: the vendor's zmcaux library and its .NET wrapper
-// SysaLix.ZMotion.ZMCAux, neither of which is to be had. It gives the 19 ZAux_Direct_* functions
+// SysaLix.ZMotion.ZMCAux, neither of which is to be had. It gives the ZAux_Direct_* functions
 // that 005's DeviceManager calls, with the signatures those calls need, over an in-memory card.
 //
-// Opening and closing: the DeviceManager core that connects to the card is missing, so the two
-// functions it needs are named plainly here and are not taken from any SDK:
-//     int ZAux_OpenEth(string ip, out IntPtr handle)   // a new card; the address is only accepted
+// Opening and closing: the two functions DeviceManager's core needs are named plainly here and
+// are not taken from any SDK:
+//     int ZAux_OpenEth(string ip, out IntPtr handle)   // a handle onto the card at the address
 //     int ZAux_Close(IntPtr handle)                    // the handle is no longer valid
-// The card talks to no address: every open makes a fresh card, whatever the IP (any non-null
-// string, e.g. DeviceSetting.MotionCardIp). Once the handle is closed its card is gone.
+// The card talks to no address: the IP (any non-null string, e.g. DeviceSetting.MotionCardIp)
+// only names an in-memory card. An open on an IP no open handle names makes a fresh card; an
+// open on one that is open gives a second handle onto the same card. Once its last handle is
+// closed the card is gone.
 //
 // The card:
 // - Axes 0 to 63. Each has a position (DPOS, in pulses), a speed (pulses/s), an acceleration and
@@ -34,9 +36,20 @@
 //
 // Test hooks (TestSetInput, TestGetOutput, TestSetUserArray) are for tests only: they stand for
 // the wiring and the card's own BASIC program, which the program never calls.
+//
+// The card's own program (the BASIC program the machine loads into the card), only as far as
+// 005's DeviceManager relies on it, with the user variable names DeviceManager uses:
+// - Camera triggers: while "TriggerDistance" is above 0, a trigger falls where it is set and then
+//   each TriggerDistance pulses axis 0 (the belt) goes forward. Each trigger counts
+//   "TriggerImageIndex" up, puts its position in "LastTriggerPos" and takes an even
+//   "TakingPhotoState" one up (the photo of that state is taken).
+// - NG image indices: setting "AddTriggerMark" to 1 appends "NgImageIndex" to the user array
+//   "NgImageIndexBuff" at "TailPos", counts "TailPos" up and sets "AddTriggerMark" back to 0.
+// - Pause: setting "DeviceState" to 2 stops axis 0.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 
 namespace SysaLix.ZMotion
 {
@@ -69,7 +82,7 @@ namespace SysaLix.ZMotion
             lock (_cardsLock)
             {
                 handle = new IntPtr(++_nextHandle);
-                _cards.Add(handle, new Card());
+                _cards.Add(handle, _cards.Values.FirstOrDefault(x => x.Ip == ip) ?? new Card { Ip = ip });
             }
 
             return Ok;
@@ -90,6 +103,18 @@ namespace SysaLix.ZMotion
             return WithPort(handle, ionum, card => card.Outputs[ionum] = iValue != 0 ? 1u : 0u);
         }
 
+        public static int ZAux_Direct_GetOp(IntPtr handle, int ionum, ref uint piValue)
+        {
+            uint value = 0;
+            int rc = WithPort(handle, ionum, card => value = card.Outputs.TryGetValue(ionum, out uint v) ? v : 0u);
+            if (rc == Ok)
+            {
+                piValue = value;
+            }
+
+            return rc;
+        }
+
         public static int ZAux_Direct_GetIn(IntPtr handle, int ionum, ref uint piValue)
         {
             uint value = 0;
@@ -106,7 +131,11 @@ namespace SysaLix.ZMotion
 
         public static int ZAux_Direct_SetUserVar(IntPtr handle, string varName, float fValue)
         {
-            return WithName(handle, varName, card => card.Vars[varName] = fValue);
+            return WithName(handle, varName, card =>
+            {
+                card.Vars[varName] = fValue;
+                card.OnUserVarSet(varName, Now);
+            });
         }
 
         public static int ZAux_Direct_GetUserVar(IntPtr handle, string varName, ref float pfValue)
@@ -343,6 +372,7 @@ namespace SysaLix.ZMotion
 
             lock (card)
             {
+                card.RunProgram(Now);
                 action(card);
             }
 
@@ -381,6 +411,7 @@ namespace SysaLix.ZMotion
 
         private sealed class Card
         {
+            public string Ip;
             public readonly Axis[] Axes = new Axis[AxisCount];
             public readonly Dictionary<int, uint> Inputs = new Dictionary<int, uint>();
             public readonly Dictionary<int, uint> Outputs = new Dictionary<int, uint>();
@@ -392,6 +423,66 @@ namespace SysaLix.ZMotion
                 for (int i = 0; i < AxisCount; i++)
                 {
                     Axes[i] = new Axis();
+                }
+            }
+
+            private double _nextTrigger;
+
+            private float Var(string name) => Vars.TryGetValue(name, out float v) ? v : 0f;
+
+            /// <summary>
+            /// The card program's reaction to a user variable written from outside.
+            /// </summary>
+            public void OnUserVarSet(string name, double now)
+            {
+                switch (name)
+                {
+                    case "TriggerDistance":
+                        _nextTrigger = Axes[0].Position(now);
+                        RunProgram(now);
+                        break;
+                    case "AddTriggerMark" when Var(name) == 1:
+                        if (!Arrays.TryGetValue("NgImageIndexBuff", out List<float> buffer))
+                        {
+                            Arrays["NgImageIndexBuff"] = buffer = new List<float>();
+                        }
+                        int tail = (int)Var("TailPos");
+                        while (buffer.Count <= tail)
+                        {
+                            buffer.Add(0f);
+                        }
+                        buffer[tail] = Var("NgImageIndex");
+                        Vars["TailPos"] = tail + 1;
+                        Vars[name] = 0;
+                        break;
+                    case "DeviceState" when Var(name) == 2:
+                        Axes[0].Cancel(now);
+                        break;
+                }
+            }
+
+            /// <summary>
+            /// The camera triggers the belt has passed since the card was last looked at.
+            /// </summary>
+            public void RunProgram(double now)
+            {
+                float distance = Var("TriggerDistance");
+                if (distance <= 0)
+                {
+                    return;
+                }
+
+                double position = Axes[0].Position(now);
+                while (position >= _nextTrigger)
+                {
+                    Vars["TriggerImageIndex"] = Var("TriggerImageIndex") + 1;
+                    Vars["LastTriggerPos"] = (float)_nextTrigger;
+                    float state = Var("TakingPhotoState");
+                    if (state % 2 == 0)
+                    {
+                        Vars["TakingPhotoState"] = state + 1;
+                    }
+                    _nextTrigger += distance;
                 }
             }
         }

@@ -14,7 +14,7 @@ namespace SysaLix.ZMotion.Tests
 
         public ZMCAuxTests()
         {
-            Assert.Equal(0, ZMCAux.ZAux_OpenEth("203.0.113.11", out _card));
+            Assert.Equal(0, ZMCAux.ZAux_OpenEth("127.0.0.1", out _card));
             Assert.NotEqual(IntPtr.Zero, _card);
         }
 
@@ -131,7 +131,7 @@ namespace SysaLix.ZMotion.Tests
             Assert.NotEqual(0, ZMCAux.ZAux_Direct_GetIfIdle(IntPtr.Zero, 1, ref idle));
             Assert.Equal(int.MinValue, idle);
 
-            Assert.Equal(0, ZMCAux.ZAux_OpenEth("192.168.0.11", out IntPtr other));
+            Assert.Equal(0, ZMCAux.ZAux_OpenEth("127.0.0.2", out IntPtr other));
             Assert.Equal(0, ZMCAux.ZAux_Close(other));
             uint val = 1;
             Assert.NotEqual(0, ZMCAux.ZAux_Direct_GetIn(other, 37, ref val));

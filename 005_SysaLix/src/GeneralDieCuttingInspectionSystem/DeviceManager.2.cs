@@ -13,7 +13,6 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
     using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
     using SysaLix.Geometry;
     using SysaLix.Log;
-    using SysaLix.PictureProcessor;
     using SysaLix.PluginCore.Json;
     using ML.Model.Utils;
     using Newtonsoft.Json;
@@ -236,6 +235,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     }
                     string remark = $"{ccdName}切图耗时 {elapsedTime / 1000:F1} 秒大于 {maxSec} 秒，在此过程中料带已前进 {moveDistance:F1} mm";
                     runtimeError.Remark = remark;
+                    PulishRuntimeError(runtimeError);
                 }
             }
             catch (Exception ex)

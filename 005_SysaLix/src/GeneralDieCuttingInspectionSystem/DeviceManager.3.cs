@@ -2,30 +2,18 @@
 
 using AnalyseArea;
 using DevExpress.XtraEditors;
-using SysaLix.BarCodeScanner;
 using SysaLix.EasyCanvas;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.DocumentData;
-using SysaLix.EVSCore.ImageProcess;
 using SysaLix.EVSCore.Notification;
-using SysaLix.EVSCore.Notification.Data;
 using SysaLix.EVSCore.Project;
-using SysaLix.EVSCore.Setting;
-using SysaLix.EVSCore.Utils;
 using SysaLix.EVSLib;
 using SysaLix.EVSLib.Project;
 using SysaLix.EVSLib.Settings;
 using SysaLix.GeneralDieCuttingInspectionSystem.AppCode;
-using SysaLix.GeneralDieCuttingInspectionSystem.DefectDispose;
-using SysaLix.GeneralDieCuttingInspectionSystem.Logic;
-using SysaLix.GeneralDieCuttingInspectionSystem.Logic.AlgorithmTools;
 using SysaLix.GeneralDieCuttingInspectionSystem.Notification;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
-using SysaLix.GeneralDieCuttingInspectionSystem.UI;
-using SysaLix.HikVisionCamera;
 using SysaLix.Log;
-using SysaLix.PictureProcessor;
 using SysaLix.ZMotion;
 using ML.Model;
 using ML.Model.Utils;
@@ -377,7 +365,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
 
                 // Distance in mm measured from the right image edge, e.g. width 4000, centre X
                 // 1000, PixelLength 0.05 gives 150.
-                float realX = (SettingManager.DeviceSetting.CameraImageWidth - areaInfo.center.X) * SettingManager.DeviceSetting.PixelLength;
+                float realX = (float)((SettingManager.DeviceSetting.CameraImageWidth - areaInfo.center.X) * SettingManager.DeviceSetting.PixelLength);
                 // Maps the region's Y centre across the band into one of Rows lanes, e.g.
                 // BandLeftEdge 100, BandRightEdge 1100, Rows 4, centre Y 600 gives (500 * 4) /
                 // 1000 = 2.

@@ -5,7 +5,6 @@ using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Common;
 using SysaLix.EVSCore.Notification;
 using SysaLix.EVSLib;
-using SysaLix.EVSLib.Calc;
 using SysaLix.EVSLib.Output;
 using SysaLix.EVSLib.Project;
 using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
@@ -152,7 +151,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             // Handles every NG point in Sequence order by peeling or marking, with optional
             // operator confirmation. When result confirmation is on, changed regions between the
             // before and after re-check images are counted. Returns true when the count reaches
-            // the NG count, and always when the disposal type is None.
+            // the NG count, and always when the disposal type is ManualRemove.
             var result = false;
             // Vacuum is turned on only when some point is NG and the type is not Mark. The finally
             // block turns it off for every type but Mark, whether or not it was turned on.
@@ -172,7 +171,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
 
                 // The before image is captured ahead of handling any piece, so the later
                 // comparison shows what changed.
-                if (NgDisposalResultNeedConfirmation && SettingManager.DeviceSetting.NgDisposalType != NgDisposalType.None)
+                if (NgDisposalResultNeedConfirmation && SettingManager.DeviceSetting.NgDisposalType != NgDisposalType.ManualRemove)
                 {
                     if (SettingManager.DeviceSetting.ExtFlowConfigs == null || SettingManager.DeviceSetting.ExtFlowConfigs.Length == 0)
                     {
@@ -234,7 +233,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                             }
 
                             // 设备暂停中,阻塞当前线程
-                            while (GetDeviceState() == DevState.ST_PAUSED && MainDetectMgr.IsDetecting)
+                            while (GetDeviceState() == DeviceState.Paused && MainDetectMgr.IsDetecting)
                             {
                                 Thread.Sleep(100);
                             }
@@ -269,8 +268,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
 
                                 if (item.IsNg && !item.IsManuallyConfirmed)
                                 {
-                                    // With no disposal type, the target Y is shifted by LaserY.
-                                    if (SettingManager.DeviceSetting.NgDisposalType == NgDisposalType.None)
+                                    // With manual handling (ManualRemove), the target Y is shifted by LaserY.
+                                    if (SettingManager.DeviceSetting.NgDisposalType == NgDisposalType.ManualRemove)
                                     {
                                         pointf.Y = pointf.Y + SettingManager.DeviceSetting.LaserY;
                                     }
@@ -324,7 +323,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                                 return false;
                             }
 
-                            if (item.IsNg && SettingManager.DeviceSetting.NgDisposalType != NgDisposalType.None)
+                            if (item.IsNg && SettingManager.DeviceSetting.NgDisposalType != NgDisposalType.ManualRemove)
                             {
                                 if (SettingManager.DeviceSetting.NgDisposalType == NgDisposalType.Mark)
                                 {
@@ -353,15 +352,15 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     // 剥料完成后运动到避让位置
                     MoveAvoid();
 
-                    // Without result confirmation, or with type None, this returns true after the
+                    // Without result confirmation, or with type ManualRemove, this returns true after the
                     // avoid move, and no images are compared.
-                    if (!Instance.NgDisposalResultNeedConfirmation || SettingManager.DeviceSetting.NgDisposalType == NgDisposalType.None)
+                    if (!Instance.NgDisposalResultNeedConfirmation || SettingManager.DeviceSetting.NgDisposalType == NgDisposalType.ManualRemove)
                     {
                         result = true;
                         return true;
                     }
 
-                    if (Instance.NgDisposalResultNeedConfirmation && SettingManager.DeviceSetting.NgDisposalType != NgDisposalType.None)
+                    if (Instance.NgDisposalResultNeedConfirmation && SettingManager.DeviceSetting.NgDisposalType != NgDisposalType.ManualRemove)
                     {
                         if (cameraConfig.TriggerInfo.IsSoftwareTrigger && camera != null)
                         {
@@ -436,13 +435,13 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             }
             catch (Exception ex)
             {
-                // An exception is only logged, and the result stays false unless the type is None.
+                // An exception is only logged, and the result stays false unless the type is ManualRemove.
                 LoggerHelper.Error(ex.Message);
             }
             finally
             {
-                // Type None always reports success, whatever happened above.
-                if (SettingManager.DeviceSetting.NgDisposalType == NgDisposalType.None)
+                // Type ManualRemove always reports success, whatever happened above.
+                if (SettingManager.DeviceSetting.NgDisposalType == NgDisposalType.ManualRemove)
                 {
                     result = true;
                 }
@@ -524,7 +523,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             {
                 MoveAbs(AxisType.Z, SettingManager.DeviceSetting.ZAxisStartPositoin);
                 // 开始剥料前多剥一小段，防止回拉噪点
-                if (isStart && !DetectSingleFieldView && MarkType != MarkType.OnlyLog)
+                if (isStart && !DetectSingleFieldView && MarkType != DetectionType4Mark.NoMark)
                 {
                     Move(AxisType.U, SettingManager.ProjectSetting.WorkpieceSetting.LengthHInMm + 1);
 

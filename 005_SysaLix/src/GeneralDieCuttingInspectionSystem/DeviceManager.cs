@@ -3,7 +3,6 @@ using static AnalyseArea.Environment;
 using DevExpress.XtraEditors;
 
 using SysaLix.Dump;
-using SysaLix.EVSArithm;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Common;
 using SysaLix.EVSCore.Peripheral;

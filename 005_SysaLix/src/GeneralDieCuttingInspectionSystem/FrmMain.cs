@@ -463,7 +463,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 _hasMaterial = true;
             }
             // Feed is stopped only while the device reports Running.
-            if (!_hasMaterial && DeviceManager.Instance.GetDeviceState() == DeviceDetectionState.Running)
+            if (!_hasMaterial && DeviceManager.Instance.GetDeviceState() == DeviceManager.DeviceState.Running)
             {
                 DeviceManager.Instance.TurnOnForwardMaterial(false);
                 DeviceManager.Instance.TurnOnBackwardMaterial(false);

@@ -13,7 +13,6 @@ using SysaLix.Dump;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.Notification.Data;
 using SysaLix.EVSCore.Project;
 using SysaLix.EVSCore.Peripheral;
 using SysaLix.EVSLib;
@@ -66,7 +65,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             }
 
             // Tag fields used here: 0 trigger sequence, 1 index, 2-3 centre, 4-5 area, 6 angle, 7
-            // area size, 9-11 layout, damage-hole and soiling flags. Field 0 is converted outside
+            // area size, 8-11 the size, H, V and angle flags (8-9 read as layout). Field 0 is converted outside
             // the try, so a non-numeric value throws to the caller.
             var tags = imageTag.Split(Instance.ImageTagSeparator);
 
@@ -80,7 +79,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             try
             {
                 /// 图片标签
-                var hasLayout = Convert.ToBoolean(tags[9]);
+                var hasLayout = Convert.ToBoolean(tags[8]) || Convert.ToBoolean(tags[9]);
                 var hasDamageHole = Convert.ToBoolean(tags[10]);
                 var hasSoilingEdge = Convert.ToBoolean(tags[11]);
                 // The part counts as NG if the algorithm failed it or any of the three tag flags
@@ -93,7 +92,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 // dispose its own copy.
                 if (!detection.IsNG && SettingManager.ProjectSetting.LayoutSetting.EnableLayoutDetection && (hasLayout || hasDamageHole || hasSoilingEdge))
                 {
-                    MainDetectMgr.YieldStatistics.IncreaseNg();
+                    MainDetectMgr.YieldStatistics.IncreaseNg(true, false);
 
                     var lotNo = GetLotNo();
                     var param = new ImageSaveParam();

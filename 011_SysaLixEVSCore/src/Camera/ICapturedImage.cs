@@ -1,4 +1,5 @@
 using SysaLix.EVSCore.AlgorithmTools;
+using System.Drawing;
 
 namespace SysaLix.EVSCore.Camera
 {
@@ -7,6 +8,16 @@ namespace SysaLix.EVSCore.Camera
     /// </summary>
     public interface ICapturedImage : IImage
     {
+        /// <summary>
+        /// 图像所属的 CCD 序号（切换拍照的上相机的图像按拍照状态改写）
+        /// </summary>
+        new int CCDIndex { get; set; }
+
+        /// <summary>
+        /// 图像；标定还原后替换为还原的图像
+        /// </summary>
+        new Bitmap BitmapImage { get; set; }
+
         /// <summary>
         /// 采集时的触发序号
         /// </summary>

@@ -13,7 +13,7 @@ namespace SysaLix.EVSCore.Common
         /// <summary>
         /// 深拷贝位图（保持像素格式与调色板），null 返回 null
         /// </summary>
-        public static Bitmap CloneBitmap(Bitmap bitmap)
+        public static Bitmap CloneBitmap(this Bitmap bitmap)
         {
             if (bitmap == null) return null;
             lock (bitmap)

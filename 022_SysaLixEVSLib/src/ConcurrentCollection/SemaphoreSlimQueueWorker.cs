@@ -4,7 +4,7 @@ using System.Threading;
 namespace SysaLix.EVSLib.ConcurrentCollection
 {
     /// <summary>
-    /// 生产者/消费者队列：Enqueue 放入，Take 按先后取出，队列空时等待到超时
+    /// 生产者/消费者队列：Add 放入，Take 按先后取出，队列空时等待到超时
     /// </summary>
     public class SemaphoreSlimQueueWorker<T>
     {
@@ -28,7 +28,7 @@ namespace SysaLix.EVSLib.ConcurrentCollection
 
         public int Count => _queue.Count;
 
-        public void Enqueue(T item)
+        public void Add(T item)
         {
             _queue.Enqueue(item);
             _semaphore.Release();

@@ -74,9 +74,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
         /// </summary>
         private void btnSaveImageThreads_Click(object sender, EventArgs e)
         {
-            // These indices match the image process flow indices used below. Index 1 is not
-            // written here.
+            // These indices match the image process flow indices used below.
             SettingManager.ProjectSetting.ImageThreads[0] = (int)seBackLightImageThreads.Value;
+            SettingManager.ProjectSetting.ImageThreads[1] = (int)seCoaxialLightImageThreads.Value;
             SettingManager.ProjectSetting.ImageThreads[2] = (int)seFrontLight1ImageThreads.Value;
             SettingManager.ProjectSetting.ImageThreads[3] = (int)seFrontLight2ImageThreads.Value;
             SettingManager.ProjectSetting.ImageThreads[4] = (int)seFrontLightImageThreads.Value;
@@ -85,6 +85,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
 
             ImageProcessFlowConfig imageProcessFlowConfig = ProjectManager.CurrentProject.GetImageProcessFlow(0);
             imageProcessFlowConfig.DetectThreadCount = (int)seBackLightObjectThreads.Value;
+            imageProcessFlowConfig = ProjectManager.CurrentProject.GetImageProcessFlow(1);
+            imageProcessFlowConfig.DetectThreadCount = (int)seCoaxialLightObjectThreads.Value;
             imageProcessFlowConfig = ProjectManager.CurrentProject.GetImageProcessFlow(2);
             imageProcessFlowConfig.DetectThreadCount = (int)seFrontLight1ObjectThreads.Value;
             imageProcessFlowConfig = ProjectManager.CurrentProject.GetImageProcessFlow(3);

@@ -5,6 +5,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
 using SysaLix.EasyVisionSystem.Dtos;
 using SysaLix.EVSCore.AlgorithmTools;
+using SysaLix.GeneralDieCuttingInspectionSystem.AppCode;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
 using SysaLix.EVSLib;
 using SysaLix.EVSLib.Settings;
@@ -285,7 +286,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             // Only the second output is shown. The first is discarded.
             DeviceManager.Instance.GetConveyBeltSpeed(out var _, out var highSpeed);
             txtTriggerTimes.Text = $"{DeviceManager.Instance.GetTriggerImageIndex()}";
-            // These counters are read by fixed literal indexes, not through CameraType as on the
+            // These counters are read by fixed literal indexes, not through CCDName as on the
             // other pages. The indexes must stay in step with how the device manager fills
             // ImageReceivedNumber. Index 4 is not displayed here.
             txtBackLightImageCount.Text = $"{DeviceManager.Instance.ImageReceivedNumber[0]}";
@@ -328,40 +329,40 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
         /// </summary>
         private void UpdateImageObjectStatistics()
         {
-            // CameraType values are used directly as array indexes. The ImageThreads array must
+            // CCDName values are used directly as array indexes. The ImageThreads array must
             // have an entry for every camera listed below.
-            seBackLightImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CameraType.BackLight];
-            seCoaxialLightImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CameraType.CoaxialLight];
-            seFrontLight1ImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CameraType.FrontLight1];
-            seFrontLight2ImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CameraType.FrontLight2];
-            seFrontLightImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CameraType.FrontLight];
-            seBottomLightImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CameraType.BottomLight];
+            seBackLightImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CCDName.背光检测];
+            seCoaxialLightImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CCDName.同轴检测];
+            seFrontLight1ImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CCDName.面光检测1];
+            seFrontLight2ImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CCDName.面光检测2];
+            seFrontLightImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CCDName.合并检测];
+            seBottomLightImageThreads.Value = SettingManager.ProjectSetting.ImageThreads[(int)CCDName.底面检测];
 
             // Image queue figures come from the device manager. The object queue figures further
-            // down come from DetectionRuntimeUtility. Both use the same CameraType index.
-            txtBackLightImages2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CameraType.BackLight]}";
-            txtCoaxialLightImages2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CameraType.CoaxialLight]}";
-            txtFrontLight1Images2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CameraType.FrontLight1]}";
-            txtFrontLight2Images2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CameraType.FrontLight2]}";
-            txtFrontLightImages2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CameraType.FrontLight]}";
-            txtBottomLightImages2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CameraType.BottomLight]}";
+            // down come from DetectionRuntimeUtility. Both use the same CCDName index.
+            txtBackLightImages2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CCDName.背光检测]}";
+            txtCoaxialLightImages2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CCDName.同轴检测]}";
+            txtFrontLight1Images2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CCDName.面光检测1]}";
+            txtFrontLight2Images2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CCDName.面光检测2]}";
+            txtFrontLightImages2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CCDName.合并检测]}";
+            txtBottomLightImages2ProcessCount.Text = $"{DeviceManager.Instance.MaxImage2Process[(int)CCDName.底面检测]}";
 
 
             // GetImageProcessFlow must return a flow for each camera listed. The DetectThreadCount
             // of each flow feeds its object thread editor.
-            seBackLightObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CameraType.BackLight).DetectThreadCount;
-            seCoaxialLightObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CameraType.CoaxialLight).DetectThreadCount;
-            seFrontLight1ObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CameraType.FrontLight1).DetectThreadCount;
-            seFrontLight2ObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CameraType.FrontLight2).DetectThreadCount;
-            seFrontLightObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CameraType.FrontLight).DetectThreadCount;
-            seBottomLightObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CameraType.BottomLight).DetectThreadCount;
+            seBackLightObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CCDName.背光检测).DetectThreadCount;
+            seCoaxialLightObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CCDName.同轴检测).DetectThreadCount;
+            seFrontLight1ObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CCDName.面光检测1).DetectThreadCount;
+            seFrontLight2ObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CCDName.面光检测2).DetectThreadCount;
+            seFrontLightObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CCDName.合并检测).DetectThreadCount;
+            seBottomLightObjectThreads.Value = ProjectManager.CurrentProject.GetImageProcessFlow((int)CCDName.底面检测).DetectThreadCount;
 
-            txtBackLightObjects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CameraType.BackLight)}";
-            txtCoaxialLightObjects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CameraType.CoaxialLight)}";
-            txtFrontLight1Objects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CameraType.FrontLight1)}";
-            txtFrontLight2ObjectsProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CameraType.FrontLight2)}";
-            txtFrontLightObjects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CameraType.FrontLight)}";
-            txtBottomObjects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CameraType.BottomLight)}";
+            txtBackLightObjects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CCDName.背光检测)}";
+            txtCoaxialLightObjects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CCDName.同轴检测)}";
+            txtFrontLight1Objects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CCDName.面光检测1)}";
+            txtFrontLight2ObjectsProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CCDName.面光检测2)}";
+            txtFrontLightObjects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CCDName.合并检测)}";
+            txtBottomObjects2ProcessCount.Text = $"{DetectionRuntimeUtility.Instance.MaxImage2Process((int)CCDName.底面检测)}";
         }
 
         /// <summary>
@@ -380,29 +381,29 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             txtDetectionP999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time(-1)}";
             txtDetectionMaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime(-1)}";
 
-            txtBackLightMinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CameraType.BackLight)}";
-            txtBackLightP999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CameraType.BackLight)}";
-            txtBackLightMaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CameraType.BackLight)}";
+            txtBackLightMinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CCDName.背光检测)}";
+            txtBackLightP999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CCDName.背光检测)}";
+            txtBackLightMaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CCDName.背光检测)}";
             
-            txtCoaxialLightMinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CameraType.CoaxialLight)}";
-            txtCoaxialLightP999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CameraType.CoaxialLight)}";
-            txtCoaxialLightMaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CameraType.CoaxialLight)}";
+            txtCoaxialLightMinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CCDName.同轴检测)}";
+            txtCoaxialLightP999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CCDName.同轴检测)}";
+            txtCoaxialLightMaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CCDName.同轴检测)}";
 
-            txtFrontLight1MinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CameraType.FrontLight1)}";
-            txtFrontLight1P999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CameraType.FrontLight1)}";
-            txtFrontLight1MaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CameraType.FrontLight1)}";
+            txtFrontLight1MinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CCDName.面光检测1)}";
+            txtFrontLight1P999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CCDName.面光检测1)}";
+            txtFrontLight1MaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CCDName.面光检测1)}";
             
-            txtFrontLight2MinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CameraType.FrontLight2)}";
-            txtFrontLight2P999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CameraType.FrontLight2)}";
-            txtFrontLight2MaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CameraType.FrontLight2)}";
+            txtFrontLight2MinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CCDName.面光检测2)}";
+            txtFrontLight2P999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CCDName.面光检测2)}";
+            txtFrontLight2MaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CCDName.面光检测2)}";
 
-            txtFrontLightMinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CameraType.FrontLight)}";
-            txtFrontLightP999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CameraType.FrontLight)}";
-            txtFrontLightMaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CameraType.FrontLight)}";
+            txtFrontLightMinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CCDName.合并检测)}";
+            txtFrontLightP999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CCDName.合并检测)}";
+            txtFrontLightMaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CCDName.合并检测)}";
             
-            txtBottomMinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CameraType.BottomLight)}";
-            txtBottomP999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CameraType.BottomLight)}";
-            txtBottomMaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CameraType.BottomLight)}";
+            txtBottomMinTime.Text = $"{DetectionRuntimeUtility.Instance.MinTime((int)CCDName.底面检测)}";
+            txtBottomP999Time.Text = $"{DetectionRuntimeUtility.Instance.P999Time((int)CCDName.底面检测)}";
+            txtBottomMaxTime.Text = $"{DetectionRuntimeUtility.Instance.MaxTime((int)CCDName.底面检测)}";
 
             // The grid is rebuilt from scratch each time, so tools removed from the project drop
             // out and newly added ones appear.

@@ -8,7 +8,6 @@ using SysaLix.Authority.Domain;
 using SysaLix.EVSLib;
 using SysaLix.GeneralDieCuttingInspectionSystem.Entity;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
-using SysaLix.GeneralDieCuttingInspectionSystem.Utils;
 using SysaLix.Log;
 using SqlSugar;
 

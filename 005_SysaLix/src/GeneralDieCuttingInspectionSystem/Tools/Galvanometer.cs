@@ -1,5 +1,5 @@
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
-using SysaLix.EVSLib.Common;
+using SysaLix.Plugins.LightController;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
@@ -23,7 +23,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
             // Closes a port left open by an earlier Init before opening it again.
             Uninit();
             var isOpen = _comCommunication.OpenComPort(setting.ComSetting.COMPort, setting.ComSetting.BaudRate, setting.ComSetting.Parity, setting.ComSetting.DataBits, setting.ComSetting.StopBits);
-            _comCommunication.ReceivedByteMethod += Com_DataReceived;
+            _comCommunication.ReceiveMethod4Byte += Com_DataReceived;
 
             // Origins must be set before the calibration points, because SetCalibrationPoints
             // measures its points from the current origins.
@@ -36,7 +36,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
         {
             if (_comCommunication.isOpen())
             {
-                _comCommunication.ReceivedByteMethod -= Com_DataReceived;
+                _comCommunication.ReceiveMethod4Byte -= Com_DataReceived;
                 _comCommunication.CloseComPort();
             }
         }
@@ -80,7 +80,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
         {
             // The stop frame goes out first, followed by a 100 ms pause. Positions are loaded
             // after that, and the run frame is sent only after all of them.
-            _comCommunication.SendData(HideBytes);
+            _comCommunication.Send(HideBytes);
             Thread.Sleep(100);
 
             int delay = 10;
@@ -90,10 +90,10 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
                 // Slots are numbered from 1 and getPosString accepts only 0–9. A tenth point, or a
                 // voltage beyond ±5.01, yields an empty frame.
                 var bytes = BuildCommandString.getPosString(i + 1, pt.X, pt.Y, delay);
-                _comCommunication.SendData(bytes);
+                _comCommunication.Send(bytes);
             }
 
-            _comCommunication.SendData(ShowBytes);
+            _comCommunication.Send(ShowBytes);
 
             DeviceManager.Instance.SetGalvanometerLaserOn(true);
         }
@@ -105,7 +105,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
         {
             if (_comCommunication.isOpen())
             {
-                _comCommunication.SendData(HideBytes);
+                _comCommunication.Send(HideBytes);
             }            
             DeviceManager.Instance.SetGalvanometerLaserOn(false);
         }

@@ -1,0 +1,326 @@
+using SysaLix.EVSCore;
+using SysaLix.EVSCore.AlgorithmTools;
+using SysaLix.EVSCore.Camera;
+using SysaLix.EVSCore.Camera.Default;
+using SysaLix.EVSCore.Common;
+using SysaLix.EVSCore.Common.Property;
+using SysaLix.EVSCore.Notification;
+using SysaLix.EVSLib.Settings;
+using SysaLix.GeneralDieCuttingInspectionSystem;
+using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
+using SysaLix.GeneralDieCuttingInspectionSystem.Notification;
+using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
+using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
+using SysaLix.PluginCore.Json;
+using SysaLix.ZMotion;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+namespace SysaLix.EVSLib.Tests
+{
+    /// <summary>
+    /// A tool that fails a piece whose image is darker on average than Threshold.
+    /// </summary>
+    [JsonSerializeFlag("6a1d0c2e-93b4-4f5e-8d7a-2b3c4d5e6f70")]
+    public class MeanGrayTool : AbstractAlgorithmTool
+    {
+        public int Threshold { get; set; } = 100;
+
+        public override InputProperty[] GetInputProperties() => new InputProperty[0];
+
+        public override OutputProperty[] GetOutputProperties() => new OutputProperty[0];
+
+        protected override OperationResult DoRun(bool editMode = false)
+        {
+            var data = Image.LockBits(new Rectangle(0, 0, Image.Width, Image.Height), ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
+            var bytes = new byte[data.Stride * data.Height];
+            System.Runtime.InteropServices.Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+            Image.UnlockBits(data);
+            double mean = Enumerable.Range(0, Image.Height).SelectMany(y => Enumerable.Range(0, Image.Width).Select(x => (int)bytes[y * data.Stride + x])).Average();
+            return new OperationResult(mean >= Threshold);
+        }
+    }
+
+    /// <summary>
+    /// The machine side of a run, through DeviceManager as the main window calls it, on the
+    /// motion card stand-in (at 127.0.0.1, a setting) and image-folder cameras.
+    /// </summary>
+    public class DeviceManagerTests
+    {
+        private const int EmergencyStop = 37;
+        private const int InMaterial = 9;
+
+        private static DeviceManager Device => DeviceManager.Instance;
+
+        private static void Until(Func<bool> condition, int timeoutMs = 30000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition() && DateTime.Now < end) Thread.Sleep(20);
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// The device settings of a small machine: 400 x 200 pixel frames of 0.1 mm, 1 pulse per
+        /// mm, the disposal point two 40 mm frames after the camera. Returns a handle onto the
+        /// card DeviceManager opens, with the emergency stop released and material in. The project
+        /// of that name is created and loaded.
+        /// </summary>
+        private static IntPtr Machine(string project)
+        {
+            TempDataFolder.SetUpMachine();
+            var device = SettingManager.LoadDeviceSetting();
+            device.IsOffline = false;
+            device.MotionCardIp = "127.0.0.1";
+            device.CameraImageWidth = 400;
+            device.CameraImageHeight = 200;
+            device.PixelLength = 0.1;
+            device.ImpluseCount4Servo = 1;
+            device.ImpluseCount4XYZ = 1;
+            device.XYAxisSpeed = 400;
+            device.ZAxisSpeed = 400;
+            device.Distance4MarkPoint = 80;
+            device.RulerTopRightXAxis = 10;
+            device.RulerTopRightYAxis = 20;
+            device.XAxisAvoidancePosition = 5;
+            device.YAxisAvoidancePosition = 6;
+            device.ZAxisEndPosition = 3;
+            device.NgDisposalType = NgDisposalType.AutoRemove;
+            device.CalibrationStrings = Enumerable.Repeat("0.1;0;0", 6).ToList();
+            SettingManager.SaveDeviceSetting();
+            Assert.True(ZMCAux.ZAux_OpenEth(device.MotionCardIp, out IntPtr card) == 0);
+            ZMCAux.ZAux_Direct_SetUserVar(card, "TriggerDistance", 0);
+            ZMCAux.TestSetInput(card, EmergencyStop, 1);
+            ZMCAux.TestSetInput(card, InMaterial, 1);
+            TempDataFolder.AddProject(project);
+            SettingManager.LoadProjectSetting();
+            return card;
+        }
+
+        private static float Dpos(IntPtr card, AxisType axis)
+        {
+            float pos = 0;
+            ZMCAux.ZAux_Direct_GetDpos(card, (int)axis, ref pos);
+            return pos;
+        }
+
+        /// <summary>
+        /// A frame of four 60 x 100 pieces 10 mm apart on the white back: the first is 10 pixels
+        /// longer (area off by 10%), the third is dark.
+        /// </summary>
+        private static Bitmap Frame()
+        {
+            var bmp = TempDataFolder.Gray8(230, 400, 200);
+            var data = bmp.LockBits(new Rectangle(0, 0, 400, 200), ImageLockMode.WriteOnly, bmp.PixelFormat);
+            for (int i = 0; i < 4; i++)
+            {
+                var row = Enumerable.Repeat((byte)(i == 2 ? 20 : 120), 60).ToArray();
+                for (int y = i == 0 ? 40 : 50; y < 150; y++)
+                {
+                    System.Runtime.InteropServices.Marshal.Copy(row, 0, data.Scan0 + y * data.Stride + 20 + i * 100, 60);
+                }
+            }
+            bmp.UnlockBits(data);
+            return bmp;
+        }
+
+        [Fact]
+        public void OnlineRunCutsBeltTriggeredFramesAndPeelsTheNgPiecesAtTheirPlace()
+        {
+            using (var data = new TempDataFolder())
+            {
+                var card = Machine("Run");
+                var project = ProjectManager.CurrentProject;
+                foreach (var f in project.ImageProcessFlows)
+                {
+                    f.Camera = null;
+                }
+                var dir = Path.Combine(data.Dir, "frames");
+                Directory.CreateDirectory(dir);
+                using (var frame = Frame()) frame.Save(Path.Combine(dir, "0.bmp"), ImageFormat.Bmp);
+                var flow = project.GetImageProcessFlow(0);
+                flow.Camera = new LocalFileCamera(new CameraModel(LocalFileCameraController.Brand, CameraConstants.Generic), "TrivalId-001", dir);
+                flow.CameraConfigs[0].TriggerInfo.TriggerSource = "Line0";
+                var tool = new MeanGrayTool { Id = flow.GetNextAlgorithmToolId(), Name = "灰度", DisplaySequence = 1 };
+                flow.AddOrUpdateAlgorithmTool(tool);
+                // The cutting reference: one piece with the 5 pixel margins.
+                using (var frame = Frame()) flow.AddReferenceImage(new ReferenceImage(0, 0, 1, frame.Clone(new Rectangle(115, 45, 70, 110), frame.PixelFormat)));
+
+                var setting = SettingManager.ProjectSetting;
+                setting.Camera4ImageCutting = 0;
+                setting.SaveCuttingImage = false;
+                setting.WorkpieceSetting.LengthHInMm = 8;
+                setting.WorkpieceSetting.GapHInMm = 2;
+                setting.WorkpieceSetting.WorkpieceAreaSize = 6000;
+                setting.WorkpieceSetting.WorkpieceImageMargin4H = 5;
+                setting.WorkpieceSetting.WorkpieceImageMargin4V = 5;
+                setting.WorkpieceSetting.BandLeftEdge = 0;
+                setting.WorkpieceSetting.BandRightEdge = 200;
+                setting.WorkpieceSetting.AreaInfo = new AnalyseArea.Environment.AreaInfo { width = 60, height = 100 };
+                setting.MarkSetting.MarkItems[1] = new MarkItem { Column = 0, Enable = true, OffsetX = 1, OffsetY = 2 };
+                setting.ConveyBeltHighSpeed = 200;
+                SettingManager.SaveProjectSetting();
+
+                var arrived = new ConcurrentQueue<int>();
+                var peeledAt = new ConcurrentQueue<PointF>();
+                var finished = new ConcurrentQueue<bool>();
+                var subscribes = new List<EventSubscribeResponse>();
+                EventNotificationCenter.Subcribe<NgImageArrivedToDisposalArea>(e => arrived.Enqueue(e.NgImageIndex), ref subscribes);
+                EventNotificationCenter.Subcribe<NgDisposingEvent>(e =>
+                {
+                    if (e.Type == NgDiposalEventType.EndDisposal) peeledAt.Enqueue(new PointF(Dpos(card, AxisType.X), Dpos(card, AxisType.Y)));
+                }, ref subscribes);
+                EventNotificationCenter.Subcribe<NgDisposalFinished>(e => finished.Enqueue(e.Success), ref subscribes);
+                try
+                {
+                    MainDetectMgr.ClearDetectionFinished(true);
+                    Device.SetConveyBeltSpeed(10, setting.ConveyBeltHighSpeed);
+                    Device.MarkTimes = -1;
+                    Device.MarkType = DetectionType4Mark.NormalMark;
+                    Device.LoadConfig();
+                    Assert.True(Device.InitRectifyAndCalibration());
+                    Assert.True(Device.Init(false));
+                    Assert.Equal(40, Device.MoveDistancePerFrame, 3);
+                    Assert.Equal(2, Device.NgImageOffsetNum);
+                    Assert.True(MainDetectMgr.Start());
+                    Assert.True(Device.Start().Success);
+
+                    // Each NG piece is peeled when its frame has come two frames on: the dark one,
+                    // and the one whose area is off, though its tool passed it.
+                    Until(() => Device.GetInkjetTimes() >= 4);
+                    Device.Stop();
+                    MainDetectMgr.Stop();
+
+                    Assert.True(Device.GetTriggerImageIndex() >= 4);
+                    Assert.Equal(0, MainDetectMgr.YieldStatistics.Total % 4);
+                    Assert.Equal(MainDetectMgr.YieldStatistics.Total / 4, MainDetectMgr.YieldStatistics.NgCount);
+                    Assert.Equal(new[] { 3, 4 }, arrived.Take(2).ToArray());
+                    // Each piece's centre (x 50 and 250, y about 95 and 100 pixels) from the ruler's
+                    // corner, less the column's offsets.
+                    var at = peeledAt.Take(2).ToArray();
+                    Assert.Equal(10 + 5 - 1, at[0].X, 0);
+                    Assert.InRange(at[0].Y, 20 + 9.4 + 2, 20 + 9.5 + 2);
+                    Assert.Equal(10 + 25 - 1, at[1].X, 0);
+                    Assert.Equal(20 + 10 + 2, at[1].Y, 0);
+                    Assert.True(finished.First());
+                    Assert.Equal(5, Dpos(card, AxisType.X), 1);
+                    Assert.Equal(6, Dpos(card, AxisType.Y), 1);
+                    Until(() => Math.Abs(9 * Device.GetInkjetTimes() - Dpos(card, AxisType.U)) < 0.1);
+                    Assert.True(Device.ImageReceivedNumber[0] >= 4);
+                }
+                finally
+                {
+                    EventNotificationCenter.UnSubscribe(subscribes.ToArray());
+                    Device.Stop();
+                    MainDetectMgr.Stop(false);
+                    ZMCAux.ZAux_Close(card);
+                }
+            }
+        }
+
+        [Fact]
+        public void EmergencyStopRefusesMovesAndPauseHoldsTheBeltUntilTheGreenButton()
+        {
+            using (var data = new TempDataFolder())
+            {
+                var card = Machine("Supervision");
+                var inputs = new ConcurrentQueue<InputStateChanged>();
+                var outputs = new ConcurrentQueue<OutputStateChanged>();
+                var subscribes = new List<EventSubscribeResponse>();
+                EventNotificationCenter.Subcribe<InputStateChanged>(e => inputs.Enqueue(e), ref subscribes);
+                EventNotificationCenter.Subcribe<OutputStateChanged>(e => outputs.Enqueue(e), ref subscribes);
+                int green = SettingManager.DeviceSetting.OutPort4GreenLightButton;
+                try
+                {
+                    Assert.True(Device.Init(false));
+                    Device.SetConveyBeltSpeed(50, 100);
+                    Device.SetOutput(green, true);
+                    Device.TurnOnConveyBelt(true, true);
+                    Until(() => Device.GetCurrentPosition() > 1);
+
+                    // A pause stops the belt and puts the green button out; lit again, the belt runs on.
+                    Device.PauseDetection();
+                    Assert.Equal(DeviceManager.DeviceState.Paused, Device.GetDeviceState());
+                    Until(() => ZMCAux.TestGetOutput(card, green) == 0 && outputs.Any(e => e.OldValue[green] && !e.NewValue[green]));
+                    float held = Device.GetCurrentPosition();
+                    Thread.Sleep(200);
+                    Assert.Equal(held, Device.GetCurrentPosition());
+                    Device.SetOutput(green, true);
+                    Until(() => Device.GetDeviceState() == DeviceManager.DeviceState.Running && Device.GetCurrentPosition() > held + 1);
+
+                    // The emergency stop is a falling edge on its input; X/Y moves are refused.
+                    ZMCAux.TestSetInput(card, EmergencyStop, 0);
+                    Until(() => inputs.Any(e => e.OldValue[EmergencyStop] && !e.NewValue[EmergencyStop]));
+                    Assert.False(Device.IsReady(false));
+                    Device.CancelAllAxis();
+                    held = Device.GetCurrentPosition();
+                    Device.MoveAbs(AxisType.X, 30);
+                    Thread.Sleep(200);
+                    Assert.Equal(0, Dpos(card, AxisType.X));
+                    Assert.Equal(held, Device.GetCurrentPosition());
+
+                    ZMCAux.TestSetInput(card, EmergencyStop, 1);
+                    Device.MoveAbs(AxisType.X, 30);
+                    Assert.Equal(30, Dpos(card, AxisType.X), 1);
+                    ZMCAux.TestSetInput(card, InMaterial, 0);
+                    Assert.False(Device.IsMaterialReady());
+                }
+                finally
+                {
+                    EventNotificationCenter.UnSubscribe(subscribes.ToArray());
+                    Device.TurnOnConveyBelt(false, true);
+                    Device.MoveAbs(AxisType.X, 0);
+                    ZMCAux.ZAux_Close(card);
+                }
+            }
+        }
+
+        [Fact]
+        public void ConveyorRollsMembraneAndAxisMoves()
+        {
+            using (var data = new TempDataFolder())
+            {
+                var card = Machine("Moves");
+                var device = SettingManager.DeviceSetting;
+                try
+                {
+                    Assert.True(Device.Init(false));
+                    Device.TurnOnForwardMaterial(true);
+                    int forwardFeed = ZMCAux.TestGetOutput(card, device.OutPort4FeedingMaterialClockwise);
+                    Assert.NotEqual(forwardFeed, ZMCAux.TestGetOutput(card, device.OutPort4FeedingMaterialCounterClockwise));
+                    Device.TurnOnBackwardMaterial(true);
+                    Assert.Equal(1 - forwardFeed, ZMCAux.TestGetOutput(card, device.OutPort4FeedingMaterialClockwise));
+                    Assert.Equal(1 - forwardFeed, ZMCAux.TestGetOutput(card, device.OutPort4ReceivingMaterialClockwise));
+                    Device.TurnOnBackwardMaterial(false);
+                    Assert.Equal(0, ZMCAux.TestGetOutput(card, device.OutPort4FeedingMaterialClockwise) + ZMCAux.TestGetOutput(card, device.OutPort4FeedingMaterialCounterClockwise));
+                    Device.TurnOnMembrane(true);
+                    Assert.Equal(1, ZMCAux.TestGetOutput(card, device.OutPort4Membrane));
+
+                    Device.MoveAbs(AxisType.Y, 17);
+                    Assert.Equal(17, Dpos(card, AxisType.Y), 1);
+                    Device.MoveV(AxisType.X, -1);
+                    Until(() => Dpos(card, AxisType.X) < -1);
+                    Device.MoveCancel((int)AxisType.X);
+                    float stopped = Dpos(card, AxisType.X);
+                    Thread.Sleep(100);
+                    Assert.Equal(stopped, Dpos(card, AxisType.X));
+                    float belt = Device.GetCurrentPosition() + 20;
+                    Device.MoveAbs(AxisType.Move, belt);
+                    Assert.Equal(belt, Device.GetCurrentPosition(), 1);
+                }
+                finally
+                {
+                    Device.TurnOnMembrane(false);
+                    Device.TurnOnForwardMaterial(false);
+                    ZMCAux.ZAux_Close(card);
+                }
+            }
+        }
+    }
+}
