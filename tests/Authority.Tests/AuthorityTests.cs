@@ -6,7 +6,9 @@ using SysaLix.Authority.Entity;
 using SysaLix.Authority.Forms;
 using SysaLix.Authority.Tool;
 using SysaLix.EVSLib;
+using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Entity;
+using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
 using SysaLix.GeneralDieCuttingInspectionSystem.Notification;
 using System;
 using System.Collections.Generic;
@@ -292,43 +294,63 @@ namespace SysaLix.Authority.Tests
             }
         }
 
+        /// <summary>
+        /// M17: a run's inspection record opened (records past ExpireDays purged first), kept up
+        /// to date and closed; file records queued, written and marked synced by the work thread.
+        /// </summary>
         [Fact]
-        public void DataCenterRecordsAreQueriedUpdatedAndDeleted()
+        public void TheDataCenterKeepsRunAndFileRecords()
         {
+            SysaLix.GeneralDieCuttingInspectionSystem.Setting.SettingManager.LoadDeviceSetting();
             var inspections = new InspectionRecordRepository();
-            var first = new InspectionRecord { StartTime = DateTime.Now.AddHours(-2), Project = "P", CreateTime = DateTime.Now.AddDays(-100) };
-            var second = new InspectionRecord { StartTime = DateTime.Now.AddHours(-1), Project = "P" };
-            Assert.True(inspections.Insert(second));
-            Assert.True(inspections.Insert(first));
-            var oldest = inspections.CurrentDb.AsQueryable().Where(x => !x.SyncFinished).OrderBy(x => x.StartTime).Take(1).ToArray();
-            Assert.Equal(first.Id, Assert.Single(oldest).Id);
-            Assert.Equal(second.Id, inspections.CurrentDb.AsQueryable().OrderByDescending(x => x.CreateTime).Take(1).ToArray()[0].Id);
-
-            first.SyncFinished = true;
-            first.TotalCount = 7;
-            Assert.True(inspections.Update(first));
-            Assert.Equal(7, inspections.GetById(first.Id).TotalCount);
-            Assert.True(inspections.GetById(first.Id).SyncFinished);
-
             var files = new FileRecordRepository();
-            var records = new List<FileRecord>
-            {
-                new FileRecord { MachineId = SysaLix.GeneralDieCuttingInspectionSystem.Tools.DataCenterUploader.Instance.MachineId, FileName = "a.bmp", FilePath = "NGImages/a.bmp", FileType = FileType.Image, FileSize = 3 },
-                new FileRecord { FileName = "b.csv", FilePath = "b.csv", FileType = FileType.Data, CreateTime = DateTime.Now.AddDays(-100) }
-            };
-            Assert.True(files.Insert(records));
-            records[0].SyncFinished = true;
-            Assert.True(files.Update(records));
-            var id = records[0].Id;
-            Assert.Equal(1, files.CurrentDb.AsQueryable().Where(x => x.Id == id && x.SyncFinished).Count());
-            Assert.Equal(Environment.MachineName, files.GetById(id).MachineId);
-            Assert.Equal(ResultImageType.NgImage, files.GetById(id).ResultImageType);
+            Assert.True(inspections.Insert(new InspectionRecord { Project = "old", CreateTime = DateTime.Now.AddDays(-100) }));
+            Assert.True(files.Insert(new List<FileRecord> { new FileRecord { FileName = "old.csv", FilePath = "old.csv", CreateTime = DateTime.Now.AddDays(-100) } }));
+            var center = new DataCenter { UpdateStopTimeIntervalBySecond = 1 };
+            var run = new InspectionRecord { StartTime = DateTime.Now, Project = "P", InitSequence = "1" };
+            Assert.Equal(run.Id, center.StartInspection(run));
+            Assert.Equal(DeviceManager.DeviceState.Running, DeviceManager.Instance.State);
+            Assert.Equal(run.Id, Assert.Single(inspections.GetList()).Id);
+            Assert.Empty(files.GetList());
 
-            var expiredDay = DateTime.Today.AddDays(-90);
-            Assert.True(inspections.Delete(x => x.CreateTime < expiredDay));
-            Assert.True(files.Delete(x => x.CreateTime < expiredDay));
-            Assert.Equal(second.Id, Assert.Single(inspections.GetList()).Id);
-            Assert.Equal("a.bmp", Assert.Single(files.GetList()).FileName);
+            center.SaveFileRecord("1", "a.bmp", Path.Combine("d", "1-NGImages", "a.bmp"), "D", 3, FileType.Image);
+            center.SaveFileRecord("1", "r.bmp", Path.Combine("d", "1-RawImages", "CCD0-SubImage-BPC", "r.bmp"), "D", 3, FileType.Image);
+            MainDetectMgr.YieldStatistics = new EVSCore.Project.Statistics { Total = 5, NgCount = 2 };
+            center.Start();
+            try
+            {
+                var end = DateTime.Now.AddSeconds(20);
+                while ((files.GetList().Count < 2 || inspections.GetById(run.Id).TotalCount != 5) && DateTime.Now < end) System.Threading.Thread.Sleep(100);
+                Assert.Equal(2, inspections.GetById(run.Id).NgCount);
+                var written = center.GetUnsyncFileRecords(10);
+                Assert.Equal(2, written.Count);
+                Assert.Equal(ResultImageType.NgImage, written.Single(x => x.FileName == "a.bmp").ResultImageType);
+                Assert.Equal(ImageType.RawImageWorkpiece, written.Single(x => x.FileName == "r.bmp").ImageType);
+                Assert.Equal(DataCenterUploader.Instance.MachineId, written[0].MachineId);
+
+                var uploaded = written[0];
+                Assert.False(center.IsFileUploaded(uploaded.Id));
+                uploaded.SyncFinished = true;
+                center.FileRecords2Update[uploaded.FilePath] = uploaded;
+                end = DateTime.Now.AddSeconds(20);
+                while (!center.IsFileUploaded(uploaded.Id) && DateTime.Now < end) System.Threading.Thread.Sleep(100);
+                Assert.Single(center.GetUnsyncFileRecords(10));
+
+                // Closed at stop: the final counts stay, the loop leaves the record alone.
+                run.StopNormally = true;
+                run.TotalCount = 9;
+                Assert.True(center.StopInspection(run));
+                Assert.Equal(DeviceManager.DeviceState.StandBy, DeviceManager.Instance.State);
+                System.Threading.Thread.Sleep(1500);
+                Assert.Equal(9, inspections.GetById(run.Id).TotalCount);
+                Assert.Equal(run.Id, center.GetUnsyncInspectionRecord().Id);
+                Assert.True(center.FinishSyncingInspectionRecord(run));
+                Assert.Null(center.GetUnsyncInspectionRecord());
+            }
+            finally
+            {
+                center.Stop();
+            }
         }
     }
 }

@@ -130,12 +130,21 @@ namespace SysaLix.EVSLib.Tests
             return bmp;
         }
 
-        [Fact]
-        public void OnlineRunCutsBeltTriggeredFramesAndPeelsTheNgPiecesAtTheirPlace()
+        /// <summary>
+        /// A peeled piece is taken where the head stands; an ink mark is swept from the piece to
+        /// three mark widths past it.
+        /// </summary>
+        [Theory]
+        [InlineData(NgDisposalType.AutoRemove, 0)]
+        [InlineData(NgDisposalType.Mark, 3 * 3)]
+        public void OnlineRunCutsBeltTriggeredFramesAndDisposesTheNgPiecesAtTheirPlace(NgDisposalType disposal, float sweep)
         {
             using (var data = new TempDataFolder())
             {
                 var card = Machine("Run");
+                SettingManager.DeviceSetting.NgDisposalType = disposal;
+                // The ink head's sensor (up and down share a port here) reports it in place.
+                ZMCAux.TestSetInput(card, SettingManager.DeviceSetting.InPort4ZMarkDownSensor, 1);
                 var project = ProjectManager.CurrentProject;
                 foreach (var f in project.ImageProcessFlows)
                 {
@@ -186,6 +195,8 @@ namespace SysaLix.EVSLib.Tests
                     Device.LoadConfig();
                     Assert.True(Device.InitRectifyAndCalibration());
                     Assert.True(Device.Init(false));
+                    int inkjet = Device.GetInkjetTimes();
+                    float tape = Dpos(card, AxisType.U);
                     Assert.Equal(40, Device.MoveDistancePerFrame, 3);
                     Assert.Equal(2, Device.NgImageOffsetNum);
                     Assert.True(MainDetectMgr.Start());
@@ -193,7 +204,7 @@ namespace SysaLix.EVSLib.Tests
 
                     // Each NG piece is peeled when its frame has come two frames on: the dark one,
                     // and the one whose area is off, though its tool passed it.
-                    Until(() => Device.GetInkjetTimes() >= 4);
+                    Until(() => peeledAt.Count >= 4);
                     Device.Stop();
                     MainDetectMgr.Stop();
 
@@ -204,14 +215,16 @@ namespace SysaLix.EVSLib.Tests
                     // Each piece's centre (x 50 and 250, y about 95 and 100 pixels) from the ruler's
                     // corner, less the column's offsets.
                     var at = peeledAt.Take(2).ToArray();
-                    Assert.Equal(10 + 5 - 1, at[0].X, 0);
+                    Assert.Equal(10 + 5 - 1 + sweep, at[0].X, 0);
                     Assert.InRange(at[0].Y, 20 + 9.4 + 2, 20 + 9.5 + 2);
-                    Assert.Equal(10 + 25 - 1, at[1].X, 0);
+                    Assert.Equal(10 + 25 - 1 + sweep, at[1].X, 0);
                     Assert.Equal(20 + 10 + 2, at[1].Y, 0);
                     Assert.True(finished.First());
                     Assert.Equal(5, Dpos(card, AxisType.X), 1);
                     Assert.Equal(6, Dpos(card, AxisType.Y), 1);
-                    Until(() => Math.Abs(9 * Device.GetInkjetTimes() - Dpos(card, AxisType.U)) < 0.1);
+                    // Each peel counts on the card and feeds the peel tape (U) a piece length on.
+                    Until(() => Math.Abs(tape + 9 * (Device.GetInkjetTimes() - inkjet) - Dpos(card, AxisType.U)) < 0.1);
+                    Assert.Equal(disposal == NgDisposalType.Mark, Device.GetInkjetTimes() == inkjet);
                     Assert.True(Device.ImageReceivedNumber[0] >= 4);
                 }
                 finally
