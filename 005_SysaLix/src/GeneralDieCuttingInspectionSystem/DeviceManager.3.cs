@@ -215,7 +215,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     return new int[CameraCount];
                 }
 
-                return _imageReceivedNumberMap.Values.ToArray();
+                return Enumerable.Range(0, CameraCount).Select(x => _imageReceivedNumberMap.TryGetValue(x, out int number) ? number : 0).ToArray();
             }
         }
 

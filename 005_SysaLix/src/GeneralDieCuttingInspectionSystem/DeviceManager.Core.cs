@@ -125,7 +125,6 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         private DeviceManager()
         {
             Scanner = new COMCommication();
-            _userCodePort.ReceiveMethod4String += OnUserCodeReceived;
         }
 
         #region state
@@ -199,11 +198,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         public BitArray OutputArray => _outputs ?? new BitArray(SettingManager.DeviceSetting.PortNumberForInputOutput);
 
         /// <summary>
-        /// The lot barcode scanner's port.
+        /// The scanner's port (user codes and barcodes), opened by OpenUserCodePort.
         /// </summary>
         public COMCommication Scanner { get; }
-
-        private readonly COMCommication _userCodePort = new COMCommication();
         #endregion
 
         #region motion card
@@ -453,25 +450,20 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         }
 
         /// <summary>
-        /// The user-code scanner: a code read is published as UserCodeChanged.
+        /// Opens the scanner on the user-code port when user codes are enabled.
         /// </summary>
         public void OpenUserCodePort()
         {
             var setting = SettingManager.DeviceSetting;
-            if (!setting.EnableUserCode || _userCodePort.isOpen())
+            if (!setting.EnableUserCode || Scanner.isOpen())
             {
                 return;
             }
             var com = setting.ComSetting4UserCode;
-            if (!_userCodePort.OpenComPort(com.COMPort, com.BaudRate, com.Parity, com.DataBits, com.StopBits))
+            if (!Scanner.OpenComPort(com.COMPort, com.BaudRate, com.Parity, com.DataBits, com.StopBits))
             {
-                LoggerHelper.Error($"员工码串口打开失败：{_userCodePort.LastError}");
+                LoggerHelper.Error($"员工码串口打开失败：{Scanner.LastError}");
             }
-        }
-
-        private void OnUserCodeReceived(string input)
-        {
-            EventNotificationCenter.Publish(new UserCodeChanged { UserCode = Customer.GetUserCodeFromInput(input.Trim()) });
         }
 
         /// <summary>
@@ -693,9 +685,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         {
             Stop();
             _token4Monitor?.Cancel();
-            foreach (var port in new[] { Scanner, _userCodePort }.Where(x => x.isOpen()))
+            if (Scanner.isOpen())
             {
-                port.CloseComPort();
+                Scanner.CloseComPort();
             }
             if (MotionCardConnected)
             {
