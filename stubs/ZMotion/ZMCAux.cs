@@ -106,25 +106,13 @@ namespace SysaLix.ZMotion
         public static int ZAux_Direct_GetOp(IntPtr handle, int ionum, ref uint piValue)
         {
             uint value = 0;
-            int rc = WithPort(handle, ionum, card => value = card.Outputs.TryGetValue(ionum, out uint v) ? v : 0u);
-            if (rc == Ok)
-            {
-                piValue = value;
-            }
-
-            return rc;
+            return Give(WithPort(handle, ionum, card => value = card.Outputs.TryGetValue(ionum, out uint v) ? v : 0u), value, ref piValue);
         }
 
         public static int ZAux_Direct_GetIn(IntPtr handle, int ionum, ref uint piValue)
         {
             uint value = 0;
-            int rc = WithPort(handle, ionum, card => value = card.Inputs.TryGetValue(ionum, out uint v) ? v : 0u);
-            if (rc == Ok)
-            {
-                piValue = value;
-            }
-
-            return rc;
+            return Give(WithPort(handle, ionum, card => value = card.Inputs.TryGetValue(ionum, out uint v) ? v : 0u), value, ref piValue);
         }
 
         // ---- user variables and arrays ----
@@ -141,13 +129,7 @@ namespace SysaLix.ZMotion
         public static int ZAux_Direct_GetUserVar(IntPtr handle, string varName, ref float pfValue)
         {
             float value = 0;
-            int rc = WithName(handle, varName, card => value = card.Vars.TryGetValue(varName, out float v) ? v : 0f);
-            if (rc == Ok)
-            {
-                pfValue = value;
-            }
-
-            return rc;
+            return Give(WithName(handle, varName, card => value = card.Vars.TryGetValue(varName, out float v) ? v : 0f), value, ref pfValue);
         }
 
         public static int ZAux_Direct_GetUserArray(IntPtr handle, string arrayName, int index, int num, float[] pfValue)
@@ -178,13 +160,7 @@ namespace SysaLix.ZMotion
         public static int ZAux_Direct_GetSpeed(IntPtr handle, int iaxis, ref float pfValue)
         {
             float value = 0;
-            int rc = WithAxis(handle, iaxis, axis => value = axis.Speed);
-            if (rc == Ok)
-            {
-                pfValue = value;
-            }
-
-            return rc;
+            return Give(WithAxis(handle, iaxis, axis => value = axis.Speed), value, ref pfValue);
         }
 
         public static int ZAux_Direct_SetAccel(IntPtr handle, int iaxis, float fValue)
@@ -195,13 +171,7 @@ namespace SysaLix.ZMotion
         public static int ZAux_Direct_GetAccel(IntPtr handle, int iaxis, ref float pfValue)
         {
             float value = 0;
-            int rc = WithAxis(handle, iaxis, axis => value = axis.Accel);
-            if (rc == Ok)
-            {
-                pfValue = value;
-            }
-
-            return rc;
+            return Give(WithAxis(handle, iaxis, axis => value = axis.Accel), value, ref pfValue);
         }
 
         public static int ZAux_Direct_SetDecel(IntPtr handle, int iaxis, float fValue)
@@ -212,37 +182,19 @@ namespace SysaLix.ZMotion
         public static int ZAux_Direct_GetDecel(IntPtr handle, int iaxis, ref float pfValue)
         {
             float value = 0;
-            int rc = WithAxis(handle, iaxis, axis => value = axis.Decel);
-            if (rc == Ok)
-            {
-                pfValue = value;
-            }
-
-            return rc;
+            return Give(WithAxis(handle, iaxis, axis => value = axis.Decel), value, ref pfValue);
         }
 
         public static int ZAux_Direct_GetDpos(IntPtr handle, int iaxis, ref float pfValue)
         {
             float value = 0;
-            int rc = WithAxis(handle, iaxis, axis => value = (float)axis.Position(Now));
-            if (rc == Ok)
-            {
-                pfValue = value;
-            }
-
-            return rc;
+            return Give(WithAxis(handle, iaxis, axis => value = (float)axis.Position(Now)), value, ref pfValue);
         }
 
         public static int ZAux_Direct_GetIfIdle(IntPtr handle, int iaxis, ref int piValue)
         {
             int value = 0;
-            int rc = WithAxis(handle, iaxis, axis => value = axis.IsIdle(Now) ? -1 : 0);
-            if (rc == Ok)
-            {
-                piValue = value;
-            }
-
-            return rc;
+            return Give(WithAxis(handle, iaxis, axis => value = axis.IsIdle(Now) ? -1 : 0), value, ref piValue);
         }
 
         // ---- moves ----
@@ -350,6 +302,19 @@ namespace SysaLix.ZMotion
         }
 
         // ---- the card ----
+
+        /// <summary>
+        /// A value read under rc: it reaches the caller only when rc is OK.
+        /// </summary>
+        private static int Give<T>(int rc, T value, ref T target)
+        {
+            if (rc == Ok)
+            {
+                target = value;
+            }
+
+            return rc;
+        }
 
         private static bool IsOpen(IntPtr handle)
         {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
+using SysaLix.Tests;
 using Xunit;
 using Env = AnalyseArea.Environment;
 

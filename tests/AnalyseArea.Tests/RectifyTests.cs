@@ -1,4 +1,5 @@
 using System.Drawing;
+using SysaLix.Tests;
 using Xunit;
 
 namespace AnalyseArea.Tests

@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using SysaLix.Tests;
 using Xunit;
 using Env = AnalyseArea.Environment;
 

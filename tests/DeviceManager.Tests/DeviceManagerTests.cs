@@ -12,6 +12,7 @@ using SysaLix.GeneralDieCuttingInspectionSystem.Notification;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
 using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
 using SysaLix.PluginCore.Json;
+using SysaLix.Tests;
 using SysaLix.ZMotion;
 using System;
 using System.Collections.Concurrent;
@@ -114,21 +115,8 @@ namespace SysaLix.EVSLib.Tests
         /// A frame of four 60 x 100 pieces 10 mm apart on the white back: the first is 10 pixels
         /// longer (area off by 10%), the third is dark.
         /// </summary>
-        private static Bitmap Frame()
-        {
-            var bmp = TempDataFolder.Gray8(230, 400, 200);
-            var data = bmp.LockBits(new Rectangle(0, 0, 400, 200), ImageLockMode.WriteOnly, bmp.PixelFormat);
-            for (int i = 0; i < 4; i++)
-            {
-                var row = Enumerable.Repeat((byte)(i == 2 ? 20 : 120), 60).ToArray();
-                for (int y = i == 0 ? 40 : 50; y < 150; y++)
-                {
-                    System.Runtime.InteropServices.Marshal.Copy(row, 0, data.Scan0 + y * data.Stride + 20 + i * 100, 60);
-                }
-            }
-            bmp.UnlockBits(data);
-            return bmp;
-        }
+        private static Bitmap Frame() => Images.Gray(400, 200, (x, y) =>
+            x < 20 || (x - 20) % 100 >= 60 || y < (x < 100 ? 40 : 50) || y >= 150 ? 230 : x >= 200 && x < 300 ? 20 : 120);
 
         /// <summary>
         /// A peeled piece is taken where the head stands; an ink mark is swept from the piece to

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Runtime.InteropServices;
+using SysaLix.Tests;
 using Xunit;
 
 namespace EVSArithmCaller.Tests
@@ -11,50 +12,6 @@ namespace EVSArithmCaller.Tests
     public class EVSArithmTests
     {
         private static readonly EVSArithm Arithm = EVSArithm.Instance;
-
-        /// <summary>
-        /// An 8-bit gray bitmap (gray palette) whose pixel (x, y) is value(x, y); widths that are not
-        /// a multiple of 4 give padded rows.
-        /// </summary>
-        private static Bitmap Gray(int width, int height, Func<int, int, int> value)
-        {
-            var bmp = new Bitmap(width, height, PixelFormat.Format8bppIndexed);
-            var palette = bmp.Palette;
-            for (int i = 0; i < 256; i++)
-            {
-                palette.Entries[i] = Color.FromArgb(i, i, i);
-            }
-            bmp.Palette = palette;
-            var data = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, bmp.PixelFormat);
-            var row = new byte[data.Stride];
-            for (int y = 0; y < height; y++)
-            {
-                for (int x = 0; x < width; x++)
-                {
-                    row[x] = (byte)value(x, y);
-                }
-                Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, data.Stride);
-            }
-            bmp.UnlockBits(data);
-            return bmp;
-        }
-
-        private static byte[,] Pixels(Bitmap bmp)
-        {
-            var data = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, bmp.PixelFormat);
-            var row = new byte[data.Stride];
-            var pixels = new byte[bmp.Height, bmp.Width];
-            for (int y = 0; y < bmp.Height; y++)
-            {
-                Marshal.Copy(data.Scan0 + y * data.Stride, row, 0, data.Stride);
-                for (int x = 0; x < bmp.Width; x++)
-                {
-                    pixels[y, x] = row[x];
-                }
-            }
-            bmp.UnlockBits(data);
-            return pixels;
-        }
 
         private static bool Inside(int x, int y, int left, int top, int width, int height)
         {
@@ -66,7 +23,7 @@ namespace EVSArithmCaller.Tests
         {
             // 61 pixels wide, so rows are padded. A: 10x8 at (5,5); B: 4x3 at (30,20); C: 6x10 on
             // the left edge at (0,40).
-            var img = Gray(61, 50, (x, y) => Inside(x, y, 5, 5, 10, 8) || Inside(x, y, 30, 20, 4, 3) || Inside(x, y, 0, 40, 6, 10) ? 230 : 20);
+            var img = Images.Gray(61, 50, (x, y) => Inside(x, y, 5, 5, 10, 8) || Inside(x, y, 30, 20, 4, 3) || Inside(x, y, 0, 40, 6, 10) ? 230 : 20);
 
             Assert.True(Arithm.getAreas(img, 128, true, 1, 0, 0, out var all, false, null, null, 10));
             Assert.Equal(new[] { (5, 5, 10, 8, 80), (0, 40, 6, 10, 60), (30, 20, 4, 3, 12) },
@@ -97,11 +54,11 @@ namespace EVSArithmCaller.Tests
         public void GetSubCopiesOutAndSetSubWritesBack()
         {
             Func<int, int, int> pattern = (x, y) => (x * 3 + y * 7) % 256;
-            var img = Gray(37, 23, pattern);
+            var img = Images.Gray(37, 23, pattern);
             Bitmap sub = null;
             Assert.True(Arithm.getSub(img, 5, 4, 11, 9, ref sub));
             Assert.Equal(new Size(11, 9), sub.Size);
-            var subPixels = Pixels(sub);
+            var subPixels = Images.Pixels(sub);
             for (int y = 0; y < 9; y++)
                 for (int x = 0; x < 11; x++)
                     Assert.Equal(pattern(x + 5, y + 4), subPixels[y, x]);
@@ -109,20 +66,20 @@ namespace EVSArithmCaller.Tests
             // The part beyond the right edge reads 0.
             Bitmap edge = null;
             Assert.True(Arithm.getSub(img, 30, 0, 11, 5, ref edge));
-            Assert.Equal(pattern(36, 2), Pixels(edge)[2, 6]);
-            Assert.Equal(0, Pixels(edge)[2, 7]);
+            Assert.Equal(pattern(36, 2), Images.Pixels(edge)[2, 6]);
+            Assert.Equal(0, Images.Pixels(edge)[2, 7]);
 
             // Turned by 90 degrees (clockwise on screen) about (18,12): sub (u,v) is img (18-(v-2), 12+(u-3)).
             Bitmap turned = null;
             Assert.True(Arithm.getSub(img, 18, 12, 7, 5, 90f, ref turned));
-            var turnedPixels = Pixels(turned);
+            var turnedPixels = Images.Pixels(turned);
             for (int v = 0; v < 5; v++)
                 for (int u = 0; u < 7; u++)
                     Assert.Equal(pattern(18 - (v - 2), 12 + (u - 3)), turnedPixels[v, u]);
 
-            var patch = Gray(11, 9, (x, y) => 255 - pattern(x + 5, y + 4));
+            var patch = Images.Gray(11, 9, (x, y) => 255 - pattern(x + 5, y + 4));
             Assert.True(Arithm.setSub(ref img, patch, 5, 4));
-            var result = Pixels(img);
+            var result = Images.Pixels(img);
             for (int y = 0; y < 23; y++)
                 for (int x = 0; x < 37; x++)
                     Assert.Equal(Inside(x, y, 5, 4, 11, 9) ? 255 - pattern(x, y) : pattern(x, y), result[y, x]);
@@ -133,7 +90,7 @@ namespace EVSArithmCaller.Tests
         {
             var random = new Random(7);
             var noise = Enumerable.Range(0, 150 * 97).Select(_ => random.Next(256)).ToArray();
-            var img = Gray(150, 97, (x, y) => noise[y * 150 + x]);
+            var img = Images.Gray(150, 97, (x, y) => noise[y * 150 + x]);
             Bitmap tmpl = null;
             Assert.True(Arithm.getSub(img, 83, 41, 30, 22, ref tmpl));
 
@@ -149,7 +106,7 @@ namespace EVSArithmCaller.Tests
             // Dark above row 30, bright from row 30 down. A bright 5x5 bump rises above the edge at
             // x 40..44 (the outer side: the left of the left-to-right polyline), a dark 3x4 notch
             // cuts into the bright part at x 70..72 (the inner side).
-            var img = Gray(100, 60, (x, y) => (y >= 30 && !Inside(x, y, 70, 30, 3, 4)) || Inside(x, y, 40, 25, 5, 5) ? 255 : 0);
+            var img = Images.Gray(100, 60, (x, y) => (y >= 30 && !Inside(x, y, 70, 30, 3, 4)) || Inside(x, y, 40, 25, 5, 5) ? 255 : 0);
             var edge = new[] { new PointF(5, 29.5f), new PointF(95, 29.5f) };
 
             Assert.True(Arithm.detectFlatBorderBurrs(img, edge, 1, 5, 15, 1, 15, 50, 1, true, true, true, true, out var flaws, out var curve));

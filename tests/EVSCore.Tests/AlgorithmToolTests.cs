@@ -13,6 +13,7 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Xunit;
+using SysaLix.Tests;
 
 [assembly: PluginLib("EVSCore.Tests")]
 [assembly: AssemblyJsonSerialize("EVSCore.Tests")]

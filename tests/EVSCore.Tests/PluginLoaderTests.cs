@@ -5,6 +5,7 @@ using SysaLix.PluginCore.Json;
 using SysaLix.PluginCore.Plugin;
 using System.Linq;
 using Xunit;
+using SysaLix.Tests;
 
 namespace SysaLix.EVSCore.Tests
 {

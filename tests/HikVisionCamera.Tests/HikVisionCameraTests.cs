@@ -7,6 +7,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using Xunit;
+using SysaLix.Tests;
 
 namespace SysaLix.Plugin.Cameras.HikVisionCamera.Tests
 {

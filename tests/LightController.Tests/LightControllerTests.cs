@@ -4,6 +4,7 @@ using SysaLix.PluginCore.Plugin;
 using System.IO.Ports;
 using System.Threading;
 using Xunit;
+using SysaLix.Tests;
 
 namespace SysaLix.Plugins.LightController.Tests
 {

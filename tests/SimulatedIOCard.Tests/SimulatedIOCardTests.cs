@@ -4,6 +4,7 @@ using SysaLix.PluginCore.Plugin;
 using System.Collections.Generic;
 using System.Threading;
 using Xunit;
+using SysaLix.Tests;
 
 namespace SysaLix.Plugins.SimulatedIOCard.Tests
 {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 
-namespace AnalyseArea.Tests
+namespace SysaLix.Tests
 {
     /// <summary>
     /// 8-bit gray bitmaps drawn in code.

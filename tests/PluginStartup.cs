@@ -6,17 +6,17 @@ using SysaLix.EVSCore.ZoomLens;
 using SysaLix.PluginCore;
 using System;
 
-namespace SysaLix.EVSCore.Tests
+namespace SysaLix.Tests
 {
     /// <summary>
     /// Runs the plug-in loader once per test process, as the program does at start-up: it scans
-    /// the folder of the test assembly, where the build has copied SysaLix.EVSCore.dll. The
-    /// container is process-wide and a second Startup.Init would register every component
-    /// twice, so all tests go through here; add further service types to Types.
+    /// the folder of the test assembly, where the build has copied the plug-ins the test project
+    /// references. The container is process-wide and a second Startup.Init would register every
+    /// component twice, so all tests go through here.
     /// </summary>
     internal static class PluginStartup
     {
-        public static readonly Type[] Types =
+        private static readonly Type[] Types =
         {
             typeof(ICameraControllerFactory), typeof(ICameraController),
             typeof(ILightControllerFactory), typeof(ILightController),
