@@ -8,6 +8,7 @@ using SysaLix.EVSCore.Notification;
 using SysaLix.EVSLib.Settings;
 using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
+using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using SysaLix.GeneralDieCuttingInspectionSystem.Notification;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
 using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
@@ -208,6 +209,18 @@ namespace SysaLix.EVSLib.Tests
                     Assert.Equal(10 + 25 - 1 + sweep, at[1].X, 0);
                     Assert.Equal(20 + 10 + 2, at[1].Y, 0);
                     Assert.True(finished.First());
+
+                    // The runtime information shows the run's counters.
+                    using (var info = new FrmRuntimeInfo())
+                    {
+                        info.Show();
+                        System.Windows.Forms.Application.DoEvents();
+                        string Text(string name) => info.Controls.Find(name, true).Single().Text;
+                        Assert.Equal(MainDetectMgr.YieldStatistics.Total.ToString(), Text("txtWorkpieceDetectedCount"));
+                        Assert.Equal(Device.GetTriggerImageIndex().ToString(), Text("txtTriggerTimes"));
+                        Assert.Equal(Device.ImageReceivedNumber[0].ToString(), Text("txtBackLightImageCount"));
+                        Assert.Equal(Device.GetInkjetTimes().ToString(), Text("txtWorkpieceNgMarkCount"));
+                    }
                     Assert.Equal(5, Dpos(card, AxisType.X), 1);
                     Assert.Equal(6, Dpos(card, AxisType.Y), 1);
                     // Each peel counts on the card and feeds the peel tape (U) a piece length on.

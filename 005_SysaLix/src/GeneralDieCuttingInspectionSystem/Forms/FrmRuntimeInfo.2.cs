@@ -38,7 +38,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             txtToMarkCount.Text = MarkUtility.Instance.MarkingCount.ToString();
             // Position is shown with one decimal, so 123.46 becomes "123.5".
             txtDPos.Text = string.Format("{0:F1}", dPos);
-            UpdateCount(Convert.ToInt32(xtraTabControl.SelectedTabPage.Tag));
+            UpdateCount(Convert.ToInt32(xtraTabControlMark.SelectedTabPage.Tag));
         }
 
         #endregion

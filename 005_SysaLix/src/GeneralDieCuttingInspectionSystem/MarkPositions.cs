@@ -1,0 +1,9 @@
+namespace SysaLix.GeneralDieCuttingInspectionSystem
+{
+    /// <summary>
+    /// A row of the runtime information's mark list (FrmRuntimeInfo.UpdateCount).
+    /// </summary>
+    public class MarkPositions
+    {
+    }
+}
