@@ -243,10 +243,11 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 var outputs = new BitArray(count);
                 for (int i = 0; i < count; i++)
                 {
-                    uint value = 0;
-                    ZMCAux.ZAux_Direct_GetIn(_motionCardHandle, i, ref value);
-                    inputs[i] = value == 1;
-                    outputs[i] = ZMCAux.ZAux_Direct_GetOp(_motionCardHandle, i, ref value) == 0 && value == 1;
+                    uint input = 0, output = 0;
+                    ZMCAux.ZAux_Direct_GetIn(_motionCardHandle, i, ref input);
+                    ZMCAux.ZAux_Direct_GetOp(_motionCardHandle, i, ref output);
+                    inputs[i] = input == 1;
+                    outputs[i] = output == 1;
                 }
                 var oldInputs = _inputs ?? new BitArray(inputs);
                 var oldOutputs = _outputs ?? new BitArray(outputs);
@@ -423,13 +424,14 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         /// </summary>
         public void TriggerLight(int light, int durationInMs)
         {
-            if (light < 0 || light >= LightOutputs.Length)
+            var outputs = LightOutputs;
+            if (light < 0 || light >= outputs.Length)
             {
                 return;
             }
-            SetOutput(LightOutputs[light], true);
+            SetOutput(outputs[light], true);
             Thread.Sleep(durationInMs);
-            SetOutput(LightOutputs[light], false);
+            SetOutput(outputs[light], false);
         }
 
         /// <summary>

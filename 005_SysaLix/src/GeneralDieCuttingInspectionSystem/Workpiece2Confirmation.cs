@@ -29,11 +29,15 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
 
         public void Dispose()
         {
-            foreach (var image in Images?.Values ?? (IEnumerable<Bitmap>)Array.Empty<Bitmap>())
+            if (Images == null)
+            {
+                return;
+            }
+            foreach (var image in Images.Values)
             {
                 image?.Dispose();
             }
-            Images?.Clear();
+            Images.Clear();
         }
     }
 }
