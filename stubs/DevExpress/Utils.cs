@@ -285,6 +285,21 @@ namespace DevExpress.Utils
 namespace DevExpress.Utils.Drawing
 {
     public enum ImageLayoutMode { ZoomInside }
+
+    public static class ImageLayoutHelper
+    {
+        /// <summary>
+        /// Where an image of imageSize is drawn in bounds: ZoomInside scales it to fit, keeping
+        /// its aspect ratio, and centres it.
+        /// </summary>
+        public static Rectangle GetImageBounds(Rectangle bounds, Size imageSize, ImageLayoutMode mode)
+        {
+            if (imageSize.Width <= 0 || imageSize.Height <= 0) return new Rectangle(bounds.Location, Size.Empty);
+            double scale = Math.Min((double)bounds.Width / imageSize.Width, (double)bounds.Height / imageSize.Height);
+            int width = (int)Math.Round(imageSize.Width * scale), height = (int)Math.Round(imageSize.Height * scale);
+            return new Rectangle(bounds.X + (bounds.Width - width) / 2, bounds.Y + (bounds.Height - height) / 2, width, height);
+        }
+    }
 }
 
 namespace DevExpress.Utils.Svg
