@@ -574,9 +574,10 @@ namespace SysaLix.EVSLib
 
         private static void Save(System.Drawing.Bitmap bitmap, string folder, string name, string format, int resolution)
         {
-            if (resolution > 0 && resolution < 100)
+            // resolution n: width and height each 1/2^n of the original (the project form's 0–9).
+            if (resolution > 0)
             {
-                var scaled = new System.Drawing.Bitmap(bitmap, Math.Max(1, bitmap.Width * resolution / 100), Math.Max(1, bitmap.Height * resolution / 100));
+                var scaled = new System.Drawing.Bitmap(bitmap, Math.Max(1, bitmap.Width >> resolution), Math.Max(1, bitmap.Height >> resolution));
                 bitmap.Dispose();
                 bitmap = scaled;
             }

@@ -22,6 +22,8 @@ using Xunit;
 
 namespace SysaLix.Authority.Tests
 {
+    using static SysaLix.Tests.Forms;
+
     /// <summary>
     /// Each test starts the program's database afresh in a temp data folder, as a first start.
     /// </summary>
@@ -45,8 +47,6 @@ namespace SysaLix.Authority.Tests
             try { Directory.Delete(_dataFolder, true); } catch { }
         }
 
-        private static T Find<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
-
         private static string Message(Control form) => Find<LabelControl>(form, "lblMessage").Text;
 
         private static bool Login(string username, string password)
@@ -59,30 +59,6 @@ namespace SysaLix.Authority.Tests
                 Find<SimpleButton>(form, "btnOk").PerformClick();
                 return form.DialogResult == DialogResult.OK;
             }
-        }
-
-        /// <summary>
-        /// Runs the action and answers each message box it shows with the button given; gives the
-        /// texts of the boxes.
-        /// </summary>
-        private static List<string> AnswerMessageBoxes(Action action, DialogResult answer)
-        {
-            var texts = new List<string>();
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox")).ToList())
-                    {
-                        var field = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        texts.Add(field?.GetValue(box) as string ?? box.Text);
-                        box.DialogResult = answer;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
         }
 
         [Fact]

@@ -13,8 +13,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SysaLix.Tests
 {
     /// <summary>

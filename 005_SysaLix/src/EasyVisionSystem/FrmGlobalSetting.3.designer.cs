@@ -449,7 +449,7 @@ namespace SysaLix.EasyVisionSystem {
 			this.Name = "FrmGlobalSetting";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "FrmBase";
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(FrmProject_FormClosed);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(FrmGlobalSetting_FormClosed);
 			this.Shown += new System.EventHandler(this.FrmGlobalSetting_Shown);
 			((System.ComponentModel.ISupportInitialize)(pnlBottomButtons)).EndInit();
 			pnlBottomButtons.ResumeLayout(false);

@@ -11,25 +11,16 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using SysaLix.BarCodeScanner;
 using SysaLix.EVSCore.AlgorithmTools;
-using SysaLix.EVSCore.Authority;
-using SysaLix.EVSCore.Datum;
 using SysaLix.EVSCore.IOController;
 using SysaLix.EVSCore.Light;
 using SysaLix.EVSCore.Peripheral;
 using SysaLix.EVSCore.Project;
-using SysaLix.EVSCore.Sequence;
-using SysaLix.EVSCore.Sequence.Parameters;
 using SysaLix.EVSLib;
-using SysaLix.EVSLib.Authority;
-using SysaLix.EVSLib.Instruction;
 using SysaLix.EVSLib.PLC;
 using SysaLix.EVSLib.Settings;
-using SysaLix.EVSLib.Utility;
 using SysaLix.Log;
 using SysaLix.Multilanguage;
 using SysaLix.PluginCore.Plugin;
-using SysaLix.Util.Exceptions;
-using NLog;
  
 namespace SysaLix.EasyVisionSystem
 {
@@ -191,7 +182,7 @@ namespace SysaLix.EasyVisionSystem
             // IndexOf gives -1 when the current language is not in the list, which leaves the
             // combo with no selection.
             this.cmbLanguages.SelectedIndex =
-                this.cmbLanguages.Properties.Items.IndexOf(MultilanguageManager.EntryInstance.CurrentLanguage.ToString());
+                this.cmbLanguages.Properties.Items.IndexOf(MultilanguageManager.EntryInstance.CurrentLanguage?.ToString());
             //加载管理员权限
             this.ckbEnablePassword.Checked = AppSetting.Instance.PasswordEnabled;
             this.spnInterval.Value = AppSetting.Instance.EnterPasswordIntervalInMinute;
@@ -199,7 +190,7 @@ namespace SysaLix.EasyVisionSystem
             this.lytctrlSecuritySetting.Enabled = this.ckbEnablePassword.Checked;
  
             //加载项目配置
-            this._ioControlSetting = ProjectManager.CurrentProject.LoadSetting<IOControlSetting>(ProjectSettingType.LocalComputerSetting, false);
+            this._ioControlSetting = ProjectManager.CurrentProject.LoadSetting<IOControlSetting>(ProjectSettingType.InputOutput, false);
  
             this._defaultSetting = AppSetting.Instance.ProjectSetting;
  
@@ -213,7 +204,9 @@ namespace SysaLix.EasyVisionSystem
             this.spinSaveRawResolution.Value = this._defaultSetting.SaveRawImageResolution;
  
             this.rdoSaveNgImage.EditValue = this._defaultSetting.SaveNGImage;
+            this.cmbSaveNgFormat.EditValue = this._defaultSetting.SaveNgImageFormat;
             this.spinSaveNgResolution.Value = this._defaultSetting.SaveResultImageResolution;
+            this.rdoSaveNgRoi.EditValue = this._defaultSetting.SaveResultImageNgAlgorithmRoi;
  
             this.rdgrpDisplayNgAlogrithmToolIds.EditValue = this._defaultSetting.DisplayResultAlgorithmIds;
             this.txtX4NgAlgorithmToolId.EditValue = this._defaultSetting.ResultAlgorithmToolIdsStringLocation.X;

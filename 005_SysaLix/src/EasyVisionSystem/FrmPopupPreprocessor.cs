@@ -37,7 +37,7 @@ namespace SysaLix.EasyVisionSystem
             MinimumSize = new Size(480, 260);
 
             lstCatalogue = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, DisplayMember = nameof(PreprocessorInfo.Name) };
-            lstChain = new CheckedListBox { Dock = DockStyle.Fill, IntegralHeight = false, CheckOnClick = true, DisplayMember = nameof(IPreprocessor.Name) };
+            lstChain = new CheckedListBox { Dock = DockStyle.Fill, IntegralHeight = false, CheckOnClick = false, DisplayMember = nameof(IPreprocessor.Name) };
             propertyGrid = new PropertyGrid { Dock = DockStyle.Fill, ToolbarVisible = false, HelpVisible = false };
 
             var factory = PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>();
@@ -84,11 +84,7 @@ namespace SysaLix.EasyVisionSystem
             btnRemove.Click += (s, e) => RemoveSelected();
             btnUp.Click += (s, e) => MoveSelected(-1);
             btnDown.Click += (s, e) => MoveSelected(1);
-            lstChain.SelectedIndexChanged += (s, e) =>
-            {
-                var preprocessor = lstChain.SelectedItem as IPreprocessor;
-                propertyGrid.SelectedObject = preprocessor == null ? null : new PreprocessorView(preprocessor);
-            };
+            lstChain.SelectedIndexChanged += (s, e) => ShowSelected();
             lstChain.ItemCheck += (s, e) =>
             {
                 if (!_filling)
@@ -146,6 +142,14 @@ namespace SysaLix.EasyVisionSystem
             lstChain.EndUpdate();
             _filling = false;
             lstChain.SelectedIndex = Math.Min(selectedIndex, lstChain.Items.Count - 1);
+            // An empty list keeps index -1 and raises no change, so the grid is set here too.
+            ShowSelected();
+        }
+
+        private void ShowSelected()
+        {
+            var preprocessor = lstChain.SelectedItem as IPreprocessor;
+            propertyGrid.SelectedObject = preprocessor == null ? null : new PreprocessorView(preprocessor);
         }
 
         private void AddSelected()
@@ -270,6 +274,11 @@ namespace SysaLix.EasyVisionSystem
 
             public override void SetValue(object component, object value)
             {
+                // The grid hands an enum pick over as the item's name when the type is object.
+                if (_property?.EnumItems != null && value is string name)
+                {
+                    value = Converter.ConvertFrom(name);
+                }
                 if (_type != typeof(object) && _type != typeof(string) && _type != typeof(bool) && value != null)
                 {
                     double number = Convert.ToDouble(value, CultureInfo.InvariantCulture);

@@ -1,40 +1,17 @@
-using AlgorithmAreaLib;
 using DevExpress.XtraEditors;
-using Sysalix.AlgorithmTool;
 using SysaLix.AppUtils;
 using SysaLix.BarCodeScanner;
-using SysaLix.Camera;
-using SysaLix.EasyCanvas.ShapeExtension;
 using SysaLix.EasyVisionSystem.AppCode;
-using SysaLix.EasyVisionSystem.PredefinedAlgorithms;
-using SysaLix.EVSArithm.EasyMath;
-using SysaLix.EVSCommon;
 using SysaLix.EVSCore;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.Detection;
-using SysaLix.EVSCore.Language;
 using SysaLix.EVSCore.Peripheral;
 using SysaLix.EVSCore.Project;
-using SysaLix.EVSCore.Toolbox;
-using SysaLix.EVSFormLib;
 using SysaLix.EVSLib;
-using SysaLix.EVSLib.AlgorithmTools;
-using SysaLix.EVSLib.BarCodeSetting;
-using SysaLix.EVSLib.CameraGrab;
 using SysaLix.EVSLib.Common;
-using SysaLix.EVSLib.Detection;
-using SysaLix.EVSLib.DrawShape;
 using SysaLix.EVSLib.PLC;
 using SysaLix.EVSLib.Settings;
-using SysaLix.EVSLib.Toolbox;
-using SysaLix.EVSLib.UserManagement;
-using SysaLix.HikVisionCamera;
-using SysaLix.IO.YamachiIO;
-using SysaLix.Light;
-using SysaLix.Measure;
-using SysaLix.Pen;
-using SysaLix.VirtualCamera;
+using SysaLix.Plugins.LightController;
 using SysaLix.ZMotion;
 using Microsoft.Win32;
 using Newtonsoft.Json;
@@ -50,7 +27,6 @@ using System.Linq;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using WindowsInput;
 
 namespace SysaLix.EasyVisionSystem
 {
@@ -180,7 +156,7 @@ namespace SysaLix.EasyVisionSystem
             #endregion
 
             // 工程参数
-            _defaultSetting.Variables = _algorithmVariables.Where(x => x.ID != Guid.Empty).ToList();
+            _defaultSetting.Variables = _algorithmVariables.Where(x => !string.IsNullOrWhiteSpace(x.Code)).ToList();
 
             #region 扫码枪设置
             // Index 0 of each of these radio groups means yes.
@@ -302,7 +278,12 @@ namespace SysaLix.EasyVisionSystem
                 }
 
                 Project.SaveSetting(ProjectSettingType.GenernalSetting, _defaultSetting);
-                ProjectManager.CurrentProject.Save();
+                Project.SaveSetting(ProjectSettingType.LightController, _lightSetting);
+                Project.SaveSetting(ProjectSettingType.FTP, _ftpSetting);
+                Project.SaveSetting(ProjectSettingType.PLC, _plcSetting);
+                Project.SaveSetting(ProjectSettingType.PluginCommunication, _comSetting);
+                Project.SaveSetting(ProjectSettingType.BarCode, _barCodeSetting);
+                Project.Save();
                 // Lua variables are re-initialized after saving, so they match the variables just
                 // stored.
                 ProjectManager.InitLuaVariable();
@@ -457,7 +438,7 @@ namespace SysaLix.EasyVisionSystem
                     data += string.Join("", Util.StringToByteArray(txtCOMEndChars.Text).Select(x => (char)x).ToArray());
                 }
 
-                com.SendData(data);
+                com.Send(data);
                 XtraMessageBox.Show("测试数据发送成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             else

@@ -1,17 +1,7 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using SysaLix.Common;
-using SysaLix.Common.Ras;
 using SysaLix.EasyCanvas.WindowsForms;
-using SysaLix.ImageWarehouse;
-using SysaLix.Multilanguage;
-using SysaLix.Project.HandlerResultPublish;
-using SysaLix.Project.MachineInfo;
-using SysaLix.Project.Measurement;
-using SysaLix.Project.ProjectDesign4DieCutting;
-using SysaLix.Project.SoftwareScheduling;
-using SysaLix.Util;
-using SysaLix.VirtualCamera;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

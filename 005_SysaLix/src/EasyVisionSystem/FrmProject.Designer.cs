@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using SysaLix.Multilanguage;
-using SysaLix.MultiLanguage.DevExpress;
 
 namespace SysaLix.EasyVisionSystem
 {

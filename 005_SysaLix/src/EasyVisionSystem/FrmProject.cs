@@ -19,33 +19,22 @@ using SysaLix.EasyVisionSystem.AppCode;
 using SysaLix.AppUtils;
 using SysaLix.PluginCore.Plugin;
 
-using SysaLix.EVSCore.Defect;
 using SysaLix.EVSCore.Peripheral;
 using SysaLix.EVSCore.Light;
 using SysaLix.EVSCore.Project;
 using SysaLix.EVSLib.PLC;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.PLC;
 using SysaLix.EVSLib.Project;
 using SysaLix.EVSCore.IOController;
 using SysaLix.EVSLib.Output;
 using SysaLix.EasyVisionSystem.Dtos;
 using SysaLix.Log;
-using SysaLix.EVSCore.CameraModel;
 using SysaLix.EVSCore;
 using DevExpress.XtraEditors.Repository;
-using SysaLix.EVSCore.Plc;
-using SysaLix.EVSLib.Status;
 using SysaLix.EVSLib;
-using SysaLix.EVSCore.TimerManager;
 using SysaLix.EVSCore.Camera;
-using Markdig.Helpers;
-using SysaLix.EVSLib.Tools.BroadcastTool;
 using SysaLix.EVSCore.AlgorithmTools;
-using SysaLix.EVSCore.ImageProcess;
 using SysaLix.BarCodeScanner;
-using SysaLix.Multilanguage;
-using SysaLix.EasyVisionSystem.Messages;
 using SysaLix.EVSLib.Settings;
 
 namespace SysaLix.EasyVisionSystem
@@ -377,7 +366,7 @@ namespace SysaLix.EasyVisionSystem
                     // Only an existing project is reloaded; a newly added one is not loaded here.
                     // Project.Name is read after GetDataFromUI, so the name entered in the form is
                     // the one used.
-                    if (FormAction != FormActionType.Add)
+                    if (FormAction != FormActionType.New)
                     {
                         ProjectManager.Load(Project.Name, true);
                     }

@@ -86,11 +86,12 @@ namespace SysaLix.EasyVisionSystem
         }
 
         /// <summary>
-        /// The edited settings, as new objects.
+        /// The edited settings (as committed to the rows), as new objects.
         /// </summary>
         public LightSetting[] GetConfigData()
         {
-            gridLights.EndEdit();
+            // No EndEdit here: the change event's handler calls this, and committing again would
+            // raise the event again.
             return _settings.Select(Copy).ToArray();
         }
 
@@ -144,10 +145,4 @@ namespace SysaLix.EasyVisionSystem
             e.Cancel = !valid;
         }
     }
-}
-
-namespace SysaLix.EasyVisionSystem.Lighting
-{
-    // CameraSettingView.2.cs imports this namespace; LightingControl itself is in
-    // SysaLix.EasyVisionSystem so that CameraSettingView.cs, which does not import it, sees it too.
 }

@@ -25,6 +25,15 @@ namespace SysaLix.EVSCore.Common
                 : double.TryParse(value.ToString(), out double d) ? (int)d : defaultValue;
         }
 
+        /// <summary>
+        /// 枚举的各值及其名称（有 Description 时取之），按定义顺序
+        /// </summary>
+        public static List<KeyValuePair<int, string>> ToEnumArrayList(this Type enumType)
+        {
+            return Enum.GetValues(enumType).Cast<object>().Select(x => new KeyValuePair<int, string>(Convert.ToInt32(x),
+                (enumType.GetField(x.ToString()).GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false).FirstOrDefault() as System.ComponentModel.DescriptionAttribute)?.Description ?? x.ToString())).ToList();
+        }
+
         public static bool ParseBool(this object value, bool defaultValue = false)
         {
             if (value == null) return defaultValue;

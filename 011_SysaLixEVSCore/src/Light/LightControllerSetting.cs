@@ -8,9 +8,9 @@ namespace SysaLix.EVSCore.Light
     public class LightControllerSetting : PeripheralComSetting
     {
         /// <summary>
-        /// 控制器型号 Id
+        /// 控制器型号 Id，空为没有光源控制器
         /// </summary>
-        public string Id { get; set; }
+        public string Id { get; set; } = string.Empty;
 
         public PeripheralModel Model { get; set; } = new PeripheralModel();
 

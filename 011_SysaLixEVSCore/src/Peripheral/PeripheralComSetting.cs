@@ -19,5 +19,10 @@ namespace SysaLix.EVSCore.Peripheral
         public int DataBits { get; set; } = 8;
 
         public StopBits StopBits { get; set; } = StopBits.One;
+
+        /// <summary>
+        /// 结束符，如 "\r\n"
+        /// </summary>
+        public string EndChars { get; set; } = string.Empty;
     }
 }

@@ -49,9 +49,9 @@ namespace SysaLix.EVSLib.Settings
         public string SaveRawImageFormat { get; set; } = "BMP";
 
         /// <summary>
-        /// 原图保存分辨率（百分比）
+        /// 原图保存分辨率：宽高各为原图的 1/2^n
         /// </summary>
-        public int SaveRawImageResolution { get; set; } = 100;
+        public int SaveRawImageResolution { get; set; }
 
         /// <summary>
         /// 以条码作为图像文件名
@@ -67,9 +67,9 @@ namespace SysaLix.EVSLib.Settings
         public string SaveNgImageFormat { get; set; } = "JPG";
 
         /// <summary>
-        /// 结果图保存分辨率（百分比）
+        /// 结果图保存分辨率：宽高各为原图的 1/2^n
         /// </summary>
-        public int SaveResultImageResolution { get; set; } = 100;
+        public int SaveResultImageResolution { get; set; }
 
         public bool SaveResultImageOkAlgorithmRoi { get; set; }
 

@@ -3,13 +3,9 @@ using SysaLix.EVSCore.Peripheral;
 namespace SysaLix.EVSLib.Utils
 {
     /// <summary>
-    /// 串口设置，带发送数据的结束符
+    /// 程序与项目保存的串口设置（结束符见 PeripheralComSetting.EndChars）
     /// </summary>
     public class ComSetting : PeripheralComSetting
     {
-        /// <summary>
-        /// 结束符，如 "\r\n"
-        /// </summary>
-        public string EndChars { get; set; } = string.Empty;
     }
 }
