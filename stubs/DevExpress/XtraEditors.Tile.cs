@@ -341,7 +341,9 @@ namespace DevExpress.XtraEditors
                 if (_dragging)
                 {
                     _dragging = false;
-                    _owner.OnTileDropped(Item, PointToScreen(e.Location));
+                    // The pointer itself: Mono reports a release outside the captured tile with a
+                    // wrong Y.
+                    _owner.OnTileDropped(Item, MousePosition);
                     return;
                 }
                 if (ClientRectangle.Contains(e.Location)) _owner.OnTileClick(Item, e.Button);

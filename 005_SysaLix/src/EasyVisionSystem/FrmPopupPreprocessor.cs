@@ -197,7 +197,7 @@ namespace SysaLix.EasyVisionSystem
         /// A preprocessor as the property grid shows it: its name, whether it is active, and one
         /// entry per input property.
         /// </summary>
-        private class PreprocessorView : CustomTypeDescriptor
+        internal class PreprocessorView : CustomTypeDescriptor
         {
             private readonly IPreprocessor _preprocessor;
 
@@ -225,7 +225,7 @@ namespace SysaLix.EasyVisionSystem
 
             public override object GetPropertyOwner(PropertyDescriptor pd) => this;
 
-            private static Type ValueTypeOf(InputProperty property)
+            internal static Type ValueTypeOf(InputProperty property)
             {
                 switch (property.ValueType)
                 {
@@ -240,10 +240,11 @@ namespace SysaLix.EasyVisionSystem
         }
 
         /// <summary>
-        /// One entry of <see cref="PreprocessorView"/>: read and written through delegates, the
-        /// value converted to the entry's type and kept within the property's limits.
+        /// One entry of <see cref="PreprocessorView"/> (and of the tool editor's grid): read and
+        /// written through delegates, the value converted to the entry's type and kept within the
+        /// property's limits.
         /// </summary>
-        private class ValueDescriptor : PropertyDescriptor
+        internal class ValueDescriptor : PropertyDescriptor
         {
             private readonly Type _type;
             private readonly InputProperty _property;
