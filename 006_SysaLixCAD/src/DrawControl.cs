@@ -149,6 +149,24 @@ namespace SysaLix.CAD
             pbView.Invalidate();
         }
 
+        /// <summary>
+        /// The drawing shown, null before one is made or opened.
+        /// </summary>
+        public CADImage Image => _cadImage;
+
+        /// <summary>
+        /// Replaces any current drawing with the one in the file, fitted and centred at zoom 1.
+        /// </summary>
+        public void LoadFile(string fileName)
+        {
+            CADImage image = new CADImage();
+            image.LoadFromFile(fileName);
+            _cadImage = image;
+            _cadImageScale = 1;
+            _cadImageCenterPointF = new PointF(pbView.ClientSize.Width / 2f, pbView.ClientSize.Height / 2f);
+            pbView.Invalidate();
+        }
+
         private void AddCircle(DPoint dPoint)
         {
             CADCircle e = new CADCircle();

@@ -1,6 +1,6 @@
 // Stand-in for the CAD Import library (CADImport.dll): a drawing whose entities are kept in a list
-// and drawn with GDI+, scaled from the drawing's extents into the rectangle given. Only the members
-// 006's DrawControl calls.
+// and drawn with GDI+, scaled from the drawing's extents into the rectangle given; drawings are read
+// from DXF files. Only the members 006's DrawControl calls.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -71,6 +71,20 @@ namespace CADImport
         public void InitialNewImage()
         {
             CurrentLayout = new CADLayout();
+        }
+
+        /// <summary>
+        /// Starts a drawing from a DXF file (ASCII): the LINE, CIRCLE, ARC, POINT and LWPOLYLINE
+        /// entities of its ENTITIES section, in the file's units.
+        /// </summary>
+        public void LoadFromFile(string fileName)
+        {
+            InitialNewImage();
+            foreach (CADEntity entity in DxfFile.ReadEntities(fileName))
+            {
+                Converter.Loads(entity);
+                CurrentLayout.AddEntity(entity);
+            }
         }
 
         /// <summary>Width of the drawing's extents in drawing units (0 when empty).</summary>

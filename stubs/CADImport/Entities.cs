@@ -1,5 +1,6 @@
 // Stand-in for the CAD Import library (CADImport.dll): the point type and the entities 006's
-// DrawControl creates (point, line, circle, polyline), each working out its box and drawing itself.
+// DrawControl creates (point, line, circle, polyline) and the arcs of DXF files, each working out its
+// box and drawing itself.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -98,6 +99,40 @@ namespace CADImport
             using (Pen pen = canvas.PenOf(this))
             {
                 canvas.Graphics.DrawEllipse(pen, c.X - r, c.Y - r, 2 * r, 2 * r);
+            }
+        }
+    }
+
+    /// <summary>An arc of the circle from StartAngle to EndAngle, in degrees counter-clockwise from +x.</summary>
+    public class CADArc : CADCircle
+    {
+        public double StartAngle { get; set; }
+        public double EndAngle { get; set; }
+
+        double Sweep
+        {
+            get
+            {
+                double sweep = ((EndAngle - StartAngle) % 360 + 360) % 360;
+                return sweep == 0 ? 360 : sweep;
+            }
+        }
+
+        internal override DPoint[] Extents() => Around(Enumerable.Range(0, 361).Select(i =>
+        {
+            double a = (StartAngle + Sweep * i / 360) * Math.PI / 180;
+            return new DPoint(Point.X + Radius * Math.Cos(a), Point.Y + Radius * Math.Sin(a), 0);
+        }));
+
+        internal override void Draw(CADCanvas canvas)
+        {
+            PointF c = canvas.ToScreen(Point);
+            float r = (float)(Radius * canvas.Scale);
+            if (r <= 0) return;
+            using (Pen pen = canvas.PenOf(this))
+            {
+                // y points down on the screen: the arc runs clockwise there, from -EndAngle.
+                canvas.Graphics.DrawArc(pen, c.X - r, c.Y - r, 2 * r, 2 * r, (float)-EndAngle, (float)Sweep);
             }
         }
     }

@@ -95,7 +95,8 @@ EVS_API int getAreas(unsigned char* gray, int nWidth, int nStride, int nHeight,
 
 // Minimum-area rotated box around the object pixels (above Otsu's threshold, or below it with
 // bBlackObject). pfBox receives centre x, centre y, width, height and angle in degrees (the width
-// side turned clockwise on screen from the x axis). Returns false when there is no object.
+// side turned clockwise on screen from the x axis, in (-45, 45], so that an upright object keeps
+// its width along x). Returns false when there is no object.
 EVS_API bool getMinOutBox(unsigned char* gray, int nWidth, int nStride, int nHeight, bool bBlackObject, float* pfBox)
 {
     cv::Mat img = evs::wrap(gray, nWidth, nStride, nHeight);
@@ -106,6 +107,11 @@ EVS_API bool getMinOutBox(unsigned char* gray, int nWidth, int nStride, int nHei
     if (points.empty() || static_cast<int>(points.size()) == nWidth * nHeight)
         return false;
     cv::RotatedRect box = cv::minAreaRect(points);
+    if (box.angle > 45)
+    {
+        box.angle -= 90;
+        std::swap(box.size.width, box.size.height);
+    }
     pfBox[0] = box.center.x;
     pfBox[1] = box.center.y;
     pfBox[2] = box.size.width;

@@ -17,11 +17,10 @@ using SysaLix.EasyCanvas.WindowsForms.Exts;
 using SysaLix.EVSCore;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.Enums;
 using SysaLix.EVSLib.Project;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
 using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
-using SysaLix.MultiLanguage.DevExpress;
+using SysaLix.Multilanguage.DevExpress;
 using PictureProcessCaller;
 
 namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
@@ -117,6 +116,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             catch (Exception)
             {
             }
+            // Without a saved mask reference image the seeds go on the reference image itself.
+            bmp = bmp ?? ImageUtility.CloneBitmap(_referenceImage);
 
             if (bmp != null)
             {
@@ -443,6 +444,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             {
                 var curImagePath = Path.Combine(_imageProcessFlow.Project.BaseDir, "MaskImage", SettingManager.ProjectSetting.MaskInfo.MaskReferenceImageName);
                 // Written back under the same name and folder that LoadMaskInfo reads.
+                Directory.CreateDirectory(Path.GetDirectoryName(curImagePath));
                 cnvspnlMaskReference.Canvas.Image.Save(curImagePath, ImageFormat.Png);
             }
 
