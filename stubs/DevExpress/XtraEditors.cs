@@ -815,6 +815,8 @@ namespace DevExpress.XtraEditors
         {
             Properties = CreateProperties();
             Properties.PropertiesChanged += (s, e) => OnPropertiesChanged();
+            // Mono's TrackBar raises ValueChanged without calling OnValueChanged.
+            ValueChanged += (s, e) => EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected virtual RepositoryItemTrackBar CreateProperties() => new RepositoryItemTrackBar();
@@ -837,12 +839,6 @@ namespace DevExpress.XtraEditors
                 if (number < Minimum) Minimum = number;
                 Value = number;
             }
-        }
-
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private void OnPropertiesChanged()

@@ -73,6 +73,13 @@ namespace DevExpress.XtraTab
             _control.ShowPages();
         }
 
+        public void Clear()
+        {
+            foreach (var page in _pages) page.Owner = null;
+            _pages.Clear();
+            _control.ShowPages();
+        }
+
         internal int IndexOf(XtraTabPage page) => _pages.IndexOf(page);
 
         public IEnumerator<XtraTabPage> GetEnumerator() => _pages.GetEnumerator();

@@ -34,6 +34,12 @@ namespace SysaLix.EVSCore.Common
                 (enumType.GetField(x.ToString()).GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false).FirstOrDefault() as System.ComponentModel.DescriptionAttribute)?.Description ?? x.ToString())).ToList();
         }
 
+        public static double ParseDouble(this object value, double defaultValue = 0)
+        {
+            if (value == null) return defaultValue;
+            return double.TryParse(value.ToString(), out double result) ? result : defaultValue;
+        }
+
         public static bool ParseBool(this object value, bool defaultValue = false)
         {
             if (value == null) return defaultValue;

@@ -23,5 +23,10 @@ namespace SysaLix.EVSCore.ZoomLens
         /// 移动到位置；wait 为 true 时等到到位
         /// </summary>
         bool GoTo(int position, bool wait);
+
+        /// <summary>
+        /// 回原点；wait 为 true 时等到到位
+        /// </summary>
+        bool GoHome(bool wait);
     }
 }

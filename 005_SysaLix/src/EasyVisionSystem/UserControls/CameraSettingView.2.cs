@@ -1,33 +1,22 @@
 using DevExpress.XtraEditors.Controls;
-using SysaLix.Config;
-using SysaLix.EasyVisionSystem.UserControls.Config;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Common;
 using SysaLix.EVSCore.Peripheral;
 using SysaLix.EVSCore.ZoomLens;
 using SysaLix.EVSCore.Project;
-using SysaLix.EVSLib.Camera;
 using SysaLix.EVSLib.Cameras;
 using SysaLix.EVSLib.Common;
 using SysaLix.EVSLib.Message;
-using SysaLix.EVSLib.ZoomLens;
 using SysaLix.Log;
 using SysaLix.PluginCore.Json;
 using SysaLix.PluginCore.Plugin;
-using SysaLix.PluginCore.QueueDataProcessor;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using SysaLix.EasyVisionSystem.AppCode;
-using SysaLix.EasyVisionSystem.Lighting;
-using SysaLix.EVSCore.AutoExposure;
 using SysaLix.EVSCore.Preprocessor;
-using SysaLix.EVSLib.ImageProcessor;
-using SysaLix.EVSLib.ImageProcessor.AxialImageProcessor;
-using SysaLix.EVSLib.LogViewer;
-using SysaLix.MultiLanguage.Utilities;
 
 namespace SysaLix.EasyVisionSystem.UserControls
 {

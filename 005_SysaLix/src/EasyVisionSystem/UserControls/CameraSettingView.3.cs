@@ -2,8 +2,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
-using SysaLix.CameraAdjustAssistant;
-using SysaLix.EasyVisionSystem.CCD.FindLines;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Peripheral;
@@ -11,22 +9,12 @@ using SysaLix.EVSCore.ZoomLens;
 using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.Geometry;
 using SysaLix.Log;
-using SysaLix.PictureProcessor;
-using SysaLix.PluginCore.Function;
-using SysaLix.PluginCore.Function.UserInterface;
-using SysaLix.PluginCore.Function.UserInterfance;
 using SysaLix.PluginCore.Json;
 using SysaLix.PluginCore.Plugin;
-using SysaLix.PluginCore.Rectify;
-using SysaLix.PluginCore.Stitch;
-using SysaLix.PluginCore.ZMotion;
-using SysaLix.Stitch;
-using ObjectSegment;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Ext = SysaLix.PluginCore.Function.ExtensionMethod;
 namespace SysaLix.EasyVisionSystem.UserControls
 {
     public partial class CameraSettingView : XtraUserControl

@@ -133,6 +133,22 @@ namespace SysaLix.EVSCore.Camera.Default
             return new[] { "Mono8" };
         }
 
+        /// <summary>
+        /// The exposure is only kept, as a file has no sensor; it does not change the images.
+        /// </summary>
+        private int _exposure;
+
+        public override int GetExposure()
+        {
+            return _exposure;
+        }
+
+        public override bool SetExposure(int expoValue)
+        {
+            _exposure = expoValue;
+            return true;
+        }
+
         private OperationResult ReloadCameraDir()
         {
             if (string.IsNullOrWhiteSpace(BaseDir))

@@ -1,0 +1,27 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+
+namespace SysaLix.EVSCore.Common
+{
+    /// <summary>
+    /// 系统类型扩展
+    /// </summary>
+    public static class SystemExtension
+    {
+        /// <summary>
+        /// 是否 8 位灰度或 24 位彩色位图，null 为 false
+        /// </summary>
+        public static bool Is8Or24Bitmap(this Bitmap bitmap)
+        {
+            return bitmap != null && (bitmap.PixelFormat == PixelFormat.Format8bppIndexed || bitmap.PixelFormat == PixelFormat.Format24bppRgb);
+        }
+
+        /// <summary>
+        /// 文本转为浮点数，不能转换时为 defaultValue
+        /// </summary>
+        public static float ParseFloat(this string value, float defaultValue = 0)
+        {
+            return float.TryParse(value, out float result) ? result : defaultValue;
+        }
+    }
+}
