@@ -5,12 +5,12 @@ using System.Drawing.Imaging;
 namespace SysaLix.EVSCore.Common
 {
     /// <summary>
-    /// 图像扩展方法
+    /// 系统类型扩展
     /// </summary>
     public static class SystemExtension
     {
         /// <summary>
-        /// 8位灰度或24位彩色图像
+        /// 是否 8 位灰度或 24 位彩色位图，null 为 false
         /// </summary>
         public static bool Is8Or24Bitmap(this Bitmap bitmap)
         {
@@ -31,6 +31,14 @@ namespace SysaLix.EVSCore.Common
                 // A disposed image throws on Width.
                 return defaultImage;
             }
+        }
+
+        /// <summary>
+        /// 文本转为浮点数，不能转换时为 defaultValue
+        /// </summary>
+        public static float ParseFloat(this string value, float defaultValue = 0)
+        {
+            return float.TryParse(value, out float result) ? result : defaultValue;
         }
     }
 }
