@@ -123,7 +123,7 @@ namespace SysaLix.EasyVisionSystem
         /// <summary>
         /// Shows the image (on the control's thread) and raises SetImageHandler.
         /// </summary>
-        public void SetImage(Bitmap image, bool fitView)
+        public void SetImage(Bitmap image, bool fitView = true)
         {
             if (InvokeRequired)
             {

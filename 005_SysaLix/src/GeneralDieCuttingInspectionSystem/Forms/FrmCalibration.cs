@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using SysaLix.EasyVisionSystem;
-using SysaLix.EasyVisionSystem.UserControls;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Common;

@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using SysaLix.EasyVisionSystem;
-using SysaLix.EasyVisionSystem.UserControls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
