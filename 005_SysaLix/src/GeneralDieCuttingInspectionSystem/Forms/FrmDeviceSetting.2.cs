@@ -200,7 +200,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             0,
             65536});
             seScreenResolutionX.Properties.MaxValue = new decimal(new int[] {
-            200,
+            10000,
             0,
             0,
             0});

@@ -1,15 +1,6 @@
 using DevExpress.XtraEditors;
-using SysaLix.CAD;
 using SysaLix.Common;
-using SysaLix.EVSArithm;
-using SysaLix.EVSFormLib;
 using SysaLix.EVSLib;
-using SysaLix.EVSLib.LensSetting;
-using SysaLix.EVSLib.Net;
-using SysaLix.EVSLib.Report;
-using SysaLix.EVSLib.Structures;
-using SysaLix.GeneralDieCuttingInspectionSystem.DataModel;
-using SysaLix.GeneralDieCuttingInspectionSystem.Model;
 using SysaLix.GeneralDieCuttingInspectionSystem.Properties;
 using SysaLix.Geometry;
 using SysaLix.ZMotion;

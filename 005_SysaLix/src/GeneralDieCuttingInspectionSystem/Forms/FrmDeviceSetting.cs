@@ -1,8 +1,7 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using SysaLix.EVSLib.VirtualCamera;
-using SysaLix.GeneralDieCuttingInspectionSystem.Utils;
+using SysaLix.Plugin.Cameras.VirtualCamera;
 using SysaLix.ZMotion;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using SysaLix.Common;
-using SysaLix.MultiLanguage.DevExpress;
+using SysaLix.Multilanguage.DevExpress;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -15,15 +15,16 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
 	public class FrmLogger : DevExpress.XtraBars.Ribbon.RibbonForm
 	{
 		/// <summary>
-		/// A relative path, so it resolves against the current working directory.
+		/// The program's data folder; NLog.config is in its Config folder.
 		/// </summary>
-		private readonly string DataDir = @"..\Data\";
+		private readonly string DataDir = SysaLix.EVSLib.FileDirectory.DataFolder;
 		private readonly string ConfigFileName = "NLog.config";
 		private readonly string KeyContent = "writeTo=\"fileLogger\"";
 
 		private readonly string MinLevel = "minlevel";
 
 		private string _formerLogLevel;
+		private string _logDir;
 		List<string> _logLines = new List<string>();
 		Dictionary<string, bool> _displayLevelMap = new Dictionary<string, bool>();
 
@@ -213,13 +214,16 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
 
 		private void LoadLoggerFiles()
 		{
-			DirectoryInfo fi = new DirectoryInfo(System.IO.Path.Combine(SysaLix.EVSLib.FileDirectory.LogFolder, SysaLix.EVSLib.Settings.ProjectManager.CurrentProject.Name));
+			// NLog writes Data/Log/yyyy-MM (see NLog.config): this month's files.
+			_logDir = System.IO.Path.Combine(SysaLix.EVSLib.FileDirectory.LogFolder, DateTime.Now.ToString("yyyy-MM"));
+			DirectoryInfo fi = new DirectoryInfo(_logDir);
             if (!fi.Exists)
             {
                 return;
             }
 
-			foreach (var item in fi.GetFiles())
+			// Named by date, so in name order the last is today's.
+			foreach (var item in fi.GetFiles().OrderBy(x => x.Name))
 			{
                 lstLoggerFiles.Items.Add(item.Name);
             }
@@ -239,7 +243,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
 			}
 
             var lineLog = lstLoggerFiles.Items[lstLoggerFiles.SelectedIndex];
-            var path = Path.Combine(SysaLix.EVSLib.FileDirectory.LogFolder, SysaLix.EVSLib.Settings.ProjectManager.CurrentProject.Name, lineLog.ToString());
+            var path = Path.Combine(_logDir, lineLog.ToString());
             LoadLoggerFile(path);
         }
 
