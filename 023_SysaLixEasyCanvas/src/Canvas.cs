@@ -51,6 +51,14 @@ namespace SysaLix.EasyCanvas
             Invalidate();
         }
 
+        /// <summary>Shows the image with the view fitted to <paramref name="content"/> (image coordinates).</summary>
+        public void SetInitBitmap(Bitmap image, RectangleF content)
+        {
+            Image = image;
+            ViewPort.FitContentView(Rectangle.Round(content), 0, 0);
+            Invalidate();
+        }
+
         /// <summary>Fits the whole image into the view.</summary>
         public void FitView()
         {

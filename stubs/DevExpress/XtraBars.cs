@@ -412,7 +412,7 @@ namespace DevExpress.XtraBars
         private static ToolStripItem ToMenuItem(ToolStripItem view)
         {
             if (!(view is ToolStripButton button)) return view;
-            var item = new ToolStripMenuItem(button.Text, button.Image) { Enabled = button.Enabled, Visible = button.Visible, Checked = button.Checked, Font = button.Font };
+            var item = new ToolStripMenuItem(button.Text, button.Image) { Enabled = button.Enabled, Visible = button.Available, Checked = button.Checked, Font = button.Font };
             item.Click += (s, e) => button.PerformClick();
             item.Disposed += (s, e) => button.Dispose();
             return item;

@@ -292,10 +292,18 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// A button with a drop-down part; the stand-in is the button.
+    /// A button with a drop-down part; the stand-in is the button, and a click shows its
+    /// DropDownControl (a popup menu) below it.
     /// </summary>
     public class DropDownButton : SimpleButton
     {
+        public object DropDownControl { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            (DropDownControl as XtraBars.PopupMenu)?.ShowPopup(PointToScreen(new Point(0, Height)));
+        }
     }
 
     /// <summary>
@@ -815,6 +823,8 @@ namespace DevExpress.XtraEditors
         {
             Properties = CreateProperties();
             Properties.PropertiesChanged += (s, e) => OnPropertiesChanged();
+            // Mono's TrackBar raises ValueChanged from the Value setter without OnValueChanged.
+            ValueChanged += (s, e) => EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected virtual RepositoryItemTrackBar CreateProperties() => new RepositoryItemTrackBar();
@@ -837,12 +847,6 @@ namespace DevExpress.XtraEditors
                 if (number < Minimum) Minimum = number;
                 Value = number;
             }
-        }
-
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private void OnPropertiesChanged()

@@ -3,6 +3,8 @@ using SysaLix.EasyCanvas.WindowsForms;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSLib.Cameras;
 using SysaLix.EVSLib.Message;
+using SysaLix.EVSLib.Project;
+using SysaLix.EVSLib.Settings;
 using System;
 using System.Drawing;
 using System.Threading.Tasks;
@@ -144,6 +146,12 @@ namespace SysaLix.EasyVisionSystem
         /// </summary>
         public bool FetchImage()
         {
+            // A viewer bound to a CCD without camera info (an image-folder camera) fetches from
+            // that CCD's flow.
+            if (Camera == null && CCDIndex >= 0 && ProjectManager.CurrentProject?.GetImageProcessFlow(CCDIndex) is ImageProcessFlowConfig flow)
+            {
+                SetCameraInfo(flow.Camera, flow.CameraConfigs[0]);
+            }
             if (Camera == null)
             {
                 MessageCenter.Instance.Error($"CCD{CCDIndex} 没有相机", MessageMode.MessageBox);
