@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon;
 using SysaLix.EasyVisionSystem.AppCode;
-using SysaLix.EasyVisionSystem.UserControls;
 using SysaLix.EVSCore;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
@@ -18,20 +17,10 @@ using SysaLix.PluginCore;
 using SysaLix.Plugin.Cameras.VirtualCamera;
 using SysaLix.PluginCore.Json;
 using LocalFileCamera = SysaLix.EVSCore.Camera.Default.LocalFileCamera;
-using SysaLix.EasyCanvas.Components;
 using DevExpress.XtraEditors;
 using SysaLix.EasyCanvas;
-using SysaLix.EasyCanvas.Graphics;
-using SysaLix.EVSCore.Camera.Basic;
 using SysaLix.EVSCore.Camera;
-using GrpcCamera = SysaLix.Plugin.Cameras.HikVisionCamera.Camera;
-using SysaLix.CameraProfileTool;
-using SDKCamera = SysaLix.Plugin.Cameras.HikVisionCamera.Camera;
 using SysaLix.GeneralDieCuttingInspectionSystem;
-using SysaLix.EasyVisionSystem.Camera;
-using SysaLix.EasyVisionSystem.UserControls.Bayer2Gray;
-using SysaLix.EVSCore.Camera.Trigger;
-using SysaLix.EVSCore.Device;
 
 namespace SysaLix.EasyVisionSystem
 {

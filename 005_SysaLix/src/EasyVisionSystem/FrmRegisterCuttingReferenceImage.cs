@@ -13,6 +13,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using EVSArithmCaller;
 using SysaLix.EVSCore;
+using SysaLix.EasyCanvas;
 using SysaLix.EasyCanvas.WindowsForms;
 using SysaLix.EVSLib.Project;
 using SysaLix.EasyCanvas.Objects;
@@ -23,7 +24,6 @@ namespace SysaLix.EasyVisionSystem
 {
     using SysaLix.GeneralDieCuttingInspectionSystem;
     using SysaLix.GeneralDieCuttingInspectionSystem.AppCode;
-    using UserControls;
 
     public partial class FrmRegisterCuttingReferenceImage : RibbonForm
     {

@@ -3,7 +3,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using SysaLix.EasyCanvas.WindowsForms;
 using SysaLix.EVSCore.Common;
-using SysaLix.GeneralDieCuttingInspectionSystem.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
