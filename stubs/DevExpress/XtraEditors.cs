@@ -292,10 +292,18 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>
-    /// A button with a drop-down part; the stand-in is the button.
+    /// A button with a drop-down part; the stand-in is the button, and a click shows its
+    /// DropDownControl (a popup menu) below it.
     /// </summary>
     public class DropDownButton : SimpleButton
     {
+        public object DropDownControl { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            (DropDownControl as XtraBars.PopupMenu)?.ShowPopup(PointToScreen(new Point(0, Height)));
+        }
     }
 
     /// <summary>

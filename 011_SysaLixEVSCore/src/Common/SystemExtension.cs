@@ -40,5 +40,13 @@ namespace SysaLix.EVSCore.Common
         {
             return float.TryParse(value, out float result) ? result : defaultValue;
         }
+
+        /// <summary>
+        /// 3D 高度图的 2D 显示图（24 位拷贝）
+        /// </summary>
+        public static Bitmap GetZ2DImage(this Bitmap bitmap)
+        {
+            return new Bitmap(bitmap);
+        }
     }
 }
