@@ -219,6 +219,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             {
                 DeviceManager.Instance.Customer = new Customer();
                 LoggerHelper.Error("未能成功实例化Customer：" + customerName + "，使用默认的" + DeviceManager.Instance.Customer.GetType().Name);
+                // The base Customer's view, so an unknown code still gets a runtime view.
+                _runtimeView = new UserControls.RuntimeViewBase();
             }
             else
             {
