@@ -531,6 +531,7 @@ namespace SysaLix.EVSLib
             _lastProjectDetection = detection;
             EvictFinished();
             EventNotificationCenter.Publish(new ObjectDetectionEventNotificationData { EventType = ObjectDetectionEventNotificationType.ImageProcess, Sequence = detection.Sequence, IsNg = isNg });
+            EventCenter.OnProjectDetectionFinished();
         }
 
         /// <summary>

@@ -334,6 +334,9 @@ namespace DevExpress.XtraBars.Ribbon
                 SetFlowBreak(last, true);
             }
             ResumeLayout(true);
+            // A host that suspends this control around an update resumes it without a layout
+            // (ResumeLayout(false)); the flow is laid out once the update is over.
+            if (IsHandleCreated) BeginInvoke(new Action(PerformLayout));
         }
 
         public void BeginInit() { }

@@ -452,6 +452,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void BestFitColumns() => GridControl?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
 
+        /// <summary>
+        /// Ends the cell edit in progress, its value written to the row.
+        /// </summary>
+        public void CloseEditor() => GridControl?.EndEdit();
+
         public override void BeginInit() => _updates++;
 
         public override void EndInit()

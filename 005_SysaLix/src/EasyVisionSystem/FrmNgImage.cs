@@ -12,7 +12,6 @@ using SysaLix.EVSCore.Project;
 using SysaLix.EVSLib;
 using SysaLix.EVSLib.Message;
 using SysaLix.EVSLib.Output;
-using SysaLix.EVSLib.ProductInfoModel;
 using SysaLix.EVSLib.Project;
 using SysaLix.EVSLib.Settings;
 using System;
@@ -122,6 +121,8 @@ namespace SysaLix.EasyVisionSystem
         
             //事件关联
             popNgImageViewer.CloseUp += PopNgImageViewer_CloseUp;
+            canvasPanel.CanvasKeyDown += CanvasPanel_CanvasKeyDown;
+            EventCenter.ProjectDetectionFinished += EventCenter_ProjectDetectionFinished;
          
             InitializeData(false);
         }
@@ -147,17 +148,10 @@ namespace SysaLix.EasyVisionSystem
                     .Select(x => x.Index).ToArray();
                 }
       
-                var projectName = UiInteractionMgr.CurrentProject.Name;
-                // 加载项目图像
-                var baseFolder = AppDomain.CurrentDomain.BaseDirectory;
-                var projectFolder = Path.Combine(baseFolder, "Images", projectName);
-
-                //产品信息
-                var setting = ProjectManager.CurrentProject.LoadSetting<ProjectSetting>(ProjectSettingType.Machine);
-                var lotNo = setting.LastLotNo;
-                // Lot "L01" gives Images\<project>\L01-NGImages. A blank lot falls back to
-                // Images\<project>\NGImages.
-                var folder = Path.Combine(projectFolder, string.IsNullOrWhiteSpace(lotNo) ? "NGImages" : lotNo + "-NGImages");
+                // 加载项目图像: the NG folder where the engine saves the current project's and lot's
+                // images (its image path expression, or the customized folder).
+                var projectFolder = string.IsNullOrWhiteSpace(MainDetectMgr.CustomizedImageFolder) ? MainDetectMgr.GetFilePathByExpression(FileDirectory.SavedImageFolder, MainDetectMgr.ImageFilePathExpression) : MainDetectMgr.CustomizedImageFolder;
+                var folder = Path.Combine(projectFolder, "NG");
                 //清空
                 ClearCacheImageDatas();
 
@@ -171,8 +165,9 @@ namespace SysaLix.EasyVisionSystem
                     // "*.bmp".
                     var extFilters = SysaLix.EVSLib.Output.ImageSaveQueue.SaveImageFormats.Select(x => "*." + x.ToLower()).ToArray();
                     // The search is recursive, so images in subfolders of the lot folder are
-                    // listed too.
-                    var imageFiles = FileDirectory.GetFiles(folder, SearchOption.AllDirectories, extFilters);
+                    // listed too. Oldest first, as saved (the engine's sequence numbers do not sort
+                    // as text).
+                    var imageFiles = FileDirectory.GetFiles(folder, SearchOption.AllDirectories, extFilters).OrderBy(x => File.GetLastWriteTime(x));
                     foreach (var imageFile in imageFiles)
                     {
                         var fi = new FileInfo(imageFile);
@@ -186,9 +181,9 @@ namespace SysaLix.EasyVisionSystem
                             continue;
                         }
 
-                        // A name like "1700#CCD1-36" gives timeStamp 1700, ccdIndex 1 and
-                        // configIndex 36. Names with fewer than two '#' parts are ignored.
-                        var fileNameParts = fileName.Split(new[] { '#' }, StringSplitOptions.RemoveEmptyEntries);
+                        // The engine's name "17-CCD1-0-Result" gives timeStamp (sequence) 17, ccdIndex 1
+                        // and configIndex 0. Names without a '-' are ignored.
+                        var fileNameParts = fileName.Split(new[] { '-' }, 2, StringSplitOptions.RemoveEmptyEntries);
                         if (fileNameParts.Length >= 2)
                         {
                             var timeStamp = fileNameParts[0].ParseLong(0);
@@ -223,8 +218,8 @@ namespace SysaLix.EasyVisionSystem
                                 //按时间顺序插入
                                 var newImageData = new ImageData(ccdIndex, configIndex, timeStamp, fileInfoLastWriteTime, fi.Name, fi.DirectoryName);
                                 // Each new file goes to the front, so the list runs in the reverse
-                                // of the order GetFiles returned. Nothing here sorts by timestamp.
-                                // Prev/next navigation depends on this order.
+                                // of the order above: newest first. Prev/next navigation depends on
+                                // this order.
                                 prevImages.Insert(0, newImageData); 
                             }
                         }
@@ -249,6 +244,8 @@ namespace SysaLix.EasyVisionSystem
             pnlTopBars.DoubleClick -= PnlTopBars_DoubleClick;
             mainGallery.Gallery.ItemDoubleClick -= Gallery_ItemDoubleClick;
             popNgImageViewer.CloseUp -= PopNgImageViewer_CloseUp;
+            canvasPanel.CanvasKeyDown -= CanvasPanel_CanvasKeyDown;
+            EventCenter.ProjectDetectionFinished -= EventCenter_ProjectDetectionFinished;
 
             // The cache is cleared first, then the gallery groups and their item copies.
             ClearCacheImageDatas();

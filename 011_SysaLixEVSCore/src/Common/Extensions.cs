@@ -25,6 +25,16 @@ namespace SysaLix.EVSCore.Common
                 : double.TryParse(value.ToString(), out double d) ? (int)d : defaultValue;
         }
 
+        public static long ParseLong(this object value, long defaultValue = 0)
+        {
+            if (value == null) return defaultValue;
+            if (value is IConvertible && !(value is string))
+            {
+                try { return Convert.ToInt64(value); } catch (Exception) { return defaultValue; }
+            }
+            return long.TryParse(value.ToString(), out long result) ? result : defaultValue;
+        }
+
         /// <summary>
         /// 枚举的各值及其名称（有 Description 时取之），按定义顺序
         /// </summary>

@@ -33,6 +33,22 @@ namespace SysaLix.EasyCanvas.WindowsForms
 
         public IScaleLevel ScaleLevel { get; set; } = new DefaultScaleLevel();
 
+        /// <summary>A key pressed while the panel has the focus (arrow keys included).</summary>
+        public event Action<CanvasKeyEventArgs> CanvasKeyDown;
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            // The arrow keys come to OnKeyDown instead of moving the focus.
+            var key = keyData & Keys.KeyCode;
+            return key == Keys.Left || key == Keys.Right || key == Keys.Up || key == Keys.Down || base.IsInputKey(keyData);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            CanvasKeyDown?.Invoke(new CanvasKeyEventArgs(e.KeyCode));
+            base.OnKeyDown(e);
+        }
+
         protected override void OnResize(EventArgs e)
         {
             Canvas.ViewPort.ViewSize = ClientSize;
