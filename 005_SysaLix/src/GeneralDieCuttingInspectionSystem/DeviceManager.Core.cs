@@ -659,8 +659,17 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         public void Stop()
         {
             _token4Start.Cancel();
-            // Frames still coming in until the engine stops are dropped.
-            CameraCaptureImageMgr.BeforeEnqueuingImage = image => image.Dispose();
+            // Frames still coming in until the engine stops are dropped; after that the engine
+            // takes its cameras' frames itself again (a local-image replay).
+            if (MainDetectMgr.IsStarted)
+            {
+                CameraCaptureImageMgr.BeforeEnqueuingImage = image => image.Dispose();
+                MainDetectMgr.AfterDetectionStopHandler += OnEngineStopped;
+            }
+            else
+            {
+                CameraCaptureImageMgr.BeforeEnqueuingImage = null;
+            }
             EventNotificationCenter.UnSubscribe(_eventSubscribes.ToArray());
             _eventSubscribes = new List<EventSubscribeResponse>();
             foreach (var thread in _threads)
@@ -678,6 +687,12 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             State = DeviceState.StandBy;
             StopWatch.Stop();
             LoggerHelper.Info($"设备停止：重复物料 {_duplicatedNumber}");
+        }
+
+        private void OnEngineStopped(object sender, EventArgs e)
+        {
+            MainDetectMgr.AfterDetectionStopHandler -= OnEngineStopped;
+            CameraCaptureImageMgr.BeforeEnqueuingImage = null;
         }
 
         /// <summary>
