@@ -15,7 +15,6 @@ using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
-using System.Net;
 using System.Windows.Forms;
 
 namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
@@ -255,25 +254,19 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
         }
 
         /// <summary>
-        /// Asks the data-center address for an answer; any HTTP answer, an error status included,
-        /// means the server is there.
+        /// Sends the uploader's heartbeat to the data-center address typed in; the server must
+        /// answer it with success.
         /// </summary>
         private void btnTestDataCenter_Click(object sender, EventArgs e)
         {
             string server = txtDataCenterServer.Text.Trim();
             try
             {
-                var request = WebRequest.Create(server);
-                request.Timeout = 3000;
-                request.GetResponse().Close();
-            }
-            catch (WebException ex) when (ex.Response != null)
-            {
-                ex.Response.Close();
+                DataCenterUploader.Instance.HeartBeat(server);
             }
             catch (Exception ex)
             {
-                XtraMessageBox.Show($"数据中心连接失败：{ex.Message}", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                XtraMessageBox.Show($"数据中心连接失败：{ex.GetBaseException().Message}", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             XtraMessageBox.Show($"数据中心连接成功：{server}", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);

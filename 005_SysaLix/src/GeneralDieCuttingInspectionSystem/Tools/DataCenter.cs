@@ -172,10 +172,12 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
                 }
             });
             _workThread.Start();
+            DataCenterUploader.Instance.Start(this);
         }
 
         public void Stop()
         {
+            DataCenterUploader.Instance.Stop();
             _cts?.Cancel();
             _workThread?.Abort();
         }
