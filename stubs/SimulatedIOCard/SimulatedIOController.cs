@@ -9,8 +9,7 @@
 // - On Init every output rests at its idle level: 1 when DefaultVoltIsHighVolt (the default),
 //   else 0, so that Signal's pulse (opposite level, wait, idle level) shows on ReadOutput.
 //   Uninit keeps the levels; a new Init sets them to idle again. Inputs start at 0.
-// - Nothing outside drives the inputs: SetInput (this class only, not the IIOController
-//   interface) stands for the wiring, for tests and for a simulated machine.
+// - Nothing drives the inputs: they read 0.
 // - A combined input port of the setting (IOControlSetting.GroupPorts, numbered 100 and up) reads
 //   1 when each of its real ports is at its level, else 0.
 // - Batch members: group portNo is the 32 ports from PortNoStartedFrom + 32 × portNo, port n in
@@ -69,25 +68,6 @@ namespace SysaLix.Plugins.SimulatedIOCard
 
         public override bool DoUninit()
         {
-            return true;
-        }
-
-        /// <summary>
-        /// Simulation side, not part of IIOController: drives an input as the wiring would.
-        /// False (with LastError) for a port or node out of range.
-        /// </summary>
-        public bool SetInput(int port, int val, int node = 0)
-        {
-            if (!Index(port, node, out int index, checkInit: false))
-            {
-                return false;
-            }
-
-            lock (_lock)
-            {
-                _inputs[node, index] = val != 0 ? 1 : 0;
-            }
-
             return true;
         }
 

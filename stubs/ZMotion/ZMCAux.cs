@@ -34,8 +34,8 @@
 // an array shorter than the count, a null IP); in both cases the ref values are left as they
 // were.
 //
-// Test hooks (TestSetInput, TestGetOutput, TestSetUserArray) are for tests only: they stand for
-// the wiring and the card's own BASIC program, which the program never calls.
+// Test hooks (TestSetInput, TestGetOutput) are for tests only: they stand for the wiring, which
+// the program never calls.
 //
 // The card's own program (the BASIC program the machine loads into the card), only as far as
 // 005's DeviceManager relies on it, with the user variable names DeviceManager uses:
@@ -269,36 +269,6 @@ namespace SysaLix.ZMotion
             int value = -1;
             WithPort(handle, ionum, card => value = card.Outputs.TryGetValue(ionum, out uint v) ? (int)v : 0);
             return value;
-        }
-
-        /// <summary>
-        /// Test only: writes elements of a user array from <paramref name="index"/> on, as the
-        /// card's own program would. Returns the codes above.
-        /// </summary>
-        public static int TestSetUserArray(IntPtr handle, string arrayName, int index, float[] values)
-        {
-            if (index < 0 || values == null)
-            {
-                return IsOpen(handle) ? ErrorArgument : ErrorHandle;
-            }
-
-            return WithName(handle, arrayName, card =>
-            {
-                if (!card.Arrays.TryGetValue(arrayName, out List<float> array))
-                {
-                    card.Arrays[arrayName] = array = new List<float>();
-                }
-
-                while (array.Count < index + values.Length)
-                {
-                    array.Add(0f);
-                }
-
-                for (int i = 0; i < values.Length; i++)
-                {
-                    array[index + i] = values[i];
-                }
-            });
         }
 
         // ---- the card ----

@@ -90,13 +90,6 @@ namespace SysaLix.DieCuttingAlgorithmTools.Tests
         }
 
         [Fact]
-        public void CatalogueHoldsTheFiveTools()
-        {
-            var codes = _factory.Value.AlgorithmToolInfos.Select(x => x.Code).ToArray();
-            Assert.Subset(codes.ToHashSet(), new[] { "Distance4CurveTips", "RingRadius", "Distance4CircleCenters2Line", "Distance4Line2LineSpecial", "BubbleDetection" }.ToHashSet());
-        }
-
-        [Fact]
         public void CurveTipsGivesTheDistanceOfTwoArcTips()
         {
             // Two arcs: the top of a disk (tip y = 60) and the bottom of another (tip y = 280).

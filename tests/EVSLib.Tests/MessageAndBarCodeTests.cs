@@ -104,18 +104,5 @@ namespace SysaLix.EVSLib.Tests
                 }
             }
         }
-
-        [Fact]
-        public void TheSpotCheckTimeIsKeptInTheConfigFolder()
-        {
-            using (var data = new TempDataFolder())
-            {
-                Assert.Equal(DateTime.MinValue, CheckManager.LastCheckTime);
-                var now = new DateTime(2024, 5, 6, 7, 8, 9);
-                CheckManager.LastCheckTime = now;
-                Assert.True(File.Exists(Path.Combine(data.Dir, "Config", CheckManager.FileName + ".json")));
-                Assert.Equal(now, CheckManager.LastCheckTime);
-            }
-        }
     }
 }

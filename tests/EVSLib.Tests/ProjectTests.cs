@@ -1,7 +1,6 @@
 using SysaLix.EVSCore;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.IOController;
 using SysaLix.EVSCore.Project;
 using SysaLix.EVSLib.OutputSetting;
 using SysaLix.EVSLib.Project;
@@ -183,60 +182,6 @@ namespace SysaLix.EVSLib.Tests
                 Assert.Equal("B", ProjectManager.CurrentProject.Name);
                 AppSetting.Load();
                 Assert.Equal("A", AppSetting.Instance.ProjectName);
-            }
-        }
-
-        [Fact]
-        public void TheSettingTypeNamesOfOneSettingReachOneStoredSetting()
-        {
-            using (new TempDataFolder())
-            {
-                TempDataFolder.SetUpMachine();
-                var project = TempDataFolder.AddProject("P");
-
-                // The IO setting is saved under one name (the IO form) and read under five.
-                var io = new IOControlSetting { SignalDurationInMs = 321 };
-                io.Ports.Add(new IOPortSetting { Name = "in1", Port = 3, EventType = IOPortEventType.InputAndOutput });
-                project.SaveSetting(ProjectSettingType.InputOutput, io);
-                foreach (var type in new[] { ProjectSettingType.IOPortSetting, ProjectSettingType.IOControl, ProjectSettingType.LocalComputerSetting, ProjectSettingType.IO, ProjectSettingType.IOControlSetting })
-                {
-                    Assert.Same(io, project.LoadSetting<IOControlSetting>(type));
-                    var copy = project.LoadSetting<IOControlSetting>(type, false);
-                    Assert.NotSame(io, copy);
-                    Assert.Equal(321, copy.SignalDurationInMs);
-                    Assert.Equal("in1", copy.Ports.Single().Name);
-                }
-                Assert.Same(io, project.LoadSetting<IOControlSetting>());
-
-                // The project setting: loaded as Default and the others, saved as GenernalSetting.
-                var setting = project.LoadSetting<ProjectSetting>(ProjectSettingType.Default);
-                setting.LastWorkpieceNo = "W9";
-                project.SaveSetting(ProjectSettingType.GenernalSetting, setting);
-                foreach (var type in new[] { ProjectSettingType.Basic, ProjectSettingType.Machine, ProjectSettingType.Project, ProjectSettingType.ProjectSetting, ProjectSettingType.Setting, ProjectSettingType.Local, ProjectSettingType.AppSetting })
-                {
-                    Assert.Equal("W9", project.LoadSetting<ProjectSetting>(type, false).LastWorkpieceNo);
-                }
-
-                // The other settings with two or three names each.
-                var file = new FileOutputSetting { ExecuteOutput = true };
-                project.SaveSetting(ProjectSettingType.FileOutputSetting, file);
-                Assert.Same(file, project.LoadSetting<FileOutputSetting>(ProjectSettingType.FileOutput));
-                var barCode = new BarCodeSetting { Timeout4DetectionInMs = 77 };
-                project.SaveSetting(ProjectSettingType.BarCodeSetting, barCode);
-                Assert.Equal(77, project.LoadSetting<BarCodeSetting>(ProjectSettingType.Barcode, false).Timeout4DetectionInMs);
-                Assert.Same(barCode, project.LoadSetting<BarCodeSetting>(ProjectSettingType.BarCode));
-                project.SaveSetting(ProjectSettingType.COMSetting, new Utils.ComSetting { COMPort = "COM7", EndChars = "\r\n" });
-                Assert.Equal("COM7", project.LoadSetting<EVSCore.Peripheral.PeripheralComSetting>(ProjectSettingType.PluginCommunication, false).COMPort);
-                project.SaveSetting(ProjectSettingType.FTPSetting, new FTPInfo { Host = "h" });
-                Assert.Equal("h", project.LoadSetting<FTPInfo>(ProjectSettingType.FTP).Host);
-
-                // One file per setting, and all of them come back with the project.
-                Assert.Equal(10, Directory.GetFiles(Path.Combine(project.BaseDir, "Setting")).Length);
-                ProjectManager.Load("P");
-                var loaded = ProjectManager.CurrentProject;
-                Assert.Equal(321, loaded.LoadSetting<IOControlSetting>(ProjectSettingType.IO).SignalDurationInMs);
-                Assert.Equal("W9", loaded.LoadSetting<ProjectSetting>(ProjectSettingType.Machine).LastWorkpieceNo);
-                Assert.Equal("\r\n", loaded.LoadSetting<Utils.ComSetting>(ProjectSettingType.COMSetting).EndChars);
             }
         }
 

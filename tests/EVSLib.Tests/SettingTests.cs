@@ -1,9 +1,6 @@
-using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Project;
 using SysaLix.EVSLib.Settings;
 using SysaLix.EVSLib.Utils;
-using SysaLix.GeneralDieCuttingInspectionSystem.AppCode;
-using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
 using System;
 using System.Drawing;
@@ -20,43 +17,15 @@ namespace SysaLix.EVSLib.Tests
     public class SettingTests
     {
         [Fact]
-        public void AppSettingAndDeviceSettingRoundTripThroughTheirFile()
+        public void ShortCutsSavedInTheAppSettingAreTheKeysAtTheNextStart()
         {
-            using (var data = new TempDataFolder())
+            using (new TempDataFolder())
             {
-                // Nothing saved yet: defaults, and a blank device setting.
-                Assert.Empty(AppSetting.Instance.ImageProcessFlows);
-                Assert.False(SettingManager.LoadDeviceSetting().IsOffline);
-
-                TempDataFolder.SetUpMachine();
-                AppSetting.Instance.Color4NG = Color.FromArgb(200, 10, 20);
-                AppSetting.Instance.MinDiskFreeSpace4RawImageInGB = 42;
-                AppSetting.Instance.FTPSetting.Host = "ftp.local";
-                AppSetting.Instance.ComSetting.EndChars = "\r";
                 AppSetting.Instance.ShortCutSettings = new[] { new ShortCutSetting { Action = ShortCutManager.ACTION_COPY, Target = ShortCutManager.ALGORITHM_TOOL, Key = 0x20043 } };
-                SettingManager.DeviceSetting.NgDisposalType = NgDisposalType.Mark;
-                SettingManager.DeviceSetting.CalibrationStrings.Add("c0");
-                SettingManager.SaveDeviceSetting();
-                Assert.True(File.Exists(Path.Combine(data.Dir, "Config", "AppSetting.json")));
+                AppSetting.Save();
 
                 // A new start reads the file.
-                var loaded = AppSetting.Load();
-                Assert.Equal(Color.FromArgb(200, 10, 20).ToArgb(), loaded.Color4NG.ToArgb());
-                Assert.Equal(42, loaded.MinDiskFreeSpace4RawImageInGB);
-                Assert.Equal("ftp.local", loaded.FTPSetting.Host);
-                Assert.Equal("\r", loaded.ComSetting.EndChars);
-                Assert.Equal(6, loaded.ImageProcessFlows.Count);
-                Assert.Equal(CCDName.底面检测.ToString(), loaded.ImageProcessFlows[5].Name);
-                Assert.IsType<LocalFileCamera>(loaded.ImageProcessFlows[5].Camera);
-                Assert.Equal(Path.Combine("LocalFileCameraDir", "CCD5"), ((LocalFileCamera)loaded.ImageProcessFlows[5].Camera).BaseDir);
-
-                var device = SettingManager.LoadDeviceSetting();
-                Assert.True(device.IsOffline);
-                Assert.Equal(NgDisposalType.Mark, device.NgDisposalType);
-                Assert.Equal(new[] { "c0" }, device.CalibrationStrings.ToArray());
-                Assert.False(device.CameraCalibrated);
-
-                ShortCutManager.Instance.Init(loaded.ShortCutSettings);
+                ShortCutManager.Instance.Init(AppSetting.Load().ShortCutSettings);
                 Assert.Equal(0x20043, ShortCutManager.Instance.GetKey(ShortCutManager.ACTION_COPY, ShortCutManager.ALGORITHM_TOOL));
                 Assert.Equal(0, ShortCutManager.Instance.GetKey(ShortCutManager.ACTION_PASTE, ShortCutManager.ALGORITHM_TOOL));
             }

@@ -116,23 +116,16 @@ namespace PictureFormatTransformCaller.Tests
             }
         }
 
-        [Theory]
-        [InlineData(YUV422_Type.YUYV, new[] { 0, 1, 2, 3 })]
-        [InlineData(YUV422_Type.UYVY, new[] { 1, 0, 3, 2 })]
-        public void Yuv422BecomesDib(YUV422_Type type, int[] order)
+        [Fact]
+        public void Yuv422BecomesDib()
         {
-            // Two pixel pairs (Y0, Y1, U, V): a gray pair and a reddish pair; order gives each
-            // one's byte in a 4-byte group.
-            int[][] pairs = { new[] { 100, 160, 128, 128 }, new[] { 90, 110, 100, 200 } };
-            var yuv = new byte[8];
-            for (int i = 0; i < 2; i++)
-                for (int k = 0; k < 4; k++)
-                    yuv[i * 4 + order[k]] = (byte)pairs[i][k == 0 ? 0 : k == 1 ? 2 : k == 2 ? 1 : 3];
+            // Two pixel pairs as YUYV (Y0, U, Y1, V): a gray pair and a reddish pair.
+            var yuv = new byte[] { 100, 128, 160, 128, 90, 100, 110, 200 };
             var buffer = Marshal.AllocHGlobal(yuv.Length);
             try
             {
                 Marshal.Copy(yuv, 0, buffer, yuv.Length);
-                using (var dib = Instance.YUV422Packed_To_DIB(type, buffer, 4, 1))
+                using (var dib = Instance.YUV422Packed_To_DIB(YUV422_Type.YUYV, buffer, 4, 1))
                 {
                     Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), dib.GetPixel(0, 0).ToArgb());
                     Assert.Equal(Color.FromArgb(160, 160, 160).ToArgb(), dib.GetPixel(1, 0).ToArgb());

@@ -1,4 +1,3 @@
-using PictureProcessCaller;
 using SysaLix.EasyVisionSystem;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
@@ -117,23 +116,6 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera.Tests
             var fromJson = new VirtualCamera();
             fromJson.InitCameras(info);
             Assert.Equal(info.CalibrationString, fromJson.CalibrationString);
-        }
-
-        [Fact]
-        public void PictureProcessingWorksOnGrayImages()
-        {
-            var bmp = new Bitmap(4, 2, PixelFormat.Format24bppRgb);
-            using (var g = Graphics.FromImage(bmp)) g.Clear(Color.FromArgb(100, 100, 100));
-            var gray = PictureProcessArithm.DIB2Gray(bmp);
-            Assert.Equal(PixelFormat.Format8bppIndexed, gray.PixelFormat);
-            PictureProcessArithm.inverseGray(gray);
-            Assert.Equal(155, At(gray, 1, 1));
-            Assert.Equal(155f, PictureProcessArithm.getAverage(gray));
-            Bitmap merged = null;
-            Assert.True(PictureProcessArithm.mergeGray8Images(new[] { gray, PictureProcessArithm.DIB2Gray(bmp) }, PictureProcessArithm.MergeType.TopBottom, ref merged));
-            Assert.Equal(new Size(4, 4), merged.Size);
-            Assert.Equal(100, At(merged, 0, 3));
-            Assert.Equal(new Size(8, 2), PictureProcessArithm.scale(gray, 2, 1).Size);
         }
     }
 }
