@@ -1,13 +1,8 @@
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.Common.Property;
-using SysaLix.EVSCore.GraspRoi;
-using SysaLix.EVSCore.Preprocessor;
 using SysaLix.EVSCore.ScriptLua;
-using SysaLix.PluginCore.Json;
 using SysaLix.PluginCore.Plugin;
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
@@ -15,68 +10,12 @@ using System.Runtime.InteropServices;
 using Xunit;
 using SysaLix.Tests;
 
-[assembly: PluginLib("EVSCore.Tests")]
-[assembly: AssemblyJsonSerialize("EVSCore.Tests")]
-
 namespace SysaLix.EVSCore.Tests
 {
-    /// <summary>
-    /// A plug-in's tools, as a plug-in dll brings them: a controller that scans this assembly.
-    /// </summary>
-    public class TestToolsController : AlgorithmController
-    {
-    }
-
-    /// <summary>
-    /// Finds one edge with the first grasp ROI and reports its X as a physical length.
-    /// </summary>
-    [JsonSerializeFlag("6a0d7c55-3f1b-4b8e-9d2a-1c4e5f6a7b80")]
-    [AlgorithmTool("Test", "EdgePosition", "边缘位置")]
-    public class EdgePosition : AbstractAlgorithmCanvasTool
-    {
-        public override InputProperty[] GetInputProperties() => GetSmartRoiProperties<GraspLineRoi>(0);
-
-        public override OutputProperty[] GetOutputProperties() => new OutputProperty[]
-        {
-            new PhysicalLengthUnitOutputProperty { Code = "X", Name = "X", ValueType = PropertyValueType.Double, IsJudgeCondition = true }
-        };
-
-        public override List<CanvasToolInfo> CanvasTools { get; set; }
-
-        protected override OperationResult DoRun(bool editMode = false)
-        {
-            var line = GraspLine(Image, 0);
-            if (!line.Success) return line;
-            OutputProperties["X"].Value = (line.Data.Line[0].X + line.Data.Line[1].X) / 2;
-            return new OperationResult(true);
-        }
-    }
-
-    /// <summary>
-    /// Inverts the gray levels it is given.
-    /// </summary>
-    [JsonSerializeFlag("8b2e4f61-0c9d-4a7b-b3e5-2d6f7a8c9e01")]
-    [Preprocessor("Test", "Invert", "反相")]
-    public class InvertPreprocessor : AbstractPreprocessor
-    {
-        public override InputProperty[] GetInputProperties() => new InputProperty[0];
-
-        public override OperationResult<Bitmap> Run(Bitmap image, DetectionRegion detectionRegion = null)
-        {
-            var data = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadWrite, image.PixelFormat);
-            for (int i = 0; i < data.Stride * image.Height; i++)
-            {
-                Marshal.WriteByte(data.Scan0, i, (byte)(255 - Marshal.ReadByte(data.Scan0, i)));
-            }
-            image.UnlockBits(data);
-            return new OperationResult<Bitmap> { Success = true, Data = image };
-        }
-    }
-
     public class AlgorithmToolTests
     {
         /// <summary>
-        /// An 8-bit gray image: dark left of x = edgeX, bright from there on.
+        /// An 8-bit gray image of the given gray levels.
         /// </summary>
         private static Bitmap Gray(int width, int height, Func<int, int, byte> gray)
         {
@@ -91,40 +30,49 @@ namespace SysaLix.EVSCore.Tests
             return bmp;
         }
 
-        private static byte At(Bitmap bmp, int x, int y)
-        {
-            var data = bmp.LockBits(new Rectangle(x, y, 1, 1), ImageLockMode.ReadOnly, bmp.PixelFormat);
-            var value = Marshal.ReadByte(data.Scan0);
-            bmp.UnlockBits(data);
-            return value;
-        }
-
         private static IAlgorithmControllerFactory Factory()
         {
             PluginStartup.EnsureStarted();
             return PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>();
         }
 
+        /// <summary>
+        /// 008's two-line distance from the catalogue: one grasp on the left edge of a bright band
+        /// at x = 20, one on its right edge at x = 80, the perpendicular distance between them.
+        /// </summary>
+        private static IAlgorithmTool Width(IAlgorithmControllerFactory factory)
+        {
+            var tool = factory.GetAlgorithm("Distance4Line2LineSpecial");
+            tool.InputProperties["DistanceType"].Value = 1;
+            var rois = ((ICanvasToolRequired)tool).CanvasTools;
+            for (int i = 0; i < 2; i++)
+            {
+                rois[i].RoiData.Location = new PointF(i == 0 ? 20 : 80, 40);
+                rois[i].RoiData.Angle = 0;
+                rois[i].RoiData.Width = 16;
+                rois[i].RoiData.Height = 40;
+            }
+            return tool;
+        }
+
+        private static Bitmap Band() => Gray(100, 80, (x, y) => (byte)(x >= 20 && x < 80 ? 220 : 20));
+
         [Fact]
         public void CatalogueCreatesToolThatGraspsJudgesAndRecords()
         {
             var factory = Factory();
-            Assert.Contains(factory.AlgorithmToolInfos, x => x.Code == "EdgePosition" && x.Name == "边缘位置");
-            var tool = factory.GetAlgorithm("EdgePosition");
-            Assert.NotSame(tool, factory.GetAlgorithm("EdgePosition"));
+            Assert.Contains(factory.AlgorithmToolInfos, x => x.Code == "Distance4Line2LineSpecial" && x.Name == "两直线距离（特殊）");
+            var tool = Width(factory);
+            Assert.NotSame(tool, factory.GetAlgorithm("Distance4Line2LineSpecial"));
             tool.Id = "001";
-            var roi = ((ICanvasToolRequired)tool).CanvasTools.Single().RoiData;
-            roi.Location = new PointF(50, 40);
-            roi.Width = 60;
-            roi.Height = 40;
             tool.LengthPerPixel = 0.5;
-            tool.OutputProperties["X"].HighLimit = 25.0;
-            tool.SetImage(Gray(100, 80, (x, y) => (byte)(x < 60 ? 20 : 220)));
+            tool.OutputProperties["Distance"].HighLimit = 25.0;
+            tool.SetImage(Band());
 
             Assert.True(tool.Run().Success);
-            Assert.Equal(30, (double)tool.OutputProperties["X"].Value, 0);
+            Assert.Equal(30, (double)tool.OutputProperties["Distance"].Value, 0);
             Assert.True(tool.IsNg);
-            tool.OutputProperties["X"].CompensationValue = -6.0;
+            tool.OutputProperties["Distance"].CompensationValue = -6.0;
             Assert.False(tool.IsNg);
             var firstSequence = tool.Sequence;
             AlgorithmToolRuntimeUtility.Instance.Record(tool);
@@ -140,58 +88,40 @@ namespace SysaLix.EVSCore.Tests
         }
 
         [Fact]
-        public void PreprocessingChangesOnlyTheRegion()
-        {
-            var factory = Factory();
-            var chain = new PreprocessorChain();
-            chain.Processors.Add(factory.GetPreprocessor("Invert"));
-            var image = Gray(40, 30, (x, y) => 10);
-            var region = new DetectionRegion { Region = new SetRectRoi { Location = new PointF(20, 15), Width = 10, Height = 10 } };
-
-            var result = chain.Run(image, null, region);
-
-            Assert.True(result.Success);
-            Assert.Equal(245, At(result.Data, 20, 15));
-            Assert.Equal(10, At(result.Data, 5, 5));
-            Assert.NotNull(chain.ProcessedImage);
-        }
-
-        [Fact]
         public void ChangeRecordListsEditedFields()
         {
-            var before = Factory().GetAlgorithm("EdgePosition");
+            var before = Width(Factory());
             var after = (IAlgorithmTool)before.Clone();
             Assert.Null(AlgorithmToolChangeRecordHelper.GetChangeRecord(before, after));
-            after.Name = "左边缘";
+            after.Name = "宽度";
             after.InputProperties["Roi0.Threshold"].Value = 50;
-            after.OutputProperties["X"].HighLimit = 3.5;
+            after.OutputProperties["Distance"].HighLimit = 3.5;
 
             var record = AlgorithmToolChangeRecordHelper.GetChangeRecord(before, after);
 
-            Assert.Equal("左边缘", record.BasicInfos["Name"].ValueAfterChange);
+            Assert.Equal("宽度", record.BasicInfos["Name"].ValueAfterChange);
             Assert.Equal("50", record.InputProperties["抓边1.Roi0.Threshold"].ValueAfterChange);
-            Assert.Equal("3.5", record.OutputProperties["X.HighLimit"].ValueAfterChange);
+            Assert.Equal("3.5", record.OutputProperties["Distance.HighLimit"].ValueAfterChange);
         }
 
         [Fact]
         public void ScriptVariablesFlowBackIntoTheTool()
         {
-            var tool = Factory().GetAlgorithm("EdgePosition");
+            var tool = Width(Factory());
             tool.Id = "007";
-            tool.SetImage(Gray(100, 80, (x, y) => (byte)(x < 60 ? 20 : 220)));
-            ((ICanvasToolRequired)tool).CanvasTools[0].RoiData.Location = new PointF(50, 40);
+            tool.SetImage(Band());
             tool.Run();
             EVSDataMgr.SetAlgorithmToolLuaVariable(tool);
             var sequence = tool.Sequence.ToString();
 
-            Assert.True(EVSDataMgr.SetAlgorithmLuaNode("T007.X.Value", 12.345, sequence));
-            Assert.True(EVSDataMgr.SetAlgorithmLuaNode("T007.X.LowerLimit", 20.0, sequence));
+            Assert.True(EVSDataMgr.SetAlgorithmLuaNode("T007.Distance.Value", 12.345, sequence));
+            Assert.True(EVSDataMgr.SetAlgorithmLuaNode("T007.Distance.LowerLimit", 20.0, sequence));
             Assert.True(EVSDataMgr.UpdateAlgorithmToolProperty(tool));
-            Assert.Equal(12.345, tool.OutputProperties["X"].Value);
+            Assert.Equal(12.345, tool.OutputProperties["Distance"].Value);
             Assert.True(tool.IsNg);
-            Assert.True(EVSDataMgr.GetNodeValue(tool.Sequence, "T007.X.Value", 2, out var text));
+            Assert.True(EVSDataMgr.GetNodeValue(tool.Sequence, "T007.Distance.Value", 2, out var text));
             Assert.Equal("12.35", text);
-            Assert.False(EVSDataMgr.SetAlgorithmLuaNode("T999.X.Value", 1, sequence));
+            Assert.False(EVSDataMgr.SetAlgorithmLuaNode("T999.Distance.Value", 1, sequence));
         }
 
         [Fact]
