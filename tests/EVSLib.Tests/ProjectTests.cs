@@ -1,4 +1,5 @@
 using SysaLix.EVSCore;
+using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Common;
 using SysaLix.EVSCore.Project;
@@ -7,6 +8,9 @@ using SysaLix.EVSLib.Project;
 using SysaLix.EVSLib.Settings;
 using SysaLix.GeneralDieCuttingInspectionSystem.AppCode;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
+using SysaLix.Plugin.EVSAlogrithmTools.Tools.Measurement;
+using SysaLix.PluginCore.Plugin;
+using SysaLix.Tests;
 using System;
 using System.IO;
 using System.Linq;
@@ -20,9 +24,14 @@ namespace SysaLix.EVSLib.Tests
     /// </summary>
     public class ProjectTests
     {
-        private static TestTool AddTool(ImageProcessFlowConfig flow, string name)
+        /// <summary>
+        /// 008's two-line distance added to the flow, as the main window adds a tool.
+        /// </summary>
+        private static IAlgorithmTool AddTool(ImageProcessFlowConfig flow, string name)
         {
-            var tool = new TestTool { CcdIndex = flow.Index, Name = name };
+            PluginStartup.EnsureStarted();
+            var tool = PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>().GetAlgorithm("Distance4Line2LineSpecial");
+            tool.Name = name;
             tool.Id = flow.GetNextAlgorithmToolId();
             tool.DisplaySequence = flow.GetNextAlgorithmToolSequence();
             flow.AddOrUpdateAlgorithmTool(tool);
@@ -73,7 +82,7 @@ namespace SysaLix.EVSLib.Tests
                 Assert.Equal("TrivalId-002", camera.Id);
                 Assert.Equal(LocalFileCameraController.Brand, camera.Model.Brand);
                 Assert.Equal(new[] { "201", "202" }, loadedFlow.AlgorithmTools.Keys.OrderBy(x => x).ToArray());
-                var tool = Assert.IsType<TestTool>(loadedFlow.GetAlgorithmTool("202"));
+                var tool = Assert.IsType<Distance4Line2LineSpecial>(loadedFlow.GetAlgorithmTool("202"));
                 Assert.Equal("second", tool.Name);
                 // Links between tools and to the reference image are bound again on load.
                 Assert.Same(loadedFlow.GetAlgorithmTool("201"), tool.SourceImageAlgorithmTool);

@@ -1,8 +1,6 @@
-using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.Common.Property;
 using SysaLix.EVSLib;
 using SysaLix.EVSLib.Project;
 using SysaLix.EVSLib.Settings;
@@ -33,7 +31,7 @@ namespace SysaLix.EVSLib.Tests
         {
             // The loader maps the $ClassId of the loaded assemblies that carry
             // AssemblyJsonSerialize; these are loaded first.
-            _ = new[] { typeof(ProjectConfig), typeof(DeviceSetting), typeof(LocalFileCamera), typeof(TestTool) };
+            _ = new[] { typeof(ProjectConfig), typeof(DeviceSetting), typeof(LocalFileCamera) };
             JsonConvertTypeManager.Init();
             return true;
         });
@@ -119,18 +117,5 @@ namespace SysaLix.EVSLib.Tests
             {
             }
         }
-    }
-
-    /// <summary>
-    /// A tool as a plug-in brings it; it only carries its settings.
-    /// </summary>
-    [JsonSerializeFlag("0f3c2b1a-6d5e-4f70-8a9b-1c2d3e4f5a6b")]
-    public class TestTool : AbstractAlgorithmTool
-    {
-        public override InputProperty[] GetInputProperties() => new InputProperty[0];
-
-        public override OutputProperty[] GetOutputProperties() => new OutputProperty[0];
-
-        protected override OperationResult DoRun(bool editMode = false) => new OperationResult(true);
     }
 }
