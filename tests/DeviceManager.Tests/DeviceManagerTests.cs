@@ -3,8 +3,8 @@ using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.Common.Property;
 using SysaLix.EVSCore.Notification;
+using SysaLix.EVSLib.Project;
 using SysaLix.EVSLib.Settings;
 using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
@@ -12,7 +12,7 @@ using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using SysaLix.GeneralDieCuttingInspectionSystem.Notification;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
 using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
-using SysaLix.PluginCore.Json;
+using SysaLix.PluginCore.Plugin;
 using SysaLix.Tests;
 using SysaLix.ZMotion;
 using System;
@@ -27,29 +27,6 @@ using Xunit;
 
 namespace SysaLix.EVSLib.Tests
 {
-    /// <summary>
-    /// A tool that fails a piece whose image is darker on average than Threshold.
-    /// </summary>
-    [JsonSerializeFlag("6a1d0c2e-93b4-4f5e-8d7a-2b3c4d5e6f70")]
-    public class MeanGrayTool : AbstractAlgorithmTool
-    {
-        public int Threshold { get; set; } = 100;
-
-        public override InputProperty[] GetInputProperties() => new InputProperty[0];
-
-        public override OutputProperty[] GetOutputProperties() => new OutputProperty[0];
-
-        protected override OperationResult DoRun(bool editMode = false)
-        {
-            var data = Image.LockBits(new Rectangle(0, 0, Image.Width, Image.Height), ImageLockMode.ReadOnly, PixelFormat.Format8bppIndexed);
-            var bytes = new byte[data.Stride * data.Height];
-            System.Runtime.InteropServices.Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
-            Image.UnlockBits(data);
-            double mean = Enumerable.Range(0, Image.Height).SelectMany(y => Enumerable.Range(0, Image.Width).Select(x => (int)bytes[y * data.Stride + x])).Average();
-            return new OperationResult(mean >= Threshold);
-        }
-    }
-
     /// <summary>
     /// The machine side of a run, through DeviceManager as the main window calls it, on the
     /// motion card stand-in (at 127.0.0.1, a setting) and image-folder cameras.
@@ -114,26 +91,64 @@ namespace SysaLix.EVSLib.Tests
 
         /// <summary>
         /// A frame of four 60 x 100 pieces 10 mm apart on the white back: the first is 10 pixels
-        /// longer (area off by 10%), the third is dark.
+        /// longer (area off by 10%), the third 2 pixels narrower (its area within 5%).
         /// </summary>
         private static Bitmap Frame() => Images.Gray(400, 200, (x, y) =>
-            x < 20 || (x - 20) % 100 >= 60 || y < (x < 100 ? 40 : 50) || y >= 150 ? 230 : x >= 200 && x < 300 ? 20 : 120);
+            x < 20 || (x - 20) % 100 >= 60 || y < (x < 100 ? 40 : 50) || y >= 150 || x == 220 || x == 279 ? 230 : 120);
 
         /// <summary>
-        /// A peeled piece is taken where the head stands; an ink mark is swept from the piece to
-        /// three mark widths past it.
+        /// 008's two-line distance on a piece's image (the piece in the middle of its 70 x 110
+        /// cut): its width from the left to the right edge, 59 to 61 pixels passing.
         /// </summary>
-        [Theory]
-        [InlineData(NgDisposalType.AutoRemove, 0)]
-        [InlineData(NgDisposalType.Mark, 3 * 3)]
-        public void OnlineRunCutsBeltTriggeredFramesAndDisposesTheNgPiecesAtTheirPlace(NgDisposalType disposal, float sweep)
+        private static IAlgorithmTool WidthTool(ImageProcessFlowConfig flow)
+        {
+            PluginStartup.EnsureStarted();
+            var tool = PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>().GetAlgorithm("Distance4Line2LineSpecial");
+            tool.Id = flow.GetNextAlgorithmToolId();
+            tool.Name = "宽度";
+            tool.DisplaySequence = 1;
+            tool.InputProperties["DistanceType"].Value = 1;
+            var rois = ((ICanvasToolRequired)tool).CanvasTools;
+            for (int i = 0; i < 2; i++)
+            {
+                rois[i].RoiData.Location = new PointF(i == 0 ? 6 : 64, 55);
+                rois[i].RoiData.Angle = 0;
+                rois[i].RoiData.Width = 10;
+                rois[i].RoiData.Height = 60;
+            }
+            tool.OutputProperties["Distance"].LowerLimit = 59.0;
+            tool.OutputProperties["Distance"].HighLimit = 61.0;
+            return tool;
+        }
+
+        /// <summary>
+        /// What an online run gave: the NG image indexes that reached the disposal point, where
+        /// each disposal ended (X, Y), whether each finished, and the card's peel count and peel
+        /// tape (U) before the run.
+        /// </summary>
+        private sealed class Run
+        {
+            public IntPtr Card;
+            public readonly ConcurrentQueue<int> Arrived = new ConcurrentQueue<int>();
+            public readonly ConcurrentQueue<PointF> DisposedAt = new ConcurrentQueue<PointF>();
+            public readonly ConcurrentQueue<bool> Finished = new ConcurrentQueue<bool>();
+            public int Inkjet;
+            public float Tape;
+        }
+
+        /// <summary>
+        /// An online run as the main window starts it: an image-folder camera playing Frame() on
+        /// each belt trigger, the width tool on the cut pieces, NG pieces disposed the given way,
+        /// until four are disposed; then stopped. check sees the run before the card closes.
+        /// </summary>
+        private static void OnlineRun(NgDisposalType disposal, Action<Run> check)
         {
             using (var data = new TempDataFolder())
             {
-                var card = Machine("Run");
+                var run = new Run { Card = Machine("Run") };
                 SettingManager.DeviceSetting.NgDisposalType = disposal;
                 // The ink head's sensor (up and down share a port here) reports it in place.
-                ZMCAux.TestSetInput(card, SettingManager.DeviceSetting.InPort4ZMarkDownSensor, 1);
+                ZMCAux.TestSetInput(run.Card, SettingManager.DeviceSetting.InPort4ZMarkDownSensor, 1);
                 var project = ProjectManager.CurrentProject;
                 foreach (var f in project.ImageProcessFlows)
                 {
@@ -145,8 +160,7 @@ namespace SysaLix.EVSLib.Tests
                 var flow = project.GetImageProcessFlow(0);
                 flow.Camera = new LocalFileCamera(new CameraModel(LocalFileCameraController.Brand, CameraConstants.Generic), "TrivalId-001", dir);
                 flow.CameraConfigs[0].TriggerInfo.TriggerSource = "Line0";
-                var tool = new MeanGrayTool { Id = flow.GetNextAlgorithmToolId(), Name = "灰度", DisplaySequence = 1 };
-                flow.AddOrUpdateAlgorithmTool(tool);
+                flow.AddOrUpdateAlgorithmTool(WidthTool(flow));
                 // The cutting reference: one piece with the 5 pixel margins.
                 using (var frame = Frame()) flow.AddReferenceImage(new ReferenceImage(0, 0, 1, frame.Clone(new Rectangle(115, 45, 70, 110), frame.PixelFormat)));
 
@@ -165,16 +179,13 @@ namespace SysaLix.EVSLib.Tests
                 setting.ConveyBeltHighSpeed = 200;
                 SettingManager.SaveProjectSetting();
 
-                var arrived = new ConcurrentQueue<int>();
-                var peeledAt = new ConcurrentQueue<PointF>();
-                var finished = new ConcurrentQueue<bool>();
                 var subscribes = new List<EventSubscribeResponse>();
-                EventNotificationCenter.Subcribe<NgImageArrivedToDisposalArea>(e => arrived.Enqueue(e.NgImageIndex), ref subscribes);
+                EventNotificationCenter.Subcribe<NgImageArrivedToDisposalArea>(e => run.Arrived.Enqueue(e.NgImageIndex), ref subscribes);
                 EventNotificationCenter.Subcribe<NgDisposingEvent>(e =>
                 {
-                    if (e.Type == NgDiposalEventType.EndDisposal) peeledAt.Enqueue(new PointF(Dpos(card, AxisType.X), Dpos(card, AxisType.Y)));
+                    if (e.Type == NgDiposalEventType.EndDisposal) run.DisposedAt.Enqueue(new PointF(Dpos(run.Card, AxisType.X), Dpos(run.Card, AxisType.Y)));
                 }, ref subscribes);
-                EventNotificationCenter.Subcribe<NgDisposalFinished>(e => finished.Enqueue(e.Success), ref subscribes);
+                EventNotificationCenter.Subcribe<NgDisposalFinished>(e => run.Finished.Enqueue(e.Success), ref subscribes);
                 try
                 {
                     MainDetectMgr.ClearDetectionFinished(true);
@@ -184,58 +195,108 @@ namespace SysaLix.EVSLib.Tests
                     Device.LoadConfig();
                     Assert.True(Device.InitRectifyAndCalibration());
                     Assert.True(Device.Init(false));
-                    int inkjet = Device.GetInkjetTimes();
-                    float tape = Dpos(card, AxisType.U);
-                    Assert.Equal(40, Device.MoveDistancePerFrame, 3);
-                    Assert.Equal(2, Device.NgImageOffsetNum);
+                    run.Inkjet = Device.GetInkjetTimes();
+                    run.Tape = Dpos(run.Card, AxisType.U);
                     Assert.True(MainDetectMgr.Start());
                     Assert.True(Device.Start().Success);
 
-                    // Each NG piece is peeled when its frame has come two frames on: the dark one,
-                    // and the one whose area is off, though its tool passed it.
-                    Until(() => peeledAt.Count >= 4);
+                    Until(() => run.DisposedAt.Count >= 4);
                     Device.Stop();
                     MainDetectMgr.Stop();
-
-                    Assert.True(Device.GetTriggerImageIndex() >= 4);
-                    Assert.Equal(0, MainDetectMgr.YieldStatistics.Total % 4);
-                    Assert.Equal(MainDetectMgr.YieldStatistics.Total / 4, MainDetectMgr.YieldStatistics.NgCount);
-                    Assert.Equal(new[] { 3, 4 }, arrived.Take(2).ToArray());
-                    // Each piece's centre (x 50 and 250, y about 95 and 100 pixels) from the ruler's
-                    // corner, less the column's offsets.
-                    var at = peeledAt.Take(2).ToArray();
-                    Assert.Equal(10 + 5 - 1 + sweep, at[0].X, 0);
-                    Assert.InRange(at[0].Y, 20 + 9.4 + 2, 20 + 9.5 + 2);
-                    Assert.Equal(10 + 25 - 1 + sweep, at[1].X, 0);
-                    Assert.Equal(20 + 10 + 2, at[1].Y, 0);
-                    Assert.True(finished.First());
-
-                    // The runtime information shows the run's counters.
-                    using (var info = new FrmRuntimeInfo())
-                    {
-                        info.Show();
-                        System.Windows.Forms.Application.DoEvents();
-                        string Text(string name) => info.Controls.Find(name, true).Single().Text;
-                        Assert.Equal(MainDetectMgr.YieldStatistics.Total.ToString(), Text("txtWorkpieceDetectedCount"));
-                        Assert.Equal(Device.GetTriggerImageIndex().ToString(), Text("txtTriggerTimes"));
-                        Assert.Equal(Device.ImageReceivedNumber[0].ToString(), Text("txtBackLightImageCount"));
-                        Assert.Equal(Device.GetInkjetTimes().ToString(), Text("txtWorkpieceNgMarkCount"));
-                    }
-                    Assert.Equal(5, Dpos(card, AxisType.X), 1);
-                    Assert.Equal(6, Dpos(card, AxisType.Y), 1);
-                    // Each peel counts on the card and feeds the peel tape (U) a piece length on.
-                    Until(() => Math.Abs(tape + 9 * (Device.GetInkjetTimes() - inkjet) - Dpos(card, AxisType.U)) < 0.1);
-                    Assert.Equal(disposal == NgDisposalType.Mark, Device.GetInkjetTimes() == inkjet);
-                    Assert.True(Device.ImageReceivedNumber[0] >= 4);
+                    check(run);
                 }
                 finally
                 {
                     EventNotificationCenter.UnSubscribe(subscribes.ToArray());
                     Device.Stop();
                     MainDetectMgr.Stop(false);
-                    ZMCAux.ZAux_Close(card);
+                    ZMCAux.ZAux_Close(run.Card);
                 }
             }
+        }
+
+        /// <summary>
+        /// The first two disposals ended at the NG pieces' centres (x 50 and 250, y about 95 and
+        /// 100 pixels) from the ruler's corner, less the column's offsets, sweep mm on in X.
+        /// </summary>
+        private static void DisposedAtThePieces(Run run, float sweep)
+        {
+            var at = run.DisposedAt.Take(2).ToArray();
+            Assert.Equal(10 + 5 - 1 + sweep, at[0].X, 0);
+            Assert.InRange(at[0].Y, 20 + 9.4 + 2, 20 + 9.5 + 2);
+            Assert.Equal(10 + 25 - 1 + sweep, at[1].X, 0);
+            Assert.Equal(20 + 10 + 2, at[1].Y, 0);
+        }
+
+        [Fact]
+        public void OnlineRunCutsEachBeltTriggeredFrameIntoItsPiecesAndJudgesThem()
+        {
+            OnlineRun(NgDisposalType.AutoRemove, run =>
+            {
+                Assert.Equal(40, Device.MoveDistancePerFrame, 3);
+                Assert.True(Device.GetTriggerImageIndex() >= 4);
+                Assert.True(Device.ImageReceivedNumber[0] >= 4);
+                // Four pieces a frame; the narrow one fails the tool. The long one's area is off,
+                // which disposes it but is no tool's NG.
+                Assert.Equal(0, MainDetectMgr.YieldStatistics.Total % 4);
+                Assert.Equal(MainDetectMgr.YieldStatistics.Total / 4, MainDetectMgr.YieldStatistics.NgCount);
+            });
+        }
+
+        [Fact]
+        public void NgPiecesReachTheDisposalPointTwoFramesOn()
+        {
+            OnlineRun(NgDisposalType.AutoRemove, run =>
+            {
+                Assert.Equal(2, Device.NgImageOffsetNum);
+                Assert.Equal(new[] { 3, 4 }, run.Arrived.Take(2).ToArray());
+            });
+        }
+
+        [Fact]
+        public void AutoRemovePeelsEachNgPieceAtItsPlaceAndFeedsThePeelTape()
+        {
+            OnlineRun(NgDisposalType.AutoRemove, run =>
+            {
+                DisposedAtThePieces(run, 0);
+                Assert.True(run.Finished.First());
+                // The head waits at its avoidance position.
+                Assert.Equal(5, Dpos(run.Card, AxisType.X), 1);
+                Assert.Equal(6, Dpos(run.Card, AxisType.Y), 1);
+                // Each peel counts on the card and feeds the peel tape (U) a piece length on.
+                Assert.True(Device.GetInkjetTimes() > run.Inkjet);
+                Until(() => Math.Abs(run.Tape + 9 * (Device.GetInkjetTimes() - run.Inkjet) - Dpos(run.Card, AxisType.U)) < 0.1);
+            });
+        }
+
+        [Fact]
+        public void MarkInksEachNgPieceAtItsPlace()
+        {
+            OnlineRun(NgDisposalType.Mark, run =>
+            {
+                // The ink mark is swept from the piece to three mark widths past it.
+                DisposedAtThePieces(run, 3 * 3);
+                Assert.Equal(run.Inkjet, Device.GetInkjetTimes());
+                Assert.Equal(run.Tape, Dpos(run.Card, AxisType.U));
+            });
+        }
+
+        [Fact]
+        public void RuntimeInfoShowsTheRunsCounters()
+        {
+            OnlineRun(NgDisposalType.AutoRemove, run =>
+            {
+                using (var info = new FrmRuntimeInfo())
+                {
+                    info.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    string Text(string name) => info.Controls.Find(name, true).Single().Text;
+                    Assert.Equal(MainDetectMgr.YieldStatistics.Total.ToString(), Text("txtWorkpieceDetectedCount"));
+                    Assert.Equal(Device.GetTriggerImageIndex().ToString(), Text("txtTriggerTimes"));
+                    Assert.Equal(Device.ImageReceivedNumber[0].ToString(), Text("txtBackLightImageCount"));
+                    Assert.Equal(Device.GetInkjetTimes().ToString(), Text("txtWorkpieceNgMarkCount"));
+                }
+            });
         }
 
         [Fact]

@@ -17,7 +17,6 @@ using Xunit;
 // The tests share the data folder, the app setting and the current project, which are
 // process-wide, so they run one after the other.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
-[assembly: AssemblyJsonSerialize("EVSLib.Tests")]
 
 namespace SysaLix.EVSLib.Tests
 {
