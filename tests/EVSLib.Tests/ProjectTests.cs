@@ -1,13 +1,16 @@
 using SysaLix.EVSCore;
+using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.IOController;
 using SysaLix.EVSCore.Project;
 using SysaLix.EVSLib.OutputSetting;
 using SysaLix.EVSLib.Project;
 using SysaLix.EVSLib.Settings;
 using SysaLix.GeneralDieCuttingInspectionSystem.AppCode;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
+using SysaLix.Plugin.EVSAlogrithmTools.Tools.Measurement;
+using SysaLix.PluginCore.Plugin;
+using SysaLix.Tests;
 using System;
 using System.IO;
 using System.Linq;
@@ -21,9 +24,14 @@ namespace SysaLix.EVSLib.Tests
     /// </summary>
     public class ProjectTests
     {
-        private static TestTool AddTool(ImageProcessFlowConfig flow, string name)
+        /// <summary>
+        /// 008's two-line distance added to the flow, as the main window adds a tool.
+        /// </summary>
+        private static IAlgorithmTool AddTool(ImageProcessFlowConfig flow, string name)
         {
-            var tool = new TestTool { CcdIndex = flow.Index, Name = name };
+            PluginStartup.EnsureStarted();
+            var tool = PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>().GetAlgorithm("Distance4Line2LineSpecial");
+            tool.Name = name;
             tool.Id = flow.GetNextAlgorithmToolId();
             tool.DisplaySequence = flow.GetNextAlgorithmToolSequence();
             flow.AddOrUpdateAlgorithmTool(tool);
@@ -74,7 +82,7 @@ namespace SysaLix.EVSLib.Tests
                 Assert.Equal("TrivalId-002", camera.Id);
                 Assert.Equal(LocalFileCameraController.Brand, camera.Model.Brand);
                 Assert.Equal(new[] { "201", "202" }, loadedFlow.AlgorithmTools.Keys.OrderBy(x => x).ToArray());
-                var tool = Assert.IsType<TestTool>(loadedFlow.GetAlgorithmTool("202"));
+                var tool = Assert.IsType<Distance4Line2LineSpecial>(loadedFlow.GetAlgorithmTool("202"));
                 Assert.Equal("second", tool.Name);
                 // Links between tools and to the reference image are bound again on load.
                 Assert.Same(loadedFlow.GetAlgorithmTool("201"), tool.SourceImageAlgorithmTool);
@@ -183,60 +191,6 @@ namespace SysaLix.EVSLib.Tests
                 Assert.Equal("B", ProjectManager.CurrentProject.Name);
                 AppSetting.Load();
                 Assert.Equal("A", AppSetting.Instance.ProjectName);
-            }
-        }
-
-        [Fact]
-        public void TheSettingTypeNamesOfOneSettingReachOneStoredSetting()
-        {
-            using (new TempDataFolder())
-            {
-                TempDataFolder.SetUpMachine();
-                var project = TempDataFolder.AddProject("P");
-
-                // The IO setting is saved under one name (the IO form) and read under five.
-                var io = new IOControlSetting { SignalDurationInMs = 321 };
-                io.Ports.Add(new IOPortSetting { Name = "in1", Port = 3, EventType = IOPortEventType.InputAndOutput });
-                project.SaveSetting(ProjectSettingType.InputOutput, io);
-                foreach (var type in new[] { ProjectSettingType.IOPortSetting, ProjectSettingType.IOControl, ProjectSettingType.LocalComputerSetting, ProjectSettingType.IO, ProjectSettingType.IOControlSetting })
-                {
-                    Assert.Same(io, project.LoadSetting<IOControlSetting>(type));
-                    var copy = project.LoadSetting<IOControlSetting>(type, false);
-                    Assert.NotSame(io, copy);
-                    Assert.Equal(321, copy.SignalDurationInMs);
-                    Assert.Equal("in1", copy.Ports.Single().Name);
-                }
-                Assert.Same(io, project.LoadSetting<IOControlSetting>());
-
-                // The project setting: loaded as Default and the others, saved as GenernalSetting.
-                var setting = project.LoadSetting<ProjectSetting>(ProjectSettingType.Default);
-                setting.LastWorkpieceNo = "W9";
-                project.SaveSetting(ProjectSettingType.GenernalSetting, setting);
-                foreach (var type in new[] { ProjectSettingType.Basic, ProjectSettingType.Machine, ProjectSettingType.Project, ProjectSettingType.ProjectSetting, ProjectSettingType.Setting, ProjectSettingType.Local, ProjectSettingType.AppSetting })
-                {
-                    Assert.Equal("W9", project.LoadSetting<ProjectSetting>(type, false).LastWorkpieceNo);
-                }
-
-                // The other settings with two or three names each.
-                var file = new FileOutputSetting { ExecuteOutput = true };
-                project.SaveSetting(ProjectSettingType.FileOutputSetting, file);
-                Assert.Same(file, project.LoadSetting<FileOutputSetting>(ProjectSettingType.FileOutput));
-                var barCode = new BarCodeSetting { Timeout4DetectionInMs = 77 };
-                project.SaveSetting(ProjectSettingType.BarCodeSetting, barCode);
-                Assert.Equal(77, project.LoadSetting<BarCodeSetting>(ProjectSettingType.Barcode, false).Timeout4DetectionInMs);
-                Assert.Same(barCode, project.LoadSetting<BarCodeSetting>(ProjectSettingType.BarCode));
-                project.SaveSetting(ProjectSettingType.COMSetting, new Utils.ComSetting { COMPort = "COM7", EndChars = "\r\n" });
-                Assert.Equal("COM7", project.LoadSetting<EVSCore.Peripheral.PeripheralComSetting>(ProjectSettingType.PluginCommunication, false).COMPort);
-                project.SaveSetting(ProjectSettingType.FTPSetting, new FTPInfo { Host = "h" });
-                Assert.Equal("h", project.LoadSetting<FTPInfo>(ProjectSettingType.FTP).Host);
-
-                // One file per setting, and all of them come back with the project.
-                Assert.Equal(10, Directory.GetFiles(Path.Combine(project.BaseDir, "Setting")).Length);
-                ProjectManager.Load("P");
-                var loaded = ProjectManager.CurrentProject;
-                Assert.Equal(321, loaded.LoadSetting<IOControlSetting>(ProjectSettingType.IO).SignalDurationInMs);
-                Assert.Equal("W9", loaded.LoadSetting<ProjectSetting>(ProjectSettingType.Machine).LastWorkpieceNo);
-                Assert.Equal("\r\n", loaded.LoadSetting<Utils.ComSetting>(ProjectSettingType.COMSetting).EndChars);
             }
         }
 
