@@ -61,7 +61,7 @@ namespace SysaLix.EVSLib.Tests
 
         private static DeviceManager Device => DeviceManager.Instance;
 
-        private static void Until(Func<bool> condition, int timeoutMs = 30000)
+        internal static void Until(Func<bool> condition, int timeoutMs = 30000)
         {
             var end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!condition() && DateTime.Now < end) Thread.Sleep(20);
@@ -74,7 +74,7 @@ namespace SysaLix.EVSLib.Tests
         /// card DeviceManager opens, with the emergency stop released and material in. The project
         /// of that name is created and loaded.
         /// </summary>
-        private static IntPtr Machine(string project)
+        internal static IntPtr Machine(string project)
         {
             TempDataFolder.SetUpMachine();
             var device = SettingManager.LoadDeviceSetting();
@@ -120,6 +120,45 @@ namespace SysaLix.EVSLib.Tests
             x < 20 || (x - 20) % 100 >= 60 || y < (x < 100 ? 40 : 50) || y >= 150 ? 230 : x >= 200 && x < 300 ? 20 : 120);
 
         /// <summary>
+        /// The project of a run: flow 0's image-folder camera plays Frame(), cut by its reference
+        /// piece, each piece judged by a MeanGrayTool; column 0 is marked with offsets (1, 2).
+        /// </summary>
+        internal static DieCuttingProjectSetting RunProject(TempDataFolder data)
+        {
+            var project = ProjectManager.CurrentProject;
+            foreach (var f in project.ImageProcessFlows)
+            {
+                f.Camera = null;
+            }
+            var dir = Path.Combine(data.Dir, "frames");
+            Directory.CreateDirectory(dir);
+            using (var frame = Frame()) frame.Save(Path.Combine(dir, "0.bmp"), ImageFormat.Bmp);
+            var flow = project.GetImageProcessFlow(0);
+            flow.Camera = new LocalFileCamera(new CameraModel(LocalFileCameraController.Brand, CameraConstants.Generic), "TrivalId-001", dir);
+            flow.CameraConfigs[0].TriggerInfo.TriggerSource = "Line0";
+            var tool = new MeanGrayTool { Id = flow.GetNextAlgorithmToolId(), Name = "灰度", DisplaySequence = 1 };
+            flow.AddOrUpdateAlgorithmTool(tool);
+            // The cutting reference: one piece with the 5 pixel margins.
+            using (var frame = Frame()) flow.AddReferenceImage(new ReferenceImage(0, 0, 1, frame.Clone(new Rectangle(115, 45, 70, 110), frame.PixelFormat)));
+
+            var setting = SettingManager.ProjectSetting;
+            setting.Camera4ImageCutting = 0;
+            setting.SaveCuttingImage = false;
+            setting.WorkpieceSetting.LengthHInMm = 8;
+            setting.WorkpieceSetting.GapHInMm = 2;
+            setting.WorkpieceSetting.WorkpieceAreaSize = 6000;
+            setting.WorkpieceSetting.WorkpieceImageMargin4H = 5;
+            setting.WorkpieceSetting.WorkpieceImageMargin4V = 5;
+            setting.WorkpieceSetting.BandLeftEdge = 0;
+            setting.WorkpieceSetting.BandRightEdge = 200;
+            setting.WorkpieceSetting.AreaInfo = new AnalyseArea.Environment.AreaInfo { width = 60, height = 100 };
+            setting.MarkSetting.MarkItems[1] = new MarkItem { Column = 0, Enable = true, OffsetX = 1, OffsetY = 2 };
+            setting.ConveyBeltHighSpeed = 200;
+            SettingManager.SaveProjectSetting();
+            return setting;
+        }
+
+        /// <summary>
         /// A peeled piece is taken where the head stands; an ink mark is swept from the piece to
         /// three mark widths past it.
         /// </summary>
@@ -134,36 +173,7 @@ namespace SysaLix.EVSLib.Tests
                 SettingManager.DeviceSetting.NgDisposalType = disposal;
                 // The ink head's sensor (up and down share a port here) reports it in place.
                 ZMCAux.TestSetInput(card, SettingManager.DeviceSetting.InPort4ZMarkDownSensor, 1);
-                var project = ProjectManager.CurrentProject;
-                foreach (var f in project.ImageProcessFlows)
-                {
-                    f.Camera = null;
-                }
-                var dir = Path.Combine(data.Dir, "frames");
-                Directory.CreateDirectory(dir);
-                using (var frame = Frame()) frame.Save(Path.Combine(dir, "0.bmp"), ImageFormat.Bmp);
-                var flow = project.GetImageProcessFlow(0);
-                flow.Camera = new LocalFileCamera(new CameraModel(LocalFileCameraController.Brand, CameraConstants.Generic), "TrivalId-001", dir);
-                flow.CameraConfigs[0].TriggerInfo.TriggerSource = "Line0";
-                var tool = new MeanGrayTool { Id = flow.GetNextAlgorithmToolId(), Name = "灰度", DisplaySequence = 1 };
-                flow.AddOrUpdateAlgorithmTool(tool);
-                // The cutting reference: one piece with the 5 pixel margins.
-                using (var frame = Frame()) flow.AddReferenceImage(new ReferenceImage(0, 0, 1, frame.Clone(new Rectangle(115, 45, 70, 110), frame.PixelFormat)));
-
-                var setting = SettingManager.ProjectSetting;
-                setting.Camera4ImageCutting = 0;
-                setting.SaveCuttingImage = false;
-                setting.WorkpieceSetting.LengthHInMm = 8;
-                setting.WorkpieceSetting.GapHInMm = 2;
-                setting.WorkpieceSetting.WorkpieceAreaSize = 6000;
-                setting.WorkpieceSetting.WorkpieceImageMargin4H = 5;
-                setting.WorkpieceSetting.WorkpieceImageMargin4V = 5;
-                setting.WorkpieceSetting.BandLeftEdge = 0;
-                setting.WorkpieceSetting.BandRightEdge = 200;
-                setting.WorkpieceSetting.AreaInfo = new AnalyseArea.Environment.AreaInfo { width = 60, height = 100 };
-                setting.MarkSetting.MarkItems[1] = new MarkItem { Column = 0, Enable = true, OffsetX = 1, OffsetY = 2 };
-                setting.ConveyBeltHighSpeed = 200;
-                SettingManager.SaveProjectSetting();
+                var setting = RunProject(data);
 
                 var arrived = new ConcurrentQueue<int>();
                 var peeledAt = new ConcurrentQueue<PointF>();

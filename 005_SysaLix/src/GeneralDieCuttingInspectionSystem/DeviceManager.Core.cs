@@ -201,6 +201,12 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         /// The scanner's port (user codes and barcodes), opened by OpenUserCodePort.
         /// </summary>
         public COMCommication Scanner { get; }
+
+        /// <summary>
+        /// The laser pointer (DeviceSetting.UseGalvanometer), opened by Init; it points at the NG
+        /// pieces of a frame while they are disposed of.
+        /// </summary>
+        public Galvanometer Galvanometer { get; } = new Galvanometer();
         #endregion
 
         #region motion card
@@ -540,6 +546,14 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 }
                 return false;
             }
+            if (device.UseGalvanometer && !Galvanometer.Init(device.GalvanometerSetting))
+            {
+                if (showMessage)
+                {
+                    XtraMessageBox.Show("振镜串口打开失败", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                return false;
+            }
             return IsReady(showMessage);
         }
 
@@ -702,6 +716,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         {
             Stop();
             _token4Monitor?.Cancel();
+            Galvanometer.Uninit();
             if (Scanner.isOpen())
             {
                 Scanner.CloseComPort();
@@ -755,7 +770,15 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                         MarkUtility.Instance.MarkDisplay.TryGetValue(index, out var points);
                         if (MarkType != DetectionType4Mark.NoMark && points != null)
                         {
+                            if (SettingManager.DeviceSetting.UseGalvanometer)
+                            {
+                                Galvanometer.Mark(points.Where(x => x.IsNg).Select(x => x.CenterRulerMm).ToArray());
+                            }
                             DisposeNg(points, index);
+                            if (SettingManager.DeviceSetting.UseGalvanometer)
+                            {
+                                Galvanometer.HideMark();
+                            }
                         }
                         MarkUtility.Instance.MarkDisplay.TryRemove(index, out _);
                         SetUserVar(HeadPos, head + 1);
