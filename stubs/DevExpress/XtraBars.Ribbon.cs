@@ -202,6 +202,32 @@ namespace DevExpress.XtraBars.Ribbon
         }
     }
 
+    /// <summary>
+    /// The status bar of a ribbon form: its links as a status strip along the form's bottom.
+    /// </summary>
+    public class RibbonStatusBar : Control
+    {
+        private readonly StatusStrip _strip = new StatusStrip { Dock = DockStyle.Fill, SizingGrip = false };
+
+        public RibbonStatusBar()
+        {
+            Dock = DockStyle.Bottom;
+            Height = 26;
+            Controls.Add(_strip);
+            ItemLinks.Changed += (s, e) => ShowLinks();
+        }
+
+        public RibbonControl Ribbon { get; set; }
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+
+        private void ShowLinks()
+        {
+            foreach (ToolStripItem item in _strip.Items.Cast<ToolStripItem>().ToArray()) item.Dispose();
+            _strip.Items.Clear();
+            _strip.Items.AddRange(ItemLinks.CreateViews().ToArray());
+        }
+    }
+
     public class GalleryItemClickEventArgs : EventArgs
     {
         internal GalleryItemClickEventArgs(GalleryItem item) { Item = item; }

@@ -17,6 +17,8 @@ namespace DevExpress.XtraBars
 {
     public enum BarItemVisibility { Always, Never }
 
+    public enum BarButtonStyle { Default, DropDown, Check }
+
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
     public class ItemClickEventArgs : EventArgs
@@ -121,6 +123,36 @@ namespace DevExpress.XtraBars
         /// </summary>
         public bool Down { get => _down; set { _down = value; UpdateViews(); } }
 
+        /// <summary>
+        /// Check: a click toggles Down before ItemClick. DropDown: the button has an arrow that
+        /// shows DropDownControl (a popup menu) below it.
+        /// </summary>
+        public BarButtonStyle ButtonStyle { get; set; }
+
+        public PopupMenu DropDownControl { get; set; }
+
+        internal override void OnClick(BarItemLink link)
+        {
+            if (Enabled && ButtonStyle == BarButtonStyle.Check) Down = !Down;
+            base.OnClick(link);
+        }
+
+        protected override ToolStripItem CreateStripItem(BarItemLink link)
+        {
+            if (ButtonStyle != BarButtonStyle.DropDown || DropDownControl == null) return base.CreateStripItem(link);
+            var view = new ToolStripSplitButton();
+            view.ButtonClick += (s, e) => OnClick(link);
+            view.DropDownOpening += (s, e) =>
+            {
+                foreach (ToolStripItem item in view.DropDownItems.Cast<ToolStripItem>().ToArray()) item.Dispose();
+                view.DropDownItems.Clear();
+                view.DropDownItems.AddRange(DropDownControl.ItemLinks.CreateViews().Select(PopupMenu.ToMenuItem).ToArray());
+            };
+            // A split button without items shows no arrow; the menu is filled as it opens.
+            view.DropDownItems.Add(new ToolStripMenuItem());
+            return view;
+        }
+
         protected override void UpdateView(ToolStripItem view)
         {
             base.UpdateView(view);
@@ -133,11 +165,29 @@ namespace DevExpress.XtraBars
     /// </summary>
     public class BarStaticItem : BarItem
     {
+        /// <summary>
+        /// Raised by a click when the caption holds a link, <c>&lt;href=target&gt;text&lt;/href&gt;</c>.
+        /// </summary>
+        public event HyperlinkClickEventHandler HyperlinkClick;
+
         protected override ToolStripItem CreateStripItem(BarItemLink link)
         {
             var view = new ToolStripLabel();
             view.Click += (s, e) => OnClick(link);
             return view;
+        }
+
+        internal override void OnClick(BarItemLink link)
+        {
+            base.OnClick(link);
+            var match = System.Text.RegularExpressions.Regex.Match(Caption, "<href=([^>]*)>");
+            if (Enabled && match.Success) HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = match.Groups[1].Value });
+        }
+
+        protected override void UpdateView(ToolStripItem view)
+        {
+            base.UpdateView(view);
+            view.Text = System.Text.RegularExpressions.Regex.Replace(Caption, "<[^>]*>", string.Empty);
         }
     }
 
@@ -207,8 +257,13 @@ namespace DevExpress.XtraBars
                 if (Equals(_editValue, value)) return;
                 _editValue = value;
                 UpdateViews();
+                EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        public int EditWidth { get; set; } = 100;
+
+        public event EventHandler EditValueChanged;
 
         private void OnEditChanged(object sender, EventArgs e) => UpdateViews();
 
@@ -225,7 +280,7 @@ namespace DevExpress.XtraBars
             _showing = true;
             try
             {
-                view.Width = 100;
+                view.Width = EditWidth;
                 if (view is ToolStripComboBox combo && _edit is RepositoryItemComboBox items)
                 {
                     combo.Items.Clear();
@@ -278,6 +333,12 @@ namespace DevExpress.XtraBars
             _links.Add(link);
             Changed?.Invoke(this, EventArgs.Empty);
             return link;
+        }
+
+        public void Clear()
+        {
+            _links.Clear();
+            Changed?.Invoke(this, EventArgs.Empty);
         }
 
         internal IEnumerable<ToolStripItem> CreateViews() => _links.Select(x => x.Item.CreateView(x));
@@ -409,7 +470,7 @@ namespace DevExpress.XtraBars
         /// <summary>
         /// Menus show buttons as menu items.
         /// </summary>
-        private static ToolStripItem ToMenuItem(ToolStripItem view)
+        internal static ToolStripItem ToMenuItem(ToolStripItem view)
         {
             if (!(view is ToolStripButton button)) return view;
             var item = new ToolStripMenuItem(button.Text, button.Image) { Enabled = button.Enabled, Visible = button.Available, Checked = button.Checked, Font = button.Font };

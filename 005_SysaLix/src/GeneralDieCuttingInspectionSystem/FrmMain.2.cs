@@ -9,17 +9,11 @@ using SysaLix.Authority.Tool;
 using SysaLix.BarCodeScanner;
 using SysaLix.EasyVisionSystem.AppCode;
 using SysaLix.EasyVisionSystem.Notification;
-using SysaLix.EasyVisionSystem.UICommon;
-using SysaLix.EasyVisionSystem.XForms;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
-using SysaLix.EVSCore.Device;
-using SysaLix.EVSCore.ImageProcess;
 using SysaLix.EVSCore.Notification;
 using SysaLix.EVSCore.Project;
 using SysaLix.EVSLib;
-using SysaLix.EVSLib.Device.Light;
-using SysaLix.EVSLib.Imageprocess.AlgorithmTools;
 using SysaLix.EVSLib.Notification;
 using SysaLix.EVSLib.OutputSetting;
 using SysaLix.EVSLib.Project;
@@ -355,7 +349,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             }
 
             // 99 stands for the combined page, which is always the last tab.
-            if (ccdIdx > xtraTabControl.TabPages.Count && ccdIdx != 99)
+            if (ccdIdx >= xtraTabControl.TabPages.Count && ccdIdx != 99)
             {
                 return;
             }

@@ -19,7 +19,6 @@ using SysaLix.EVSLib.Project;
 using SysaLix.EVSLib.Settings;
 using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
-using SysaLix.GeneralDieCuttingInspectionSystem.UI;
 using SysaLix.GeneralDieCuttingInspectionSystem.UserControls;
 using SysaLix.Multilanguage.DevExpress;
 
@@ -475,10 +474,11 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         private bool DiskSpaceError(CancelEventArgs e)
         {
             double freeDiskSpace = 0;
-            // Takes the root such as "D:\" so it matches the format of DriveInfo.Name. If no drive
+            // Takes the root of the image folder (the data folder's Images when no folder is set),
+            // such as "D:\" or "/", so it matches the format of DriveInfo.Name. If no drive
             // matches, as with a network path, the free space stays 0 and falls below any positive
             // threshold.
-            string driveName = AppSetting.Instance.BaseDir4Image2Save.Substring(0, 3);
+            string driveName = System.IO.Path.GetPathRoot(FileDirectory.SavedImageFolder);
             // 获取所有逻辑驱动器
             System.IO.DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
             // 遍历每个驱动器并查询信息
@@ -614,6 +614,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     }
 
                     beiBarCode.EditValue = ret;
+                    lotNo = DeviceManager.Instance.Customer.GetLotNoFromInput(ret.Trim());
                 }
                 else
                 {

@@ -44,6 +44,14 @@ namespace SysaLix.EVSCore.Common
                 (enumType.GetField(x.ToString()).GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false).FirstOrDefault() as System.ComponentModel.DescriptionAttribute)?.Description ?? x.ToString())).ToList();
         }
 
+        /// <summary>
+        /// 枚举值的 Description，没有时为其名称
+        /// </summary>
+        public static string GetDescription(this Enum value)
+        {
+            return (value.GetType().GetField(value.ToString())?.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false).FirstOrDefault() as System.ComponentModel.DescriptionAttribute)?.Description ?? value.ToString();
+        }
+
         public static double ParseDouble(this object value, double defaultValue = 0)
         {
             if (value == null) return defaultValue;

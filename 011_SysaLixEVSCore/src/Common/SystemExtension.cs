@@ -34,6 +34,14 @@ namespace SysaLix.EVSCore.Common
         }
 
         /// <summary>
+        /// Whether the image can be drawn (not null, not disposed).
+        /// </summary>
+        public static bool IsValidImage(this Image image)
+        {
+            return image.ToValidImage(null) != null;
+        }
+
+        /// <summary>
         /// 文本转为浮点数，不能转换时为 defaultValue
         /// </summary>
         public static float ParseFloat(this string value, float defaultValue = 0)

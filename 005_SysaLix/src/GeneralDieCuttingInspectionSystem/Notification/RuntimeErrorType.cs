@@ -36,5 +36,11 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Notification
         /// </summary>
         [Description("大料策略走料不稳")]
         BigWorkpieceOutOfView,
+
+        /// <summary>
+        /// 内存不足
+        /// </summary>
+        [Description("内存不足")]
+        NoEnoughMemory,
     }
 }
