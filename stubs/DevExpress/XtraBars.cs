@@ -281,6 +281,7 @@ namespace DevExpress.XtraBars
             try
             {
                 view.Width = EditWidth;
+                ((ToolStripControlHost)view).Control.MinimumSize = new Size(EditWidth, 0);
                 if (view is ToolStripComboBox combo && _edit is RepositoryItemComboBox items)
                 {
                     combo.Items.Clear();

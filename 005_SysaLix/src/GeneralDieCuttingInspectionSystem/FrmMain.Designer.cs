@@ -114,9 +114,10 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             this.rpDetection = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.rpgDetection = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.rpgBarCode = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.rpgStatistics = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.rpDevice = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.rpgNgDisposal = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.ribbonPageGroup2 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
-            this.rpgStatistics = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.rpSystem = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.rpgSetting = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.rpgUser = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
@@ -242,6 +243,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 this.bbAlgorithmToolDelete});
             this.ribbon.Pages.Add(this.rpProject);
             this.ribbon.Pages.Add(this.rpDetection);
+            this.ribbon.Pages.Add(this.rpDevice);
             this.ribbon.Pages.Add(this.rpSystem);
             this.ribbon.Location = new System.Drawing.Point(0, 0);
             this.ribbon.Name = "ribbon";
@@ -288,8 +290,6 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             // 
             this.rpDetection.Groups.Add(this.rpgDetection);
             this.rpDetection.Groups.Add(this.rpgBarCode);
-            this.rpDetection.Groups.Add(this.rpgNgDisposal);
-            this.rpDetection.Groups.Add(this.ribbonPageGroup2);
             this.rpDetection.Groups.Add(this.rpgStatistics);
             this.rpDetection.Name = "rpDetection";
             this.rpDetection.Text = "检测";
@@ -311,6 +311,22 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             this.rpgBarCode.Name = "rpgBarCode";
             this.rpgBarCode.Text = "条码";
             // 
+            // rpgStatistics
+            // 
+            this.rpgStatistics.ItemLinks.Add(this.biRuntimeInfo);
+            this.rpgStatistics.ItemLinks.Add(this.bbiStatistics);
+            this.rpgStatistics.ItemLinks.Add(this.biClearStatisticsInfoLink);
+            this.rpgStatistics.ItemLinks.Add(this.biNgImages);
+            this.rpgStatistics.Name = "rpgStatistics";
+            this.rpgStatistics.Text = "统计";
+            // 
+            // rpDevice
+            // 
+            this.rpDevice.Groups.Add(this.rpgNgDisposal);
+            this.rpDevice.Groups.Add(this.ribbonPageGroup2);
+            this.rpDevice.Name = "rpDevice";
+            this.rpDevice.Text = "设备";
+            // 
             // rpgNgDisposal
             // 
             this.rpgNgDisposal.ItemLinks.Add(this.cmbDeviceType);
@@ -331,16 +347,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             this.ribbonPageGroup2.ItemLinks.Add(this.tsMembrane);
             this.ribbonPageGroup2.ItemLinks.Add(this.btnTestDistance);
             this.ribbonPageGroup2.Name = "ribbonPageGroup2";
-            this.ribbonPageGroup2.Text = "走料";
-            // 
-            // rpgStatistics
-            // 
-            this.rpgStatistics.ItemLinks.Add(this.biRuntimeInfo);
-            this.rpgStatistics.ItemLinks.Add(this.bbiStatistics);
-            this.rpgStatistics.ItemLinks.Add(this.biClearStatisticsInfoLink);
-            this.rpgStatistics.ItemLinks.Add(this.biNgImages);
-            this.rpgStatistics.Name = "rpgStatistics";
-            this.rpgStatistics.Text = "统计";
+            this.ribbonPageGroup2.Text = "输送";
             // 
             // rpSystem
             // 
@@ -1312,9 +1319,10 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         private DevExpress.XtraBars.Ribbon.RibbonPage rpDetection;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgDetection;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgBarCode;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgStatistics;
+        private DevExpress.XtraBars.Ribbon.RibbonPage rpDevice;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgNgDisposal;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup2;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgStatistics;
         private DevExpress.XtraBars.Ribbon.RibbonPage rpSystem;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgSetting;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup rpgUser;
