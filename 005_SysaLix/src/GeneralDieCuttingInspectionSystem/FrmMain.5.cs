@@ -136,13 +136,13 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 if (fi.Exists)
                 {
                     var rootPath = SysaLix.EVSLib.FileDirectory.SavedDetectResultFolder;
-                    if (!rootPath.EndsWith("\\"))
+                    if (!rootPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                     {
-                        rootPath += "\\";
+                        rootPath += System.IO.Path.DirectorySeparatorChar;
                     }
                     var fullPath = fi.FullName;
                     // This assumes the data file lies under rootPath. Because of the trailing
-                    // backslash added above, "D:\Data\" with "D:\Data\run\a.csv" yields
+                    // separator added above, "D:\Data\" with "D:\Data\run\a.csv" yields
                     // "run\a.csv", with no leading separator.
                     var relativePath = fullPath.Substring(rootPath.Length);
                     var fileName = System.IO.Path.GetFileName(fullPath);

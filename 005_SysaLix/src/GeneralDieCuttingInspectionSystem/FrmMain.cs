@@ -298,12 +298,12 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
 
             string rootFolder = EVSLib.FileDirectory.SavedImageFolder;
 
-            // The trailing backslash lets Substring drop the separator too. With root D:\Images
+            // The trailing separator lets Substring drop it too. With root D:\Images
             // and file D:\Images\2\a.jpg, the relative path is 2\a.jpg. srcFile must start with
             // this root.
-            if (!rootFolder.EndsWith("\\"))
+            if (!rootFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                rootFolder += "\\";
+                rootFolder += Path.DirectorySeparatorChar;
             }
 
             string filePath = srcFile;
