@@ -74,6 +74,10 @@ namespace SysaLix.Tests
                         var inputs = (IList<IoMonitor>)grids[0].DataSource;
                         var outputs = (IList<IoMonitor>)grids[1].DataSource;
                         var emergencyStop = inputs.Single(x => x.Name == nameof(DeviceSetting.InputPort4EmergencyStop));
+                        // The card of this IP lives on across tests: the input is released first,
+                        // so that pressing it is a change the monitor reports.
+                        ZMCAux.TestSetInput(card, emergencyStop.Port, 0);
+                        System.Threading.Thread.Sleep(500);
                         ZMCAux.TestSetInput(card, emergencyStop.Port, 1);
                         Until(() => { Application.DoEvents(); return emergencyStop.Value; });
 
