@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using static SysaLix.AlgorithmLib.Filter;
 
 namespace SysaLix.AlgorithmLib.DataType
 {

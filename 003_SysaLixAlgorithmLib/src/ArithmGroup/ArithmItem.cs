@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SysaLix.AlgorithmLib.DataType;
-using SysaLix.AlgorithmLib.SerializeAndDeserialize;
 using SysaLix.AlgorithmLib.Executor;
 using SysaLix.AlgorithmLib.DataPool;
 
@@ -331,17 +330,17 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                                 }
                             }
 
-                            else if (type.StartsWith("Point2F"))
+                            else if (type.StartsWith("PointLF"))
                             {
-                                if (type.StartsWith("Point2F[]"))
+                                if (type.StartsWith("PointLF[]"))
                                 {
-                                    Point2F[] _i = (Point2F[])Params[i];
-                                    dataPool.setPoint2Fs(retID, _i, NewName, NewDescribe);
+                                    PointLF[] _i = (PointLF[])Params[i];
+                                    dataPool.setPointLFs(retID, _i, NewName, NewDescribe);
                                 }
                                 else
                                 {
-                                    Point2F _i = (Point2F)Params[i];
-                                    dataPool.setPoint2F(retID, _i, NewName, NewDescribe);
+                                    PointLF _i = (PointLF)Params[i];
+                                    dataPool.setPointLF(retID, _i, NewName, NewDescribe);
                                 }
                             }
 
@@ -583,15 +582,15 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                         Data = new STRING();
                     }
                 }
-                else if (Type.StartsWith("Point2F"))
+                else if (Type.StartsWith("PointLF"))
                 {
-                    if (Type.StartsWith("Point2F[]"))
+                    if (Type.StartsWith("PointLF[]"))
                     {
-                        Data = new Point2F[] { };
+                        Data = new PointLF[] { };
                     }
                     else
                     {
-                        Data = new Point2F();
+                        Data = new PointLF();
                     }
                 }
                 else if (Type.StartsWith("Line"))
@@ -887,17 +886,17 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                         Data = p_;
                     }
                 }
-                else if (Type.StartsWith("Point2F"))
+                else if (Type.StartsWith("PointLF"))
                 {
-                    if (Type.StartsWith("Point2F[]"))
+                    if (Type.StartsWith("PointLF[]"))
                     {
-                        if(!dataPool.Point2FsExisted(ID))
+                        if(!dataPool.PointLFsExisted(ID))
                         {
-                            Point2F[] p0 = new Point2F[0];
-                            dataPool.setPoint2Fs(ID, p0, NewName, NewDescribe);
+                            PointLF[] p0 = new PointLF[0];
+                            dataPool.setPointLFs(ID, p0, NewName, NewDescribe);
                         }
-                        Point2F[] p_;
-                        if (!dataPool.getPoint2Fs(ID, out p_, out _1, out _2))
+                        PointLF[] p_;
+                        if (!dataPool.getPointLFs(ID, out p_, out _1, out _2))
                         {
                             this.LastError = dataPool.LastError;
                             return false;
@@ -906,12 +905,12 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                     }
                     else
                     {
-                        if (!dataPool.Point2FExisted(ID))
+                        if (!dataPool.PointLFExisted(ID))
                         {
-                            dataPool.setPoint2F(ID, new Point2F(), NewName, NewDescribe);
+                            dataPool.setPointLF(ID, new PointLF(), NewName, NewDescribe);
                         }
-                        Point2F p_;
-                        if (!dataPool.getPoint2F(ID, out p_, out _1, out _2))
+                        PointLF p_;
+                        if (!dataPool.getPointLF(ID, out p_, out _1, out _2))
                         {
                             this.LastError = dataPool.LastError;
                             return false;

@@ -418,7 +418,7 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                     // are required, and both coordinates are parsed as double.
                     case "setPoint":
                         {
-                            //\n setPoint 设置 Point2F 型变量
+                            //\n setPoint 设置 PointLF 型变量
                             //\n 参数：
                             //\n 1、name 数值 必须
                             //\n 2、x x坐标 必须
@@ -430,11 +430,11 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                             {
                                 //必须的五个参数都存在
                                 long name = long.Parse(strParamArr[0]);
-                                // A fresh Point2F is built, so only x and y come from the command.
-                                Point2F p = new Point2F();
+                                // A fresh PointLF is built, so only x and y come from the command.
+                                PointLF p = new PointLF();
                                 p.x = double.Parse(strParamArr[1]);
                                 p.y = double.Parse(strParamArr[2]);
-                                DataPool.DataPool.getInstance(strEnvID).setPoint2F(name, p, strParamArr[3], strParamArr[4]);
+                                DataPool.DataPool.getInstance(strEnvID).setPointLF(name, p, strParamArr[3], strParamArr[4]);
                             }
                         }
                         break;
@@ -442,7 +442,7 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                     // name, i, x, y, method, param.
                     case "setPoints":
                         {
-                            //\n setPoints 设置 Point2F数组 型变量的数值
+                            //\n setPoints 设置 PointLF数组 型变量的数值
                             //\n 参数：
                             //\n 1、name 数值 必须
                             //\n 2、i 数组下标 必须
@@ -457,17 +457,17 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                                 int i = int.Parse(strParamArr[1]);
                                 if (i >= 0)
                                 {
-                                    Point2F[] pArr;
+                                    PointLF[] pArr;
                                     string op, par;
                                     // Reading first keeps the existing points. A missing array is
                                     // treated as length 0.
-                                    DataPool.DataPool.getInstance(strEnvID).getPoint2Fs(long.Parse(strParamArr[0]), out pArr, out op, out par);
+                                    DataPool.DataPool.getInstance(strEnvID).getPointLFs(long.Parse(strParamArr[0]), out pArr, out op, out par);
                                     // The array grows to exactly i+1 elements. For example, length
                                     // 1 and i=3 gives length 4, and slots 1 and 2 keep default
                                     // points.
                                     if (pArr == null || pArr.Length <= i)
                                     {
-                                        Point2F[] vs = new Point2F[i + 1];
+                                        PointLF[] vs = new PointLF[i + 1];
                                         if (pArr != null)
                                             for (int j = 0; j < pArr.Length; j++)
                                                 vs[j] = pArr[j];
@@ -479,7 +479,7 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                                     pArr[i].y = double.Parse(strParamArr[3]);
                                     // Writes the full array back with this command's method and
                                     // param.
-                                    DataPool.DataPool.getInstance(strEnvID).setPoint2Fs(long.Parse(strParamArr[0]), pArr, strParamArr[4], strParamArr[5]);
+                                    DataPool.DataPool.getInstance(strEnvID).setPointLFs(long.Parse(strParamArr[0]), pArr, strParamArr[4], strParamArr[5]);
                                 }
                             }
                         }
@@ -596,7 +596,7 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                                     // vertices 2 and 3 at their defaults.
                                     if (v.verts == null || v.verts.Length <= i)
                                     {
-                                        Point2F[] pArr = new Point2F[i + 1];
+                                        PointLF[] pArr = new PointLF[i + 1];
                                         if (v.verts != null)
                                             for (int j = 0; j < v.verts.Length; j++)
                                                 pArr[j] = v.verts[j];
@@ -660,7 +660,7 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                                     // path with k=2 gets 3 vertices.
                                     if (pArr[i].verts == null || pArr[i].verts.Length <= k)
                                     {
-                                        Point2F[] vs = new Point2F[k + 1];
+                                        PointLF[] vs = new PointLF[k + 1];
                                         if (pArr[i].verts != null)
                                             for (int j = 0; j < pArr[i].verts.Length; j++)
                                                 vs[j] = pArr[i].verts[j];
@@ -706,7 +706,7 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                                     // A missing vertex list is treated as length 0.
                                     if (v.verts == null || v.verts.Length <= i)
                                     {
-                                        Point2F[] pArr = new Point2F[i + 1];
+                                        PointLF[] pArr = new PointLF[i + 1];
                                         if (v.verts != null)
                                             for (int j = 0; j < v.verts.Length; j++)
                                                 pArr[j] = v.verts[j];
@@ -767,7 +767,7 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                                     // The vertex list of polygon i grows to k+1 when needed.
                                     if (pArr[i].verts == null || pArr[i].verts.Length <= k)
                                     {
-                                        Point2F[] vs = new Point2F[k + 1];
+                                        PointLF[] vs = new PointLF[k + 1];
                                         if (pArr[i].verts != null)
                                             for (int j = 0; j < pArr[i].verts.Length; j++)
                                                 vs[j] = pArr[i].verts[j];
@@ -1347,9 +1347,9 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                     // Returns a point as "x,y".
                     case "getPoint":
                         {
-                            Point2F v;
+                            PointLF v;
                             string op, par;
-                            DataPool.DataPool.getInstance(strEnvID).getPoint2F(long.Parse(strParams), out v, out op, out par);
+                            DataPool.DataPool.getInstance(strEnvID).getPointLF(long.Parse(strParams), out v, out op, out par);
                             // Each coordinate uses the current culture's format. For example,
                             // x=1.5 and y=2 give "1.5,2" where the decimal mark is a point.
                             strRes = string.Format("{0},{1}", v.x, v.y);
@@ -1370,9 +1370,9 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                                 if (i >= 0)
                                 {
                                     long name = long.Parse(strParamArr[0]);
-                                    Point2F[] pArr;
+                                    PointLF[] pArr;
                                     string op, par;
-                                    DataPool.DataPool.getInstance(strEnvID).getPoint2Fs(name, out pArr, out op, out par);
+                                    DataPool.DataPool.getInstance(strEnvID).getPointLFs(name, out pArr, out op, out par);
                                     // A missing array or an index past the end returns an empty
                                     // string.
                                     if (pArr == null || i >= pArr.Length)
@@ -1754,9 +1754,9 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                             //\n getPointsSize 获取数组类型的值的长度
                             //\n 参数：
                             //\n 1、name 数值 必须
-                            Point2F[] v;
+                            PointLF[] v;
                             string op, par;
-                            DataPool.DataPool.getInstance(strEnvID).getPoint2Fs(long.Parse(strParams), out v, out op, out par);
+                            DataPool.DataPool.getInstance(strEnvID).getPointLFs(long.Parse(strParams), out v, out op, out par);
                             // A missing point array returns an empty string.
                             if (v == null)
                                 return strRes;

@@ -1,4 +1,3 @@
-using SysaLix.AlgorithmLib.Container;
 
 namespace SysaLix.AlgorithmLib.ArithmGroup
 {

@@ -110,170 +110,170 @@ namespace SysaLix.AlgorithmLib.DataPool
                         case "INT":
                             {
                                 INT val = new INT();
-                                Convertor.String2INT(_value, ref val);
+                                Convertor.String2INT(_value, out val);
                                 setINT(returnid, val, _name, _desc);
                             }
                             break;
                         case "INTs":
                             {
                                 INTs val = new INTs();
-                                Convertor.String2INTs(_value, ref val);
+                                Convertor.String2INTs(_value, out val);
                                 setINTs(returnid, val, _name, _desc);
                             }
                             break;
                         case "FLOAT":
                             {
                                 FLOAT val = new FLOAT();
-                                Convertor.String2FLOAT(_value, ref val);
+                                Convertor.String2FLOAT(_value, out val);
                                 setFLOAT(returnid, val, _name, _desc);
                             }
                             break;
                         case "FLOATs":
                             {
                                 FLOATs val = new FLOATs();
-                                Convertor.String2FLOATs(_value, ref val);
+                                Convertor.String2FLOATs(_value, out val);
                                 setFLOATs(returnid, val, _name, _desc);
                             }
                             break;
                         case "DOUBLE":
                             {
                                 DOUBLE val = new DOUBLE();
-                                Convertor.String2DOUBLE(_value, ref val);
+                                Convertor.String2DOUBLE(_value, out val);
                                 setDOUBLE(returnid, val, _name, _desc);
                             }
                             break;
                         case "DOUBLEs":
                             {
                                 DOUBLEs val = new DOUBLEs();
-                                Convertor.String2DOUBLEs(_value, ref val);
+                                Convertor.String2DOUBLEs(_value, out val);
                                 setDOUBLEs(returnid, val, _name, _desc);
                             }
                             break;
                         case "BOOL":
                             {
                                 BOOL val = new BOOL();
-                                Convertor.String2BOOL(_value, ref val);
+                                Convertor.String2BOOL(_value, out val);
                                 setBOOL(returnid, val, _name, _desc);
                             }
                             break;
                         case "BOOLs":
                             {
                                 BOOLs val = new BOOLs();
-                                Convertor.String2BOOLs(_value, ref val);
+                                Convertor.String2BOOLs(_value, out val);
                                 setBOOLs(returnid, val, _name, _desc);
                             }
                             break;
                         case "STRING":
                             {
                                 STRING val = new STRING();
-                                Convertor.String2STRING(_value, ref val);
+                                Convertor.String2STRING(_value, out val);
                                 setSTRING(returnid, val, _name, _desc);
                             }
                             break;
                         case "STRINGs":
                             {
                                 STRINGs val = new STRINGs();
-                                Convertor.String2STRINGs(_value, ref val);
+                                Convertor.String2STRINGs(_value, out val);
                                 setSTRINGs(returnid, val, _name, _desc);
                             }
                             break;
-                        case "Point2F":
+                        case "PointLF":
                             {
-                                Point2F val = new Point2F();
-                                Convertor.String2Point2F(_value, ref val);
-                                setPoint2F(returnid, val, _name, _desc);
+                                PointLF val = new PointLF();
+                                Convertor.String2PointLF(_value, out val);
+                                setPointLF(returnid, val, _name, _desc);
                             }
                             break;
-                        case "Point2Fs":
+                        case "PointLFs":
                             {
                                 // Array types start as empty arrays; the converter replaces them
                                 // through ref.
-                                Point2F[] val = new Point2F[0];
-                                Convertor.String2Point2Fs(_value, ref val);
-                                setPoint2Fs(returnid, val, _name, _desc);
+                                PointLF[] val = new PointLF[0];
+                                Convertor.String2PointLFs(_value, out val);
+                                setPointLFs(returnid, val, _name, _desc);
                             }
                             break;
                         case "Line":
                             {
                                 Line val = new Line();
-                                Convertor.String2Line(_value, ref val);
+                                Convertor.String2Line(_value, out val);
                                 setLine(returnid, val, _name, _desc);
                             }
                             break;
                         case "Lines":
                             {
                                 Line[] val = new Line[0];
-                                Convertor.String2Lines(_value, ref val);
+                                Convertor.String2Lines(_value, out val);
                                 setLines(returnid, val, _name, _desc);
                             }
                             break;
                         case "Path":
                             {
                                 Path val = new Path();
-                                Convertor.String2Path(_value, ref val);
+                                Convertor.String2Path(_value, out val);
                                 setPath(returnid, val, _name, _desc);
                             }
                             break;
                         case "Paths":
                             {
                                 Path[] val = new Path[0];
-                                Convertor.String2Paths(_value, ref val);
+                                Convertor.String2Paths(_value, out val);
                                 setPaths(returnid, val, _name, _desc);
                             }
                             break;
                         case "Poly":
                             {
                                 Poly val = new Poly();
-                                Convertor.String2Poly(_value, ref val);
+                                Convertor.String2Poly(_value, out val);
                                 setPoly(returnid, val, _name, _desc);
                             }
                             break;
                         case "Polys":
                             {
                                 Poly[] val = new Poly[0];
-                                Convertor.String2Polys(_value, ref val);
+                                Convertor.String2Polys(_value, out val);
                                 setPolys(returnid, val, _name, _desc);
                             }
                             break;
                         case "Rect":
                             {
                                 Rect val = new Rect();
-                                Convertor.String2Rect(_value, ref val);
+                                Convertor.String2Rect(_value, out val);
                                 setRect(returnid, val, _name, _desc);
                             }
                             break;
                         case "Rects":
                             {
                                 Rect[] val = new Rect[0];
-                                Convertor.String2Rects(_value, ref val);
+                                Convertor.String2Rects(_value, out val);
                                 setRects(returnid, val, _name, _desc);
                             }
                             break;
                         case "Circle":
                             {
                                 Circle val = new Circle();
-                                Convertor.String2Circle(_value, ref val);
+                                Convertor.String2Circle(_value, out val);
                                 setCircle(returnid, val, _name, _desc);
                             }
                             break;
                         case "Circles":
                             {
                                 Circle[] val = new Circle[0];
-                                Convertor.String2Circles(_value, ref val);
+                                Convertor.String2Circles(_value, out val);
                                 setCircles(returnid, val, _name, _desc);
                             }
                             break;
                         case "Ring":
                             {
                                 Ring val = new Ring();
-                                Convertor.String2Ring(_value, ref val);
+                                Convertor.String2Ring(_value, out val);
                                 setRing(returnid, val, _name, _desc);
                             }
                             break;
                         case "Rings":
                             {
                                 Ring[] val = new Ring[0];
-                                Convertor.String2Rings(_value, ref val);
+                                Convertor.String2Rings(_value, out val);
                                 setRings(returnid, val, _name, _desc);
                             }
                             break;
@@ -973,11 +973,11 @@ namespace SysaLix.AlgorithmLib.DataPool
         {
             return m_mapSTRINGs.ContainsKey(ID);
         }
-        public long[] AllPoint2F
-        { get { return m_mapPoint2F.Keys.ToArray(); } }
-        public bool getPoint2F(long ID, out Point2F Val, out string Name, out string Describe)
+        public long[] AllPointLF
+        { get { return m_mapPointLF.Keys.ToArray(); } }
+        public bool getPointLF(long ID, out PointLF Val, out string Name, out string Describe)
         {
-            Val = new Point2F();
+            Val = new PointLF();
             Name = "";
             Describe = "";
             if (ID < 1)
@@ -985,27 +985,27 @@ namespace SysaLix.AlgorithmLib.DataPool
                 LastError = "ID必须大于0";
                 return false;
             }
-            lock (m_lockerForPoint2F)
+            lock (m_lockerForPointLF)
             {
-                if (!m_mapPoint2F.ContainsKey(ID))
+                if (!m_mapPointLF.ContainsKey(ID))
                 {
                     LastError = "ID is not exist."; 
                     return false;
                 }
-                DataInfo info = m_mapPoint2F[ID];
-                Val = (Point2F)info.ins;
+                DataInfo info = m_mapPointLF[ID];
+                Val = (PointLF)info.ins;
                 Name = info.name;
                 Describe = info.describe;
             }
             return true;
         }
-        public void setPoint2F(long ID, Point2F Val, string Name = "", string Describe = "")
+        public void setPointLF(long ID, PointLF Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
             if (ID > m_ID) m_ID = ID + 1;
-            lock (m_lockerForPoint2F)
+            lock (m_lockerForPointLF)
             {
-                if (!m_mapPoint2F.ContainsKey(ID))
+                if (!m_mapPointLF.ContainsKey(ID))
                 {
                     DataInfo info = new DataInfo();
                     info.ins = Val;
@@ -1013,34 +1013,34 @@ namespace SysaLix.AlgorithmLib.DataPool
                         info.name = Name;
                     if (Describe != null && Describe.Length > 0)
                         info.describe = Describe;
-                    m_mapPoint2F.Add(ID, info);
+                    m_mapPointLF.Add(ID, info);
                     return;
                 }
-                DataInfo oriInfo = m_mapPoint2F[ID];
+                DataInfo oriInfo = m_mapPointLF[ID];
                 oriInfo.ins = Val;
                 if(oriInfo.name == null || oriInfo.name.Length == 0)
                     oriInfo.name = Name;
                 if (Describe != null && Describe.Length > 0)
                     oriInfo.describe = Describe;
-                m_mapPoint2F[ID] = oriInfo;
+                m_mapPointLF[ID] = oriInfo;
             }
         }
-        public void removePoint2F(long ID)
+        public void removePointLF(long ID)
         {
-            lock (m_lockerForPoint2F)
+            lock (m_lockerForPointLF)
             {
-                if (m_mapPoint2F.ContainsKey(ID)) m_mapPoint2F.Remove(ID);
+                if (m_mapPointLF.ContainsKey(ID)) m_mapPointLF.Remove(ID);
             }
         }
-        public bool Point2FExisted(long ID)
+        public bool PointLFExisted(long ID)
         {
-            return m_mapPoint2F.ContainsKey(ID);
+            return m_mapPointLF.ContainsKey(ID);
         }
-        public long[] AllPoint2Fs
-        { get { return m_mapPoint2Fs.Keys.ToArray(); } }
-        public bool getPoint2Fs(long ID, out Point2F[] Val, out string Name, out string Describe)
+        public long[] AllPointLFs
+        { get { return m_mapPointLFs.Keys.ToArray(); } }
+        public bool getPointLFs(long ID, out PointLF[] Val, out string Name, out string Describe)
         {
-            Val = new Point2F[0];
+            Val = new PointLF[0];
             Name = "";
             Describe = "";
             if (ID < 1)
@@ -1048,29 +1048,29 @@ namespace SysaLix.AlgorithmLib.DataPool
                 LastError = "ID必须大于0";
                 return false;
             }
-            lock (m_lockerForPoint2Fs)
+            lock (m_lockerForPointLFs)
             {
-                if (!m_mapPoint2Fs.ContainsKey(ID))
+                if (!m_mapPointLFs.ContainsKey(ID))
                 {
                     LastError = "ID is not exist."; 
                     return false;
                 }
-                DataInfo info = m_mapPoint2Fs[ID];
+                DataInfo info = m_mapPointLFs[ID];
                 // The array stored in the pool is returned itself, not copied, so changes made by
                 // the caller show up in the pool.
-                Val = (Point2F[])info.ins;
+                Val = (PointLF[])info.ins;
                 Name = info.name;
                 Describe = info.describe;
             }
             return true;
         }
-        public void setPoint2Fs(long ID, Point2F[] Val, string Name = "", string Describe = "")
+        public void setPointLFs(long ID, PointLF[] Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
             if (ID > m_ID) m_ID = ID + 1;
-            lock (m_lockerForPoint2Fs)
+            lock (m_lockerForPointLFs)
             {
-                if (!m_mapPoint2Fs.ContainsKey(ID))
+                if (!m_mapPointLFs.ContainsKey(ID))
                 {
                     DataInfo info = new DataInfo();
                     info.ins = Val;
@@ -1078,28 +1078,28 @@ namespace SysaLix.AlgorithmLib.DataPool
                         info.name = Name;
                     if (Describe != null && Describe.Length > 0)
                         info.describe = Describe;
-                    m_mapPoint2Fs.Add(ID, info);
+                    m_mapPointLFs.Add(ID, info);
                     return;
                 }
-                DataInfo oriInfo = m_mapPoint2Fs[ID];
+                DataInfo oriInfo = m_mapPointLFs[ID];
                 oriInfo.ins = Val;
                 if(oriInfo.name == null || oriInfo.name.Length == 0)
                     oriInfo.name = Name;
                 if (Describe != null && Describe.Length > 0)
                     oriInfo.describe = Describe;
-                m_mapPoint2Fs[ID] = oriInfo;
+                m_mapPointLFs[ID] = oriInfo;
             }
         }
-        public void removePoint2Fs(long ID)
+        public void removePointLFs(long ID)
         {
-            lock (m_lockerForPoint2Fs)
+            lock (m_lockerForPointLFs)
             {
-                if (m_mapPoint2Fs.ContainsKey(ID)) m_mapPoint2Fs.Remove(ID);
+                if (m_mapPointLFs.ContainsKey(ID)) m_mapPointLFs.Remove(ID);
             }
         }
-        public bool Point2FsExisted(long ID)
+        public bool PointLFsExisted(long ID)
         {
-            return m_mapPoint2Fs.ContainsKey(ID);
+            return m_mapPointLFs.ContainsKey(ID);
         }
         public long[] AllLine
         { get { return m_mapLine.Keys.ToArray(); } }
@@ -1108,8 +1108,8 @@ namespace SysaLix.AlgorithmLib.DataPool
             // start and end are set explicitly, so a failed lookup still returns a Line with both
             // points assigned.
             Val = new Line();
-            Val.start = new Point2F();
-            Val.end = new Point2F();
+            Val.start = new PointLF();
+            Val.end = new PointLF();
             Name = "";
             Describe = "";
             if (ID < 1)
@@ -1236,7 +1236,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public bool getPath(long ID, out Path Val, out string Name, out string Describe)
         {
             Val = new Path();
-            Val.verts = new Point2F[0];
+            Val.verts = new PointLF[0];
             Name = "";
             Describe = "";
             if (ID < 1)
@@ -1363,7 +1363,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public bool getPoly(long ID, out Poly Val, out string Name, out string Describe)
         {
             Val = new Poly();
-            Val.verts = new Point2F[0];
+            Val.verts = new PointLF[0];
             Name = "";
             Describe = "";
             if (ID < 1)
@@ -1616,7 +1616,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public bool getCircle(long ID, out Circle Val, out string Name, out string Describe)
         {
             Val = new Circle();
-            Val.center = new Point2F();
+            Val.center = new PointLF();
             Name = "";
             Describe = "";
             if (ID < 1)
@@ -1743,7 +1743,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public bool getRing(long ID, out Ring Val, out string Name, out string Describe)
         {
             Val = new Ring();
-            Val.center = new Point2F();
+            Val.center = new PointLF();
             Name = "";
             Describe = "";
             if (ID < 1)
@@ -2073,15 +2073,15 @@ namespace SysaLix.AlgorithmLib.DataPool
             lock (m_lockerForSTRINGs)
             { m_mapSTRINGs.Clear(); }
         }
-        public void dumpPoint2F()
+        public void dumpPointLF()
         {
-            lock (m_lockerForPoint2F)
-            { m_mapPoint2F.Clear(); }
+            lock (m_lockerForPointLF)
+            { m_mapPointLF.Clear(); }
         }
-        public void dumpPoint2Fs()
+        public void dumpPointLFs()
         {
-            lock (m_lockerForPoint2Fs)
-            { m_mapPoint2Fs.Clear(); }
+            lock (m_lockerForPointLFs)
+            { m_mapPointLFs.Clear(); }
         }
         public void dumpLine()
         {
@@ -2194,8 +2194,8 @@ namespace SysaLix.AlgorithmLib.DataPool
             dumpBOOLs();
             dumpSTRING();
             dumpSTRINGs();
-            dumpPoint2F();
-            dumpPoint2Fs();
+            dumpPointLF();
+            dumpPointLFs();
             dumpLine();
             dumpLines();
             dumpPoly();
@@ -2244,12 +2244,12 @@ namespace SysaLix.AlgorithmLib.DataPool
         //STRINGs
         private object m_lockerForSTRINGs = new object();
         private Dictionary<long, DataInfo> m_mapSTRINGs = new Dictionary<long, DataInfo>();
-        //Point2F
-        private object m_lockerForPoint2F = new object();
-        private Dictionary<long, DataInfo> m_mapPoint2F = new Dictionary<long, DataInfo>();
-        //Point2Fs
-        private object m_lockerForPoint2Fs = new object();
-        private Dictionary<long, DataInfo> m_mapPoint2Fs = new Dictionary<long, DataInfo>();
+        //PointLF
+        private object m_lockerForPointLF = new object();
+        private Dictionary<long, DataInfo> m_mapPointLF = new Dictionary<long, DataInfo>();
+        //PointLFs
+        private object m_lockerForPointLFs = new object();
+        private Dictionary<long, DataInfo> m_mapPointLFs = new Dictionary<long, DataInfo>();
         //Line
         private object m_lockerForLine = new object();
         private Dictionary<long, DataInfo> m_mapLine = new Dictionary<long, DataInfo>();
