@@ -30,8 +30,8 @@ namespace SysaLix.AlgorithmLib
                 {
                     string sShortName = sFullName.Remove(0, AlgorithmLibMamespace.Length);
                     // Executor types and DllInterface helpers are excluded so that only algorithm
-                    // groups are listed.
-                    if (!sShortName.StartsWith("Executor") && !sShortName.Contains("DllInterface"))
+                    // groups are listed; nested types (DllInterface, compiler-generated closures) are not classes.
+                    if (!t.IsNested && !sShortName.StartsWith("Executor") && !sShortName.Contains("DllInterface"))
                     {
                         ss.Add(sShortName);
                     }

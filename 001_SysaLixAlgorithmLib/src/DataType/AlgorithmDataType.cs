@@ -42,6 +42,8 @@ namespace SysaLix.AlgorithmLib.DataType
     {
         public string v;
         public STRING(string v) { this.v = v; }
+        /// <summary>The value editors may edit it, as the other types' editors do.</summary>
+        public bool isIterator { get { return true; } }
         public static implicit operator STRING(string v) { return new STRING(v); }
         public static explicit operator string(STRING v) { return v.v; }
     }

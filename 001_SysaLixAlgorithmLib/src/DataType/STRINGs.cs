@@ -10,6 +10,8 @@ namespace SysaLix.AlgorithmLib.DataType
         /// would dereference.
         /// </summary>
         public string[] v;
+        /// <summary>The value editors may edit it, as the other types' editors do.</summary>
+        public bool isIterator { get { return true; } }
 
         public STRINGs(string[] v)
         {

@@ -16,6 +16,24 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
         private static extern int DecodeDll(IntPtr szStr, IntPtr szBuff, int buflen);
         [DllImport("AlgorithmGroupCodec.dll", EntryPoint = "Encode", CallingConvention = CallingConvention.Cdecl)]
         private static extern int EncodeDll(IntPtr szStr, IntPtr szBuff, int buflen);
+        [DllImport("AlgorithmGroupCodec.dll", EntryPoint = "setProjectID", CallingConvention = CallingConvention.Cdecl)]
+        private static extern void setProjectIDDll(int nDogID);
+        [DllImport("AlgorithmGroupCodec.dll", EntryPoint = "buildEnvironment", CallingConvention = CallingConvention.Cdecl)]
+        private static extern void buildEnvironmentDll();
+        /// <summary>
+        /// Prepares the codec's environment (carried over from 001's older copy).
+        /// </summary>
+        public static void buildEnvironment()
+        {
+            buildEnvironmentDll();
+        }
+        /// <summary>
+        /// Sets the project id the codec keys to (carried over from 001's older copy).
+        /// </summary>
+        public static void setProjectID(int ProjectID)
+        {
+            setProjectIDDll(ProjectID);
+        }
         /// <summary>
         /// 最后一次错误(如果操作有错误才能看到)
         /// </summary>
@@ -448,7 +466,8 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                     for (int i = 0; i < this.m_Items.Count; i++)
                     {
                         ArithmItem item = this.m_Items[i];
-                        if (item != null && item.Enable)
+                        // The Script class (Lua steps) has no DLL of its own, as 001's older copy skipped it.
+                        if (item != null && item.Enable && item.ClassName.CompareTo("Script") != 0)
                         {
                             // Each enabled step adds its ClassName + ".dll" once. Order follows
                             // the first enabled use of that name.
