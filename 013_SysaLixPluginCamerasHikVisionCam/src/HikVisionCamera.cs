@@ -1,4 +1,4 @@
-using DllInterface = SysaLix.Plugin.Cameras.HikVisionCamera.BGRProcess.DllInterface;
+using DllInterface = SysaLix.AlgorithmLib.Library.BGRProcess.DllInterface;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Common;
 using SysaLix.Log;

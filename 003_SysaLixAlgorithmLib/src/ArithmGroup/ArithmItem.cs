@@ -233,7 +233,8 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
             {
                 if(Params[i]!=null)
                 {
-                    string type = this.ParamsDescribe.ParamDescribes[i].info.Type;
+                    string type = PoolType(this.ParamsDescribe.ParamDescribes[i].info.Type);
+                    Params[i] = FromWrapperArray(Params[i]);
                     if(type.EndsWith("&"))//引用（输出）
                     {
                         string NewName = this.ParamsDescribe.ParamDescribes[i].NewName;
@@ -458,12 +459,12 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                         // The result of this call is ignored. A failed lookup, such as an ID below
                         // 1 or no pool, leaves P null and the build still succeeds, with the error
                         // only recorded in LastError.
-                        getFromDataPool(ID, p.info.Type, out P, DataPoolID,p.NewName,p.NewDescribe);
+                        getFromDataPool(ID, PoolType(p.info.Type), out P, DataPoolID,p.NewName,p.NewDescribe);
                     }
                 }
                 else
                 {
-                    if (!getFromValue(p.Value, p.info.Type, out P))
+                    if (!getFromValue(p.Value, PoolType(p.info.Type), out P))
                     {
                         // The parameter name is prefixed to the error left by getFromValue, so the
                         // message shows which argument failed.
@@ -471,7 +472,7 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
                         return false;
                     }
                 }
-                paramsList.Add(P);
+                paramsList.Add(ToWrapperArray(P, p.info.Type));
             }
             Params = paramsList.ToArray();
             return true;
@@ -481,6 +482,36 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
         /// and ignores the rest. An empty or null array, or a value of another type, gives null
         /// without an error.
         /// </summary>
+        /// <summary>
+        /// Arrays of the scalar wrappers (BOOL[], INT[]&, FLOAT[]…, as CharactorMatch takes them)
+        /// are kept in the pool and in the text as the array types (BOOLs, INTs, FLOATs…).
+        /// </summary>
+        static string PoolType(string type)
+        {
+            foreach (string t in new[] { "INT", "FLOAT", "DOUBLE", "BOOL", "STRING" })
+                if (type.StartsWith(t + "[]"))
+                    return t + "s" + type.Substring(t.Length + 2);
+            return type;
+        }
+        static object ToWrapperArray(object v, string type)
+        {
+            if (v == null || type == PoolType(type)) return v;
+            if (v is INTs i) return i.v?.Select(x => new INT(x)).ToArray();
+            if (v is FLOATs f) return f.v?.Select(x => new FLOAT(x)).ToArray();
+            if (v is DOUBLEs d) return d.v?.Select(x => new DOUBLE(x)).ToArray();
+            if (v is BOOLs b) return b.v?.Select(x => new BOOL(x)).ToArray();
+            if (v is STRINGs s) return s.v?.Select(x => new STRING(x)).ToArray();
+            return v;
+        }
+        static object FromWrapperArray(object v)
+        {
+            if (v is INT[] i) return new INTs(i.Select(x => x.v).ToArray());
+            if (v is FLOAT[] f) return new FLOATs(f.Select(x => x.v).ToArray());
+            if (v is DOUBLE[] d) return new DOUBLEs(d.Select(x => x.v).ToArray());
+            if (v is BOOL[] b) return new BOOLs(b.Select(x => x.v).ToArray());
+            if (v is STRING[] s) return new STRINGs(s.Select(x => x.v).ToArray());
+            return v;
+        }
         bool getFromValue(object Value, string Type, out object Data)
         {
             Data = null;
