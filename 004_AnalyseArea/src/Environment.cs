@@ -229,7 +229,8 @@ namespace AnalyseArea
             public float width, height;
             public float angle;
             public int size;
-            // Trigger time of the frame the area comes from; nothing here sets it (0).
+            // Trigger time of the frame the area comes from (its capture time in ticks); set by the
+            // caller that cuts the frame, 0 here.
             public long captureTriggerTime;
         }
         /// <summary>

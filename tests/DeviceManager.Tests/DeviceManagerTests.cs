@@ -254,6 +254,26 @@ namespace SysaLix.EVSLib.Tests
         }
 
         [Fact]
+        public void AFramesAreasCarryItsTriggerTime()
+        {
+            using (var data = new TempDataFolder())
+            {
+                ZMCAux.ZAux_Close(Machine("Run"));
+                var setting = RunProject(data).WorkpieceSetting;
+                var time = new DateTime(2026, 1, 2, 3, 4, 5).Ticks;
+                var pieces = new List<Bitmap>();
+                using (var frame = Frame())
+                {
+                    var areas = Device.GetWorkpieceImages(0, pieces, 1, time, frame, setting.Tolerance, setting.IsReverse, 0, 0, setting.WorkpieceAreaSize,
+                        setting.Ratio4MinAreaSize, setting.Ratio4MinAreaSizeAtBoarder, null, 5, 5, true, AnalyseArea.Environment.INVALID_ANGLE, 0, 0, out _, out _);
+                    Assert.Equal(4, areas.Length);
+                    Assert.All(areas, a => Assert.Equal(time, a.captureTriggerTime));
+                }
+                pieces.ForEach(x => x.Dispose());
+            }
+        }
+
+        [Fact]
         public void NgPiecesReachTheDisposalPointTwoFramesOn()
         {
             OnlineRun(NgDisposalType.AutoRemove, run =>

@@ -53,7 +53,7 @@ namespace SysaLix.EasyVisionSystem
             int marginH = (int)spWorkpieceImageMargin4H.Value;
             int marginV = (int)spWorkpieceImageMargin4V.Value;
             float ratio4MinAreaSize = seWorkpieceAreaSize.Value > 0 ? (float)(seCuttingImageMinAreaSize.Value / seWorkpieceAreaSize.Value) : 0;
-            var areaInfos = DeviceManager.Instance.GetWorkpieceImages(_ccdIndex, _workpieceImages, 0, image, (int)seTolerance.Value, ceIsReverse.Checked,
+            var areaInfos = DeviceManager.Instance.GetWorkpieceImages(_ccdIndex, _workpieceImages, 0, 0, image, (int)seTolerance.Value, ceIsReverse.Checked,
                 Convert.ToSingle(spBeltHeight.EditValue), _depolishedDegree, (int)seWorkpieceAreaSize.Value, ratio4MinAreaSize,
                 SettingManager.ProjectSetting.WorkpieceSetting.Ratio4MinAreaSizeAtBoarder, null, marginH, marginV, true, INVALID_ANGLE,
                 Convert.ToSingle(seAdjustAngle.EditValue), 0, out int maxAreaSize, out int minAreaSize);

@@ -132,7 +132,7 @@ namespace SysaLix.EasyVisionSystem
         protected virtual void CutWorkpieces(int ccdIndex, Bitmap image, List<Bitmap> pieces)
         {
             var setting = SettingManager.ProjectSetting.WorkpieceSetting;
-            DeviceManager.Instance.GetWorkpieceImages(ccdIndex, pieces, 0, image, setting.Tolerance, setting.IsReverse, SettingManager.ProjectSetting.BeltHeightMm,
+            DeviceManager.Instance.GetWorkpieceImages(ccdIndex, pieces, 0, 0, image, setting.Tolerance, setting.IsReverse, SettingManager.ProjectSetting.BeltHeightMm,
                 setting.DepolishedDegree, setting.WorkpieceAreaSize, setting.Ratio4MinAreaSize, setting.Ratio4MinAreaSizeAtBoarder, null,
                 setting.WorkpieceImageMargin4H, setting.WorkpieceImageMargin4V, true, INVALID_ANGLE, setting.AdjustAngle, 0, out _, out _);
         }

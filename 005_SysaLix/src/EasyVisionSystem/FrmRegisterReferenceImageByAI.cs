@@ -27,7 +27,7 @@ namespace SysaLix.EasyVisionSystem
         protected override void CutWorkpieces(int ccdIndex, Bitmap image, List<Bitmap> pieces)
         {
             var setting = SettingManager.ProjectSetting.WorkpieceSetting;
-            DeviceManager.Instance.GetWorkpieceImagesByAI(pieces, 0, image, setting.WorkpieceImageMargin4H, setting.WorkpieceImageMargin4V, null);
+            DeviceManager.Instance.GetWorkpieceImagesByAI(pieces, 0, 0, image, setting.WorkpieceImageMargin4H, setting.WorkpieceImageMargin4V, null);
         }
 
         protected override void OnOk()

@@ -33,9 +33,10 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
          * @param[in] originalImage 原始图像
          * @param[in] ccdIndex 切图所用旳相机名序号
          * @param[in] triggerSequence 触发序列号
+         * @param[in] captureTriggerTime 该帧的触发时间（取图时间的 Ticks），记入各产品框
          * @return 分离出的产品图像
          */
-        public List<Bitmap> GetWorkpieceImages(Bitmap originalImage, int ccdIndex, long triggerSequence)
+        public List<Bitmap> GetWorkpieceImages(Bitmap originalImage, int ccdIndex, long triggerSequence, long captureTriggerTime)
         {
             // Only the camera set as Camera4ImageCutting finds the parts. Its boxes are stored
             // under the trigger sequence, and the other cameras cut the same boxes from their own
@@ -80,12 +81,12 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     {
                         // The AI path gets zero margins. Box size then comes from the reference
                         // image when one exists, or from the detected rectangle.
-                        areaInfos = GetWorkpieceImagesByAI(retList, triggerSequence, originalImage, 0, 0, _referenceImage);
+                        areaInfos = GetWorkpieceImagesByAI(retList, triggerSequence, captureTriggerTime, originalImage, 0, 0, _referenceImage);
 
                     }
                     else
                     {
-                        areaInfos = GetWorkpieceImages(ccdIndex, retList, triggerSequence, originalImage, tolerance, isReverse, beltHeight, depolishedDegree,
+                        areaInfos = GetWorkpieceImages(ccdIndex, retList, triggerSequence, captureTriggerTime, originalImage, tolerance, isReverse, beltHeight, depolishedDegree,
                         minAreaSize, ratio4MinAreaSize, ratio4MinAreaSizeAtBoarder, _referenceImage, width, height, false, angle, adjustAngle, fillHoleMaxSize,
                         out int retMaxAreaSize, out int retMinAreaSize);
 
@@ -305,6 +306,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
          * @param[in] ccdIndex CCD 的序号
          * @param[in] bmpList 返回分离产品结果
          * @param[in] triggerSequence 触发序列号
+         * @param[in] captureTriggerTime 该帧的触发时间（取图时间的 Ticks），记入各产品框
          * @param[in] originalImage 原始图像
          * @param[in] tolerance 消除料条上方形插孔的容差
          * @param[in] isReverse 料子颜色比料条颜色浅
@@ -323,7 +325,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
          * @param[out] retMinAreaSize 最小面积
          * @return 产品框集合
          */
-        public AreaInfo[] GetWorkpieceImages(int ccdIndex, List<Bitmap> bmpList, long triggerSequence,
+        public AreaInfo[] GetWorkpieceImages(int ccdIndex, List<Bitmap> bmpList, long triggerSequence, long captureTriggerTime,
             Bitmap originalImage, int tolerance, bool isReverse, float beltHeight, int depolishedDegree,
             int minAreaSize, float ratio4MinAreaSize, float ratio4MinAreaSizeAtBoarder, Bitmap template, int width, int height, bool beMargin, float angle, float adjustAngle, int fillHoleMaxSize,
             out int retMaxAreaSize, out int retMinAreaSize)
@@ -341,7 +343,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             // template's size, so all part images have the same dimensions.
             int margin4H = beMargin ? width : SettingManager.ProjectSetting.WorkpieceSetting.WorkpieceImageMargin4H;
             int margin4V = beMargin ? height : SettingManager.ProjectSetting.WorkpieceSetting.WorkpieceImageMargin4V;
-            AreaInfo[] areaInfoList = GetAreaInfos(string.Format("CCD{0}-{1}", ccdIndex, ccdName), triggerSequence, originalImage, tolerance, isReverse, beltHeight, depolishedDegree,
+            AreaInfo[] areaInfoList = GetAreaInfos(string.Format("CCD{0}-{1}", ccdIndex, ccdName), triggerSequence, captureTriggerTime, originalImage, tolerance, isReverse, beltHeight, depolishedDegree,
                 minAreaSize, ratio4MinAreaSize, ratio4MinAreaSizeAtBoarder, template, margin4H, margin4V, angle, fillHoleMaxSize, erodeTimes,
                 out int maxAreaSize, out int minAreaSize2);
             retMaxAreaSize = maxAreaSize;
@@ -419,7 +421,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         /// Box centre is the rectangle centre. For example, (100, 200, 300, 150) gives centre (250,
         /// 275). The angle is left at its default, and no adjustAngle is applied on this path.
         /// </summary>
-        public AreaInfo[] GetWorkpieceImagesByAI(List<Bitmap> bmpList, long triggerSequence, Bitmap originalImage, int width, int height, Bitmap template)
+        public AreaInfo[] GetWorkpieceImagesByAI(List<Bitmap> bmpList, long triggerSequence, long captureTriggerTime, Bitmap originalImage, int width, int height, Bitmap template)
         {
             int ccdIndex = SettingManager.ProjectSetting.Camera4ImageCutting;
             string ccdName = Enum.GetName(typeof(CCDName), ccdIndex);
@@ -431,6 +433,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             for (int i = 0; i < rectangles.Count; ++i)
             {
                 AreaInfo info = new AreaInfo();
+                info.captureTriggerTime = captureTriggerTime;
                 info.center.X = rectangles[i].X + (rectangles[i].Width / 2f);
                 info.center.Y = rectangles[i].Y + (rectangles[i].Height / 2f);
                 info.width = template == null ? rectangles[i].Width + width * 2 : template.Width;

@@ -38,7 +38,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
 {
     public partial class DeviceManager
     {
-        public AreaInfo[] GetAreaInfos(string ccdName, long triggerSequence, Bitmap originalImage, int tolerance, bool isReverse,
+        public AreaInfo[] GetAreaInfos(string ccdName, long triggerSequence, long captureTriggerTime, Bitmap originalImage, int tolerance, bool isReverse,
             float beltHeight, int depolishedDegree, int minAreaSize,
             float ratio4MinArea, float ratio4MinAreaAtBoarder, Bitmap template, int marginH, int maringV, float angle, int fillHoleMaxSize, int erodeTimes,
             out int retMaxAreaSize, out int retMinAreaSize)
@@ -88,6 +88,11 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 Environment.Instance.analyseAreaWithWhiteBack(clone, tolerance, minAreaSize, out maxAreaSize, out minAreaSize_,
                     ratio4MinArea, minAreaSizeAtBoarder, marginH, maringV, template == null ? INVALID_ANGLE : angle, fillHoleMaxSize, erodeTimes,
                         false, out areaInfos, template, null);
+                // Each area carries the trigger time of the frame it was cut from.
+                for (int i = 0; i < areaInfos.Length; i++)
+                {
+                    areaInfos[i].captureTriggerTime = captureTriggerTime;
+                }
 
                 retMaxAreaSize = maxAreaSize;
                 retMinAreaSize = minAreaSize_;

@@ -405,7 +405,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             }
 
             //截取工件图像
-            var bitmaps = GetWorkpieceImages(capturedImage.BitmapImage, capturedImage.CCDIndex, triggerSequence);
+            var bitmaps = GetWorkpieceImages(capturedImage.BitmapImage, capturedImage.CCDIndex, triggerSequence, capturedImage.CapturedTime.Ticks);
 
             // When a CCD has no algorithm tools, its crops are disposed and no sequence numbers
             // are used up.
@@ -465,7 +465,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             long imageSequence = 0;
 
             //截取工件图像
-            var bitmaps = GetWorkpieceImages(capturedImage.BitmapImage, capturedImage.CCDIndex, triggerSequence);
+            var bitmaps = GetWorkpieceImages(capturedImage.BitmapImage, capturedImage.CCDIndex, triggerSequence, capturedImage.CapturedTime.Ticks);
             for (int i = 0; i < bitmaps.Count; i++)
             {
                 imageSequence = _imageSequenceMap[capturedImage.CCDIndex];
