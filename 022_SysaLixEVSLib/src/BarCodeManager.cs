@@ -2,11 +2,12 @@ using SysaLix.EVSLib.Settings;
 using SysaLix.Log;
 using System;
 using System.Collections.Concurrent;
+using System.Windows.Forms;
 
 namespace SysaLix.EVSLib
 {
     /// <summary>
-    /// 条码：扫码枪收到的条码经 Receive 进来；Start 之后每个条码发 BarCodeEventHandler，
+    /// 条码：扫码枪（Scanner）收到的条码经 Receive 进来；Start 之后每个条码发 BarCodeEventHandler，
     /// 检测开始前 TryGetBarCode 等待下一个有效条码。有效与否按当前项目的条码设置（没有项目时按本机设置）。
     /// </summary>
     public class BarCodeManager
@@ -22,8 +23,27 @@ namespace SysaLix.EVSLib
 
         private volatile bool _started;
 
+        private SysaLix.BarCodeScanner.BarCodeScanner _scanner;
+
         private BarCodeManager()
         {
+        }
+
+        /// <summary>
+        /// 扫码枪（主窗体按条码设置创建）：它扫到的条码经 Receive 进来；换上新的时旧的被释放
+        /// </summary>
+        public SysaLix.BarCodeScanner.BarCodeScanner Scanner
+        {
+            get => _scanner;
+            set
+            {
+                _scanner?.Dispose();
+                _scanner = value;
+                if (_scanner != null)
+                {
+                    _scanner.ScanEvent += (s, barCode) => Receive(barCode);
+                }
+            }
         }
 
         /// <summary>
@@ -63,7 +83,8 @@ namespace SysaLix.EVSLib
         }
 
         /// <summary>
-        /// 等待下一个有效条码（调用之前收到的不算），超时为 null
+        /// 等待下一个有效条码（调用之前收到的不算），超时为 null。在界面线程上等待时处理窗口消息，
+        /// 扫码枪的按键才能进来
         /// </summary>
         public string TryGetBarCode(int timeoutInMs)
         {
@@ -74,8 +95,14 @@ namespace SysaLix.EVSLib
             while (true)
             {
                 var left = (int)Math.Max(0, (deadline - DateTime.Now).TotalMilliseconds);
-                if (!_waiting.TryTake(out var data, left))
+                var pumping = Application.MessageLoop;
+                if (!_waiting.TryTake(out var data, pumping ? Math.Min(left, 10) : left))
                 {
+                    if (pumping && left > 0)
+                    {
+                        Application.DoEvents();
+                        continue;
+                    }
                     return null;
                 }
                 if (data.IsValid)

@@ -3,9 +3,11 @@ using SysaLix.EVSLib.Message;
 using SysaLix.EVSLib.Settings;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SysaLix.EVSLib.Tests
@@ -70,37 +72,58 @@ namespace SysaLix.EVSLib.Tests
             Assert.Equal(new[] { "cache failed" }, tip.Messages.ConvertAll(x => x.Title));
         }
 
+        /// <summary>
+        /// Types text into the window of the given title as the scanner does, ending with Enter,
+        /// while the form's thread handles its keys; returns once until() holds.
+        /// </summary>
+        private static void Scan(Form form, string text, Func<bool> until)
+        {
+            Process.Start(new ProcessStartInfo("xdotool", $"search --name {form.Text} windowfocus --sync type --delay 20 {text}") { UseShellExecute = false }).WaitForExit();
+            Process.Start(new ProcessStartInfo("xdotool", "key Return") { UseShellExecute = false }).WaitForExit();
+            var end = DateTime.Now.AddSeconds(5);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
         [Fact]
         public void ScannedCodesAreRaisedWhenStartedAndAwaitedWhenAsked()
         {
             using (new TempDataFolder())
+            using (var form = new Form { Text = "Scan" + Guid.NewGuid().ToString("N") })
             {
-                // The rules are the current project's.
+                // The rules are the current project's; the scanner listens to the window's keys.
                 TempDataFolder.SetUpMachine();
                 var project = TempDataFolder.AddProject("P");
                 project.SaveSetting(EVSCore.Project.ProjectSettingType.BarCode, new BarCodeSetting { Rules = new IRule[] { new LengthRule { MinLength = 4, MaxLength = 6 } } });
+                form.Show();
+                Application.DoEvents();
+                BarCodeManager.Instance.Scanner = new BarCodeScanner.BarCodeScanner(form.Handle, new BarCodeScanner.HidDevice(), false);
                 var raised = new List<string>();
                 EventHandler<BarCodeEventArgs> handler = (s, e) => raised.Add(e.Data.BarCode);
                 BarCodeManager.BarCodeEventHandler += handler;
                 try
                 {
                     BarCodeManager.Instance.Stop();
-                    BarCodeManager.Instance.Receive("LOT1");
+                    Scan(form, "LOT1", () => false);
                     BarCodeManager.Instance.Start();
-                    BarCodeManager.Instance.Receive(" LOT2 ");
+                    Scan(form, "LOT2", () => raised.Count > 0);
                     Assert.Equal(new[] { "LOT2" }, raised);
 
                     // Codes before the call do not count, codes against the rules are skipped.
                     Assert.Null(BarCodeManager.Instance.TryGetBarCode(50));
                     var waiting = Task.Run(() => BarCodeManager.Instance.TryGetBarCode(5000));
                     Thread.Sleep(500);
-                    BarCodeManager.Instance.Receive("X");
-                    BarCodeManager.Instance.Receive("LOT3");
+                    Scan(form, "X", () => raised.Count > 1);
+                    Scan(form, "LOT3", () => waiting.IsCompleted);
                     Assert.Equal("LOT3", waiting.Result);
                 }
                 finally
                 {
                     BarCodeManager.BarCodeEventHandler -= handler;
+                    BarCodeManager.Instance.Scanner = null;
                 }
             }
         }

@@ -101,6 +101,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             }
             InitProjectConfig();
             UpdateLoginUserInfo();
+            // A scanned code may open a project from the start, not only after a run.
+            BarCodeManager.Instance.Start();
 
             var uploadSetting = SettingManager.DeviceSetting.DataCenterUploadSetting;
             if (uploadSetting.EnableUpload)
