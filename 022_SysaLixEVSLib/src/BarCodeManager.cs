@@ -30,7 +30,7 @@ namespace SysaLix.EVSLib
         }
 
         /// <summary>
-        /// 扫码枪（主窗体按条码设置创建）：它扫到的条码经 Receive 进来；换上新的时旧的被释放
+        /// 扫码枪（主窗体按条码设置创建）：它扫到的条码经 Receive 进来；设置时旧的被释放
         /// </summary>
         public SysaLix.BarCodeScanner.BarCodeScanner Scanner
         {

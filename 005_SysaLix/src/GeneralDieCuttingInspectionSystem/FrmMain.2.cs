@@ -127,8 +127,10 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             // The barcode field is editable only when manual key-in is enabled.
             beiBarCode.Edit.ReadOnly = !barCodeSetting.Enable2KeyInBarCode;
             // The scanner the barcode setting names types into this window; its codes go to
-            // BarCodeManager. Without one named, none listens.
+            // BarCodeManager. Without one named, none listens. The last one is let go first, since
+            // letting go gives the window back the key preview it had before that one.
             var scanner = barCodeSetting.Scanner;
+            BarCodeManager.Instance.Scanner = null;
             BarCodeManager.Instance.Scanner = string.IsNullOrEmpty(scanner.Product) ? null : new SysaLix.BarCodeScanner.BarCodeScanner(Handle,
                 new HidDevice { Manufacturer = scanner.Manufacturer, Product = scanner.Product, VendorId = scanner.VenderId, ProductId = scanner.ProductId }, false);
             DeviceManager.Instance.LoadConfig();
