@@ -36,7 +36,7 @@ namespace SysaLix.Tests
         /// A project of the machine, with 008's two-line distance as a tool of each flow given,
         /// made as the main window's add button makes them; it becomes the project to start with.
         /// </summary>
-        private static void AddProject(string name, params int[] toolFlows)
+        internal static void AddProject(string name, params int[] toolFlows)
         {
             var project = TempDataFolder.AddProject(name);
             foreach (int index in toolFlows)
@@ -54,7 +54,7 @@ namespace SysaLix.Tests
         /// <summary>
         /// Program.Start with its log-in answered as a user does, then the main window shown.
         /// </summary>
-        private static FrmMain Start(string username, string password)
+        internal static FrmMain Start(string username, string password)
         {
             FrmMain main;
             using (var timer = new Timer { Interval = 100 })
@@ -80,13 +80,13 @@ namespace SysaLix.Tests
             return main;
         }
 
-        private static void Close(FrmMain main)
+        internal static void Close(FrmMain main)
         {
             AnswerMessageBoxes(main.Close, DialogResult.Yes);
             main.Dispose();
         }
 
-        private static BarItem Item(FrmMain main, string name) => Find<RibbonControl>(main, "ribbon").Items.Single(x => x.Name == name);
+        internal static BarItem Item(FrmMain main, string name) => Find<RibbonControl>(main, "ribbon").Items.Single(x => x.Name == name);
 
         private static string[] Tiles(FrmMain main, string tileControl) => Find<TileControl>(main, tileControl).Groups.SelectMany(x => x.Items).Select(x => x.Text).ToArray();
 

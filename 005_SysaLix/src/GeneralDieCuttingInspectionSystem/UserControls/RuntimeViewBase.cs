@@ -83,6 +83,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.UserControls
         private void AddTabPages(int[] ccdIndexes)
         {
             Clear();
+            // No page selected first: when the focus is on a page, Mono's form moves it on to the
+            // emptied tab control, which would read its stale selected page and throw.
+            tabControl.SelectedIndex = -1;
             tabControl.TabPages.Clear();
             _canvasPanels.Clear();
             _resultLabels.Clear();
