@@ -19,6 +19,11 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             {
                 components.Dispose();
             }
+            // The engine's events are static: a closed window no longer answers them.
+            SysaLix.EVSLib.MainDetectMgr.BeforeDetectionStartHandler -= BeforeDetectionStart;
+            SysaLix.EVSLib.MainDetectMgr.AfterDetectionStartHandler -= AfterDetectionStart;
+            SysaLix.EVSLib.MainDetectMgr.BeforeDetectionStopHandler -= BeforeDetectionStop;
+            SysaLix.EVSLib.MainDetectMgr.AfterDetectionStopHandler -= AfterDetectionStop;
             base.Dispose(disposing);
         }
 

@@ -38,7 +38,6 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
         public FrmDeviceSetting()
         {
             InitializeComponent();
-            AddIoMonitorPage();
         }
 
         /// <summary>
@@ -65,6 +64,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
         private void FrmDeviceSetting_Load(object sender, EventArgs e)
         {
             var setting = SettingManager.DeviceSetting;
+            AddIoMonitorPage();
             // 设备参数
             seCameraViewHeight.EditValue = setting.CameraViewHeight;
             seCameraImageHeight.EditValue = setting.CameraImageHeight;
