@@ -159,5 +159,33 @@ namespace SysaLix.Tests
                 }
             }
         }
+
+        [Fact]
+        public void EmergencyStopHaltsTheBeltAndShowsItsErrorUntilReleased()
+        {
+            using (new TempDataFolder())
+            {
+                var card = Machine(out var main);
+                try
+                {
+                    var status = Item(main, "bsiDeviceError");
+                    Item(main, "tsGoMaterial").PerformClick();
+                    Until(() => Dpos(card, AxisType.Move) > 1);
+
+                    ZMCAux.TestSetInput(card, SettingManager.DeviceSetting.InputPort4EmergencyStop, 0);
+                    Until(() => status.Caption == "紧急停止异常");
+                    float held = Dpos(card, AxisType.Move);
+                    System.Threading.Thread.Sleep(200);
+                    Assert.Equal(held, Dpos(card, AxisType.Move));
+
+                    ZMCAux.TestSetInput(card, SettingManager.DeviceSetting.InputPort4EmergencyStop, 1);
+                    Until(() => status.Caption == "");
+                }
+                finally
+                {
+                    Close(main, card);
+                }
+            }
+        }
     }
 }
