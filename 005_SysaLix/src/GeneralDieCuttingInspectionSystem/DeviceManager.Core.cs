@@ -250,7 +250,16 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 for (int i = 0; i < count; i++)
                 {
                     uint input = 0, output = 0;
-                    ZMCAux.ZAux_Direct_GetIn(_motionCardHandle, i, ref input);
+                    // A card that no longer answers is shown as disconnected (and may be connected again).
+                    if (ZMCAux.ZAux_Direct_GetIn(_motionCardHandle, i, ref input) != 0)
+                    {
+                        if (!token.IsCancellationRequested)
+                        {
+                            _motionCardHandle = IntPtr.Zero;
+                            EventNotificationCenter.Publish(new MotionCardConnectionStateChanged { Connected = false });
+                        }
+                        return;
+                    }
                     ZMCAux.ZAux_Direct_GetOp(_motionCardHandle, i, ref output);
                     inputs[i] = input == 1;
                     outputs[i] = output == 1;
