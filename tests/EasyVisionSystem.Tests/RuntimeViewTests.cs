@@ -50,7 +50,7 @@ namespace SysaLix.Tests
         {
             var assembly = typeof(RuntimeView).Assembly;
             string code = SettingManager.DeviceSetting.CustomerCode;
-            DeviceManager.Instance.Customer = string.IsNullOrWhiteSpace(code) ? new Customer() : (Customer)Activator.CreateInstance(assembly.GetType("SysaLix.GeneralDieCuttingInspectionSystem.Customization." + code));
+            DeviceManager.Instance.Customer = string.IsNullOrWhiteSpace(code) ? new Customer() : (Customer)Activator.CreateInstance(assembly.GetType("SysaLix.GeneralDieCuttingInspectionSystem.Customization.Customer" + code));
             return (RuntimeView)Activator.CreateInstance(assembly.GetType("SysaLix.GeneralDieCuttingInspectionSystem.UserControls." + DeviceManager.Instance.Customer.RuntimeViewName));
         }
 
@@ -191,7 +191,7 @@ namespace SysaLix.Tests
                 // The small machine of DeviceManager's run, online on the card stand-in.
                 TempDataFolder.SetUpMachine();
                 var device = SettingManager.LoadDeviceSetting();
-                device.CustomerCode = "CustomerGARNEDOR";
+                device.CustomerCode = "GARNEDOR";
                 device.IsOffline = false;
                 device.MotionCardIp = "127.0.0.1";
                 device.CameraImageWidth = 400;

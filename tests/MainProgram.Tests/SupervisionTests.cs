@@ -187,5 +187,28 @@ namespace SysaLix.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TheCustomerCodeGivesTheCustomersRuntimeView()
+        {
+            using (new TempDataFolder())
+            {
+                TempDataFolder.SetUpMachine();
+                SettingManager.LoadDeviceSetting().CustomerCode = "GARNEDOR";
+                SettingManager.SaveDeviceSetting();
+                TempDataFolder.AddProject("P1");
+                var main = Start();
+                try
+                {
+                    Assert.IsType<GeneralDieCuttingInspectionSystem.Customization.CustomerGARNEDOR>(DeviceManager.Instance.Customer);
+                    Assert.Single(Find<Control>(main, "pnlMain").Controls.OfType<GeneralDieCuttingInspectionSystem.UserControls.RuntimeView4GARNEDOR>());
+                }
+                finally
+                {
+                    AnswerMessageBoxes(main.Close, DialogResult.Yes);
+                    main.Dispose();
+                }
+            }
+        }
     }
 }
