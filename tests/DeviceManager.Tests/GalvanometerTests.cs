@@ -26,7 +26,7 @@ namespace SysaLix.EVSLib.Tests
         public void LaserPointsAtTheNgPiecesOfAFrameAtTheDisposalPoint()
         {
             using (var data = new TempDataFolder())
-            using (var line = new GalvanometerLine())
+            using (var line = new PtyStandIn(Path.Combine("Galvanometer", "galvanometer.py")))
             {
                 var card = DeviceManagerTests.Machine("Galvanometer");
                 var device = SettingManager.DeviceSetting;
@@ -52,7 +52,7 @@ namespace SysaLix.EVSLib.Tests
 
                     // The first frame with NG pieces at the disposal point: the laser is stopped,
                     // loaded with each NG piece's place and run.
-                    var accepted = line.Accepted(frames => frames.Any(f => (string)f["cmd"] == "CS"));
+                    var accepted = line.State(state => state["accepted"].Any(f => (string)f["cmd"] == "CS"))["accepted"].ToArray();
                     Device.Stop();
                     MainDetectMgr.Stop();
 
@@ -80,91 +80,6 @@ namespace SysaLix.EVSLib.Tests
                     Device.MoveAbs(AxisType.Y, 0);
                     ZMCAux.ZAux_Close(card);
                 }
-            }
-        }
-
-        /// <summary>
-        /// A serial line to the galvanometer stand-in: socat makes a pseudo-terminal pair in a temp
-        /// folder, stubs/Galvanometer/galvanometer.py answers on one end and Port is the other end,
-        /// for GalvanometerSetting.ComSetting.COMPort.
-        /// </summary>
-        private sealed class GalvanometerLine : IDisposable
-        {
-            private readonly string _dir = Path.Combine(Path.GetTempPath(), "galvanometer-" + Guid.NewGuid().ToString("N"));
-            private readonly Process _socat;
-            private readonly Process _device;
-
-            public GalvanometerLine()
-            {
-                Directory.CreateDirectory(_dir);
-                string device = Path.Combine(_dir, "device");
-                _socat = Start("socat", $"pty,raw,echo=0,link={Port} pty,raw,echo=0,link={device}");
-                WaitFor(() => File.Exists(Port) && File.Exists(device), "socat");
-                string script = Path.Combine(TestPaths.Root, "stubs", "Galvanometer", "galvanometer.py");
-                _device = Start("python3", $"\"{script}\" {device} {StateFile}");
-                WaitFor(() => File.Exists(StateFile), "galvanometer.py");
-            }
-
-            public string Port => Path.Combine(_dir, "port");
-
-            private string StateFile => Path.Combine(_dir, "state.json");
-
-            /// <summary>
-            /// The stand-in's state once it satisfies the condition.
-            /// </summary>
-            public JObject State(Func<JObject, bool> condition)
-            {
-                JObject state = null;
-                WaitFor(() => condition(state = JObject.Parse(File.ReadAllText(StateFile))), "galvanometer state");
-                return state;
-            }
-
-            /// <summary>
-            /// The frames the stand-in has taken, once they satisfy the condition.
-            /// </summary>
-            public JToken[] Accepted(Func<JToken[], bool> condition) => State(s => condition(s["accepted"].ToArray()))["accepted"].ToArray();
-
-            private static Process Start(string program, string arguments)
-            {
-                return Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false });
-            }
-
-            private static void WaitFor(Func<bool> condition, string what)
-            {
-                for (int i = 0; i < 600; i++)
-                {
-                    try
-                    {
-                        if (condition())
-                        {
-                            return;
-                        }
-                    }
-                    catch (IOException)
-                    {
-                    }
-                    Thread.Sleep(50);
-                }
-                throw new TimeoutException(what);
-            }
-
-            public void Dispose()
-            {
-                foreach (var process in new[] { _device, _socat })
-                {
-                    try
-                    {
-                        if (!process.HasExited)
-                        {
-                            process.Kill();
-                        }
-                        process.WaitForExit(2000);
-                    }
-                    catch (InvalidOperationException)
-                    {
-                    }
-                }
-                Directory.Delete(_dir, true);
             }
         }
     }

@@ -1,10 +1,8 @@
 using Newtonsoft.Json.Linq;
 using SysaLix.Tests;
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
-using System.Threading;
 
 namespace SysaLix.Plugins.LightController.Tests
 {
@@ -15,9 +13,7 @@ namespace SysaLix.Plugins.LightController.Tests
     /// </summary>
     internal sealed class SerialLine : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "chuangshi-" + Guid.NewGuid().ToString("N"));
-        private readonly Process _socat;
-        private readonly Process _light;
+        private readonly PtyStandIn _line;
 
         /// <summary>
         /// The first reply in a test process pays Mono's JIT and the loading of the GB2312
@@ -45,71 +41,17 @@ namespace SysaLix.Plugins.LightController.Tests
         private SerialLine(string model, bool warmUp)
         {
             _ = warmUp && WarmedUp.Value;
-            Directory.CreateDirectory(_dir);
-            string device = Path.Combine(_dir, "light");
-            _socat = Start("socat", $"pty,raw,echo=0,link={Port} pty,raw,echo=0,link={device}");
-            WaitFor(() => File.Exists(Port) && File.Exists(device), "socat");
-            string script = Path.Combine(TestPaths.Root, "stubs", "ChuangShiLight", "chuangshi_light.py");
-            _light = Start("python3", $"\"{script}\" {model} {device} {StateFile}");
-            WaitFor(() => File.Exists(StateFile), "chuangshi_light.py");
+            _line = new PtyStandIn(Path.Combine("ChuangShiLight", "chuangshi_light.py"), model);
         }
 
-        public string Port => Path.Combine(_dir, "port");
-
-        private string StateFile => Path.Combine(_dir, "state.json");
+        public string Port => _line.Port;
 
         /// <summary>
         /// The light's channel settings as it keeps them, once they satisfy the condition (the
         /// constant-light controller waits for no reply).
         /// </summary>
-        public JObject State(Func<JObject, bool> condition)
-        {
-            JObject state = null;
-            WaitFor(() => condition(state = JObject.Parse(File.ReadAllText(StateFile))), "light state");
-            return state;
-        }
+        public JObject State(Func<JObject, bool> condition) => _line.State(condition);
 
-        private static Process Start(string program, string arguments)
-        {
-            return Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false });
-        }
-
-        private static void WaitFor(Func<bool> condition, string what)
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                try
-                {
-                    if (condition())
-                    {
-                        return;
-                    }
-                }
-                catch (IOException)
-                {
-                }
-                Thread.Sleep(50);
-            }
-            throw new TimeoutException(what);
-        }
-
-        public void Dispose()
-        {
-            foreach (var process in new[] { _light, _socat })
-            {
-                try
-                {
-                    if (!process.HasExited)
-                    {
-                        process.Kill();
-                    }
-                    process.WaitForExit(2000);
-                }
-                catch (InvalidOperationException)
-                {
-                }
-            }
-            Directory.Delete(_dir, true);
-        }
+        public void Dispose() => _line.Dispose();
     }
 }
