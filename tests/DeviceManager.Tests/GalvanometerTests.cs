@@ -5,11 +5,9 @@ using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
 using SysaLix.Tests;
 using SysaLix.ZMotion;
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Xunit;
 
 namespace SysaLix.EVSLib.Tests
