@@ -173,8 +173,6 @@ namespace SysaLix.Tests
             }
         }
 
-        private const int EmergencyStop = 37;
-        private const int InMaterial = 9;
 
         /// <summary>
         /// The frame of DeviceManager's run: four 60 x 100 pieces 10 mm apart on the white back;
@@ -189,27 +187,10 @@ namespace SysaLix.Tests
             using (var data = new TempDataFolder())
             {
                 // The small machine of DeviceManager's run, online on the card stand-in.
-                TempDataFolder.SetUpMachine();
-                var device = SettingManager.LoadDeviceSetting();
-                device.CustomerCode = "GARNEDOR";
-                device.IsOffline = false;
-                device.MotionCardIp = "127.0.0.1";
-                device.CameraImageWidth = 400;
-                device.CameraImageHeight = 200;
-                device.PixelLength = 0.1;
-                device.ImpluseCount4Servo = 1;
-                device.ImpluseCount4XYZ = 1;
-                device.XYAxisSpeed = 400;
-                device.ZAxisSpeed = 400;
-                device.Distance4MarkPoint = 80;
-                device.NgDisposalType = NgDisposalType.AutoRemove;
-                device.CalibrationStrings = Enumerable.Repeat("0.1;0;0", 6).ToList();
+                var card = OnlineMachine.Create("Garnedor");
+                SettingManager.DeviceSetting.CustomerCode = "GARNEDOR";
                 SettingManager.SaveDeviceSetting();
-                Assert.True(ZMCAux.ZAux_OpenEth(device.MotionCardIp, out IntPtr card) == 0);
-                ZMCAux.TestSetInput(card, EmergencyStop, 1);
-                ZMCAux.TestSetInput(card, InMaterial, 1);
-                var project = TempDataFolder.AddProject("Garnedor");
-                SettingManager.LoadProjectSetting();
+                var project = ProjectManager.CurrentProject;
                 foreach (var f in project.ImageProcessFlows)
                 {
                     f.Camera = null;
