@@ -122,6 +122,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
 
             // The peel runs between vacuum on and vacuum off.
             DeviceManager.Instance.PeelVacuum(true);
+            DeviceManager.Instance.MoveXYAbs(System.Drawing.PointF.Empty);
             DeviceManager.Instance.Peel(true);
             DeviceManager.Instance.PeelVacuum(false);
         }
