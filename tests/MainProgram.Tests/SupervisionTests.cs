@@ -2,14 +2,19 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using SysaLix.Authority;
 using SysaLix.EVSCore.Notification;
+using SysaLix.EVSLib;
 using SysaLix.EVSLib.Tests;
 using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
 using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using SysaLix.GeneralDieCuttingInspectionSystem.Notification;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
+using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
 using SysaLix.ZMotion;
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -34,11 +39,13 @@ namespace SysaLix.Tests
         /// Runs the test on the online machine of the runs (OnlineMachine) with the main window
         /// started and logged in as admin; the card is the test's handle onto the machine's card.
         /// </summary>
-        private static void OnMachine(Action<FrmMain, IntPtr> test)
+        private static void OnMachine(Action<FrmMain, IntPtr> test, string customerCode = "")
         {
             using (new TempDataFolder())
             {
                 var card = OnlineMachine.Create("P1");
+                SettingManager.DeviceSetting.CustomerCode = customerCode;
+                SettingManager.SaveDeviceSetting();
                 var main = Start("admin", "admin");
                 try
                 {
@@ -297,6 +304,25 @@ namespace SysaLix.Tests
                 Toggle(card, device.InputPort4YNegativeLimit);
                 Until(() => status.Caption == "Y轴负限位异常");
             });
+        }
+
+        /// <summary>
+        /// With 人工确认 on, the start button (its input) confirms the oldest piece awaiting
+        /// confirmation as NG in the customer's confirmation control.
+        /// </summary>
+        [Fact]
+        public void StartButtonConfirmsThePieceAwaitingConfirmationAsNg()
+        {
+            OnMachine((main, card) =>
+            {
+                Item(main, "btsiNeedManualConfirmation").PerformClick();
+                var point = new WorkpiecePoint { Sequence = 1 };
+                MarkUtility.Instance.MarkDisplay[5] = new List<WorkpiecePoint> { point };
+                DeviceManager.Instance.Workpieces2Confirmation[1] = new Workpiece2Confirmation { Sequence = 1, TriggerSequence = 5, Images = new Dictionary<int, Bitmap>(), DetectResult = new ConcurrentDictionary<int, ImageProcessFlowDetection>() };
+                ZMCAux.TestSetInput(card, SettingManager.DeviceSetting.InputPort4ConfirmWorkpieceNg, 1);
+                Until(() => DeviceManager.Instance.Workpieces2Confirmation.IsEmpty);
+                Assert.True(point.IsNg && point.IsManuallyConfirmed);
+            }, "GARNEDOR");
         }
 
         /// <summary>
