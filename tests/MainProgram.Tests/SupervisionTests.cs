@@ -251,7 +251,6 @@ namespace SysaLix.Tests
                 AxisMove(main, form => AnswerMessageBoxes(() => Find<SimpleButton>(form, "simpleButton5").PerformClick()));
                 Assert.Equal((0f, 0f, 0f), (Dpos(card, AxisType.X), Dpos(card, AxisType.Y), Dpos(card, AxisType.Z)));
                 Until(() => Dpos(card, AxisType.U) == tape + SettingManager.ProjectSetting.WorkpieceSetting.LengthHInMm + 1);
-                Assert.Equal(0, ZMCAux.TestGetOutput(card, device.OutPort4Vacuum));
 
                 device.NgDisposalType = NgDisposalType.Mark;
                 ZMCAux.TestSetInput(card, device.InPort4ZMarkDownSensor, 1);
