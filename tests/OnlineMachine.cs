@@ -1,8 +1,19 @@
+using SysaLix.EVSCore;
+using SysaLix.EVSCore.AlgorithmTools;
+using SysaLix.EVSCore.Camera;
+using SysaLix.EVSCore.Camera.Default;
+using SysaLix.EVSLib;
+using SysaLix.EVSLib.Project;
+using SysaLix.EVSLib.Settings;
 using SysaLix.EVSLib.Tests;
 using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
+using SysaLix.PluginCore.Plugin;
 using SysaLix.ZMotion;
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -51,6 +62,90 @@ namespace SysaLix.Tests
             TempDataFolder.AddProject(project);
             SettingManager.LoadProjectSetting();
             return card;
+        }
+
+        /// <summary>
+        /// A frame of four 60 x 100 pieces 10 mm apart on the white back: the first is 10 pixels
+        /// longer (area off by 10%), the third 2 pixels narrower (its area within 5%); a frame
+        /// without these defects has four equal pieces.
+        /// </summary>
+        public static Bitmap Frame(bool defects = true) => Images.Gray(400, 200, (x, y) =>
+            x < 20 || (x - 20) % 100 >= 60 || y < (x < 100 && defects ? 40 : 50) || y >= 150 || defects && (x == 220 || x == 279) ? 230 : 120);
+
+        /// <summary>
+        /// 008's two-line distance on a piece's image (the piece in the middle of its 70 x 110
+        /// cut): its width from the left to the right edge, 59 to 61 pixels passing.
+        /// </summary>
+        private static IAlgorithmTool WidthTool(ImageProcessFlowConfig flow)
+        {
+            PluginStartup.EnsureStarted();
+            var tool = PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>().GetAlgorithm("Distance4Line2LineSpecial");
+            tool.Id = flow.GetNextAlgorithmToolId();
+            tool.Name = "宽度";
+            tool.DisplaySequence = 1;
+            tool.InputProperties["DistanceType"].Value = 1;
+            var rois = ((ICanvasToolRequired)tool).CanvasTools;
+            for (int i = 0; i < 2; i++)
+            {
+                rois[i].RoiData.Location = new PointF(i == 0 ? 6 : 64, 55);
+                rois[i].RoiData.Angle = 0;
+                rois[i].RoiData.Width = 10;
+                rois[i].RoiData.Height = 60;
+            }
+            tool.OutputProperties["Distance"].LowerLimit = 59.0;
+            tool.OutputProperties["Distance"].HighLimit = 61.0;
+            return tool;
+        }
+
+        /// <summary>
+        /// The project of a run: flow 0's image-folder camera plays the frames (Frame() if none),
+        /// cut by its reference piece, corrected by 008's template correction on it, each piece
+        /// measured by the width tool; column 0 is marked with offsets (1, 2).
+        /// </summary>
+        internal static DieCuttingProjectSetting RunProject(string dataDir, params Bitmap[] frames)
+        {
+            var project = ProjectManager.CurrentProject;
+            foreach (var f in project.ImageProcessFlows)
+            {
+                f.Camera = null;
+            }
+            var dir = Path.Combine(dataDir, "frames");
+            Directory.CreateDirectory(dir);
+            frames = frames.Length > 0 ? frames : new[] { Frame() };
+            for (int i = 0; i < frames.Length; i++)
+            {
+                frames[i].Save(Path.Combine(dir, i + ".bmp"), ImageFormat.Bmp);
+            }
+            var flow = project.GetImageProcessFlow(0);
+            flow.Camera = new LocalFileCamera(new CameraModel(LocalFileCameraController.Brand, CameraConstants.Generic), "TrivalId-001", dir);
+            flow.CameraConfigs[0].TriggerInfo.TriggerSource = "Line0";
+            flow.AddOrUpdateAlgorithmTool(WidthTool(flow));
+            // The cutting reference: one piece with the 5 pixel margins.
+            var reference = new ReferenceImage(0, 0, 1, frames[0].Clone(new Rectangle(115, 45, 70, 110), frames[0].PixelFormat));
+            flow.AddReferenceImage(reference);
+
+            var setting = SettingManager.ProjectSetting;
+            var correction = PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>().GetAlgorithm("PositionCorrectionByAllAngleTemplateMatch");
+            correction.DetectionReferenceImageCode = reference.Code;
+            correction.DetectionReferenceImage = reference;
+            ((ITemplateAlgorithmTool)correction).LoadTemplate();
+            setting.PositionCorrectionInfo.Type = 1;
+            setting.PositionCorrectionInfo.AlgorithmTool = correction;
+            setting.Camera4ImageCutting = 0;
+            setting.SaveCuttingImage = false;
+            setting.WorkpieceSetting.LengthHInMm = 8;
+            setting.WorkpieceSetting.GapHInMm = 2;
+            setting.WorkpieceSetting.WorkpieceAreaSize = 6000;
+            setting.WorkpieceSetting.WorkpieceImageMargin4H = 5;
+            setting.WorkpieceSetting.WorkpieceImageMargin4V = 5;
+            setting.WorkpieceSetting.BandLeftEdge = 0;
+            setting.WorkpieceSetting.BandRightEdge = 200;
+            setting.WorkpieceSetting.AreaInfo = new AnalyseArea.Environment.AreaInfo { width = 60, height = 100 };
+            setting.MarkSetting.MarkItems[1] = new MarkItem { Column = 0, Enable = true, OffsetX = 1, OffsetY = 2 };
+            setting.ConveyBeltHighSpeed = 200;
+            SettingManager.SaveProjectSetting();
+            foreach (var frame in frames) frame.Dispose();
+            return setting;
         }
     }
 }

@@ -1,3 +1,4 @@
+using SysaLix.EVSCore;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
 using SysaLix.EVSCore.GraspRoi;
@@ -165,6 +166,39 @@ namespace SysaLix.DieCuttingAlgorithmTools.Tests
             Assert.Equal(1, Convert.ToInt32(tool.OutputProperties["Count"].Value));
             Assert.InRange(Out(tool, "BiggestAreaWidth"), 23, 25);
             Assert.InRange(Out(tool, "BiggestAreaHeight"), 23, 25);
+        }
+
+        /// <summary>
+        /// A 60 x 100 piece with a notch in one corner, turned by angle degrees about (cx, cy).
+        /// </summary>
+        private static Bitmap Piece(int width, int height, double cx, double cy, double angle) => Draw(width, height, (x, y) =>
+        {
+            double a = angle * Math.PI / 180, u = (x - cx) * Math.Cos(a) + (y - cy) * Math.Sin(a), v = -(x - cx) * Math.Sin(a) + (y - cy) * Math.Cos(a);
+            return Math.Abs(u) < 30 && Math.Abs(v) < 50 && !(u < -10 && v < -30);
+        });
+
+        [Theory]
+        [InlineData("PositionCorrectionByAllAngleTemplateMatch")]
+        [InlineData("PositionCorrectionByEdgeAndAngle")]
+        public void PositionCorrectionFindsTheShiftAndTurnOfThePiece(string code)
+        {
+            var tool = Create(code);
+            if (code == "PositionCorrectionByEdgeAndAngle")
+            {
+                // The piece's top edge (scanned downwards) and its right edge (scanned leftwards).
+                Line(tool, 0, 78, 25, 90, 30, 20);
+                Line(tool, 1, 95, 80, 180, 30, 60);
+            }
+            tool.DetectionReferenceImage = new ReferenceImage(0, 0, 1, Piece(120, 160, 60, 80, 0));
+            Assert.True(((ITemplateAlgorithmTool)tool).LoadTemplate().Success);
+            Run(tool, Piece(120, 160, 66, 76, 4));
+            var info = ((AbstractPositionCorrectionAlgorithmTool)tool).PositionCorrectionInfo;
+            Assert.InRange(info.Angle, 3.5, 4.5);
+            // The reference piece's centre maps to the turned piece's centre.
+            float x = 60, y = 80;
+            EVSArithmCaller.PositionCorrection.transform(info.TransformMatrix, ref x, ref y);
+            Assert.InRange(x, 65, 67);
+            Assert.InRange(y, 75, 77);
         }
     }
 }
