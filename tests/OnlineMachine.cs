@@ -2,6 +2,7 @@ using SysaLix.EVSCore;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
+using SysaLix.EVSCore.Peripheral;
 using SysaLix.EVSLib;
 using SysaLix.EVSLib.Project;
 using SysaLix.EVSLib.Settings;
@@ -29,7 +30,7 @@ namespace SysaLix.Tests
 
         /// <summary>
         /// The device settings of a small machine: 400 x 200 pixel frames of 0.1 mm, 1 pulse per
-        /// mm, the disposal point two 40 mm frames after the camera. Returns a handle onto the
+        /// mm, the disposal point two 40 mm frames after the camera, the simulated IO card. Returns a handle onto the
         /// card DeviceManager opens, with the emergency stop released and material in. The project
         /// of that name is created and loaded.
         /// </summary>
@@ -55,6 +56,8 @@ namespace SysaLix.Tests
             device.NgDisposalType = NgDisposalType.AutoRemove;
             device.CalibrationStrings = Enumerable.Repeat("0.1;0;0", 6).ToList();
             SettingManager.SaveDeviceSetting();
+            AppSetting.Instance.IOControlSetting.Model = new PeripheralModel("Simulated", "IOCard");
+            AppSetting.Save();
             Assert.True(ZMCAux.ZAux_OpenEth(device.MotionCardIp, out IntPtr card) == 0);
             ZMCAux.ZAux_Direct_SetUserVar(card, "TriggerDistance", 0);
             ZMCAux.TestSetInput(card, EmergencyStop, 1);
@@ -98,26 +101,26 @@ namespace SysaLix.Tests
         }
 
         /// <summary>
-        /// The project of a run: flow 0's image-folder camera plays the frames (Frame() if none),
+        /// The project of a run, saved: flow 0's image-folder camera plays the frames (Frame() if none),
         /// cut by its reference piece, corrected by 008's template correction on it, each piece
         /// measured by the width tool; column 0 is marked with offsets (1, 2).
         /// </summary>
-        internal static DieCuttingProjectSetting RunProject(string dataDir, params Bitmap[] frames)
+        internal static DieCuttingProjectSetting RunProject(params Bitmap[] frames)
         {
+            // Each flow's image-folder camera plays its folder (LocalFileCameraDir/CCD<n>); only
+            // flow 0's has frames.
             var project = ProjectManager.CurrentProject;
             foreach (var f in project.ImageProcessFlows)
             {
-                f.Camera = null;
+                foreach (var file in Directory.CreateDirectory(((LocalFileCamera)f.Camera).BaseDir).GetFiles()) file.Delete();
             }
-            var dir = Path.Combine(dataDir, "frames");
-            Directory.CreateDirectory(dir);
+            var dir = ((LocalFileCamera)project.GetImageProcessFlow(0).Camera).BaseDir;
             frames = frames.Length > 0 ? frames : new[] { Frame() };
             for (int i = 0; i < frames.Length; i++)
             {
                 frames[i].Save(Path.Combine(dir, i + ".bmp"), ImageFormat.Bmp);
             }
             var flow = project.GetImageProcessFlow(0);
-            flow.Camera = new LocalFileCamera(new CameraModel(LocalFileCameraController.Brand, CameraConstants.Generic), "TrivalId-001", dir);
             flow.CameraConfigs[0].TriggerInfo.TriggerSource = "Line0";
             flow.AddOrUpdateAlgorithmTool(WidthTool(flow));
             // The cutting reference: one piece with the 5 pixel margins.
@@ -144,6 +147,7 @@ namespace SysaLix.Tests
             setting.MarkSetting.MarkItems[1] = new MarkItem { Column = 0, Enable = true, OffsetX = 1, OffsetY = 2 };
             setting.ConveyBeltHighSpeed = 200;
             SettingManager.SaveProjectSetting();
+            Assert.True(ProjectManager.Update(project));
             foreach (var frame in frames) frame.Dispose();
             return setting;
         }

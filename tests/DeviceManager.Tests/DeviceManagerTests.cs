@@ -54,7 +54,7 @@ namespace SysaLix.EVSLib.Tests
             return pos;
         }
 
-        internal static DieCuttingProjectSetting RunProject(TempDataFolder data) => OnlineMachine.RunProject(data.Dir);
+        internal static DieCuttingProjectSetting RunProject(TempDataFolder data) => OnlineMachine.RunProject();
 
         private static Bitmap Frame() => OnlineMachine.Frame();
 

@@ -4,7 +4,12 @@ using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
 using SysaLix.ZMotion;
 using SysaLix.EVSCore.Camera.Default;
 using SysaLix.EVSLib.Settings;
+using SysaLix.EVSCore.Peripheral;
+using SysaLix.GeneralDieCuttingInspectionSystem;
+using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
 using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -68,6 +73,87 @@ namespace SysaLix.Tests
                     ZMCAux.ZAux_Close(card);
                 }
             }
+        }
+
+        /// <summary>
+        /// The machine of the runs (OnlineMachine) whose camera plays a frame with two defective
+        /// pieces (the first too long, the third too narrow) and then a frame without, with a
+        /// ChuangShi strobe controller on its line; the program started on it and given to test.
+        /// </summary>
+        private static void RunMachine(Action<FrmMain, IntPtr> test)
+        {
+            using (new TempDataFolder())
+            using (var light = new PtyStandIn(Path.Combine("ChuangShiLight", "chuangshi_light.py"), "sp4t"))
+            {
+                var card = OnlineMachine.Create("Run");
+                AppSetting.Instance.LightControlSetting.Id = new PeripheralModel("ChuangShi 创视", "SP-24W124-4T频闪控制器").Id;
+                AppSetting.Instance.LightControlSetting.COMPort = light.Port;
+                AppSetting.Save();
+                OnlineMachine.RunProject(OnlineMachine.Frame(), OnlineMachine.Frame(false));
+                var main = Start("admin", "admin");
+                try
+                {
+                    test(main, card);
+                }
+                finally
+                {
+                    Close(main);
+                    ZMCAux.ZAux_Close(card);
+                }
+            }
+        }
+
+        private static float Var(IntPtr card, string name)
+        {
+            float value = 0;
+            ZMCAux.ZAux_Direct_GetUserVar(card, name, ref value);
+            return value;
+        }
+
+        /// <summary>
+        /// Starts a run with the item given, lets two NG frames reach the disposal point, stops it.
+        /// </summary>
+        private static List<string> Run(FrmMain main, IntPtr card, string item)
+        {
+            var messages = AnswerMessageBoxes(() => Item(main, item).PerformClick(), DialogResult.Yes);
+            Assert.True(MainDetectMgr.IsStarted, string.Join("; ", messages));
+            float head = Var(card, "HeadPos");
+            SupervisionTests.Until(() => Var(card, "HeadPos") >= head + 2, 30000);
+            messages.AddRange(AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes));
+            return messages;
+        }
+
+        [Fact]
+        public void ANormalRunMarksTheDefectivePiecesNgAndTheCardHoldsTheirFrames()
+        {
+            RunMachine((main, card) =>
+            {
+                int peeled = DeviceManager.Instance.GetInkjetTimes();
+                Run(main, card, "biStartDetection");
+                // Odd frames are the defective one: its first and third pieces (x 50 and 250) are NG.
+                var marks = MarkUtility.Instance.MarkDisplay.ToArray();
+                Assert.NotEmpty(marks);
+                Assert.All(marks, m => Assert.Equal(m.Key % 2 == 1 ? new[] { 50, 250 } : new int[0], m.Value.Where(p => p.IsNg).Select(p => p.CenterX).OrderBy(x => x)));
+                var buffer = new float[(int)Var(card, "TailPos")];
+                ZMCAux.ZAux_Direct_GetUserArray(card, "NgImageIndexBuff", 0, buffer.Length, buffer);
+                // The card's NG buffer: the NG frames, those not yet disposed from HeadPos on.
+                Assert.All(buffer, i => Assert.Equal(1, i % 2));
+                Assert.Equal(marks.Select(m => m.Key).Where(k => k % 2 == 1).OrderBy(k => k), buffer.Skip((int)Var(card, "HeadPos")).Select(i => (long)i));
+                // Two NG pieces peeled in each NG frame at the disposal point.
+                Assert.True(DeviceManager.Instance.GetInkjetTimes() >= peeled + 4);
+            });
+        }
+
+        [Fact]
+        public void ARunWithoutMarksDisposesNothing()
+        {
+            RunMachine((main, card) =>
+            {
+                int peeled = DeviceManager.Instance.GetInkjetTimes();
+                Run(main, card, "pmbiDetectionWithoutMark");
+                Assert.True(MainDetectMgr.YieldStatistics.NgCount > 0);
+                Assert.Equal(peeled, DeviceManager.Instance.GetInkjetTimes());
+            });
         }
     }
 }

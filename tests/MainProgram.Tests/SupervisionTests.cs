@@ -77,7 +77,7 @@ namespace SysaLix.Tests
             ZMCAux.ZAux_Close(card);
         }
 
-        private static void Until(Func<bool> condition, int timeoutMs = 10000)
+        internal static void Until(Func<bool> condition, int timeoutMs = 10000)
         {
             var end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!condition() && DateTime.Now < end)
