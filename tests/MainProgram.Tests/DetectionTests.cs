@@ -7,7 +7,11 @@ using SysaLix.EVSLib.Settings;
 using SysaLix.EVSCore.Peripheral;
 using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
+using DevExpress.XtraEditors;
+using SysaLix.EVSCore.Notification;
+using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
@@ -129,8 +133,10 @@ namespace SysaLix.Tests
             RunMachine((main, card) =>
             {
                 int peeled = DeviceManager.Instance.GetInkjetTimes();
-                Run(main, card, "biStartDetection");
-                // Odd frames are the defective one: its first and third pieces (x 50 and 250) are NG.
+                var verdicts = Verdicts(() => Run(main, card, "biStartDetection"));
+                // Odd frames are the defective one: its third piece fails the tool, and with the
+                // first (its area off) it is NG at x 50 and 250.
+                Assert.All(verdicts, x => Assert.Equal(x.Key.Frame % 2 == 1 && x.Key.Piece == 2, x.Value));
                 var marks = MarkUtility.Instance.MarkDisplay.ToArray();
                 Assert.NotEmpty(marks);
                 Assert.All(marks, m => Assert.Equal(m.Key % 2 == 1 ? new[] { 50, 250 } : new int[0], m.Value.Where(p => p.IsNg).Select(p => p.CenterX).OrderBy(x => x)));
@@ -153,6 +159,65 @@ namespace SysaLix.Tests
                 Run(main, card, "pmbiDetectionWithoutMark");
                 Assert.True(MainDetectMgr.YieldStatistics.NgCount > 0);
                 Assert.Equal(peeled, DeviceManager.Instance.GetInkjetTimes());
+            });
+        }
+
+        /// <summary>
+        /// The verdict of each piece judged while the action runs, by the piece's frame (trigger
+        /// sequence) and its place in the frame.
+        /// </summary>
+        private static ConcurrentDictionary<(int Frame, int Piece), bool> Verdicts(Action action)
+        {
+            var verdicts = new ConcurrentDictionary<(int, int), bool>();
+            var subscribes = new List<EventSubscribeResponse>();
+            EventNotificationCenter.Subcribe<ObjectDetectionEventNotificationData>(e =>
+            {
+                var tags = MainDetectMgr.GetProjectDetection(e.Sequence)?.DetectionResult.Values.First().Images[0].BitmapImage?.Tag?.ToString().Split(DeviceManager.Instance.ImageTagSeparator);
+                if (e.EventType == ObjectDetectionEventNotificationType.ImageProcess && tags != null) verdicts[(int.Parse(tags[0]), int.Parse(tags[1]))] = e.IsNg;
+            }, ref subscribes);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                EventNotificationCenter.UnSubscribe(subscribes.ToArray());
+            }
+            return verdicts;
+        }
+
+        [Fact]
+        public void ALocalImageReplayJudgesTheFramesOfAFolderOfflineThenRestoresTheCameras()
+        {
+            RunMachine((main, card) =>
+            {
+                var camera = ProjectManager.CurrentProject.GetImageProcessFlow(0).Camera;
+                var replay = Path.Combine(FileDirectory.DataFolder, "Replay");
+                TempDataFolder.CopyDirectory(((LocalFileCamera)camera).BaseDir, Path.Combine(replay, "CCD0"));
+                var verdicts = Verdicts(() =>
+                {
+                    using (var timer = new Timer { Interval = 100 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            var form = Application.OpenForms.OfType<FrmDetectLocalImage>().FirstOrDefault(x => x.Visible);
+                            if (form == null) return;
+                            timer.Stop();
+                            form.DetectPath = replay;
+                            form.Interval = 100;
+                            Find<SimpleButton>(form, "btnOK").PerformClick();
+                        };
+                        timer.Start();
+                        Item(main, "btnDetectLocalImage").PerformClick();
+                    }
+                    SupervisionTests.Until(() => MainDetectMgr.IsStarted);
+                    SupervisionTests.Until(() => !MainDetectMgr.IsStarted, 30000);
+                });
+                // The defective frame, then the other: only the narrow third piece fails the tool.
+                Assert.Equal(new[] { (0, 2) }, verdicts.Where(x => x.Value).Select(x => x.Key).ToArray());
+                Assert.Equal(8, verdicts.Count);
+                SupervisionTests.Until(() => !SettingManager.DeviceSetting.IsOffline);
+                Assert.Same(camera, ProjectManager.CurrentProject.GetImageProcessFlow(0).Camera);
             });
         }
     }
