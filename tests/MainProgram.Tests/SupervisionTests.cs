@@ -103,7 +103,7 @@ namespace SysaLix.Tests
             }
         }
 
-        private static void Until(Func<bool> condition, int timeoutMs = 10000)
+        internal static void Until(Func<bool> condition, int timeoutMs = 10000)
         {
             var end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!condition() && DateTime.Now < end)
