@@ -36,7 +36,7 @@ namespace SysaLix.AlgorithmLib.Helper
             {
                 string Err;
                 // A parse failure shows the error text and returns before any dialog opens.
-                if (!ArithmGroup.ArithmGroup.fromString(Script, ref  AG, out Err, true))
+                if (!ArithmGroup.ArithmGroup.fromString(Script, out  AG, out Err, true))
                 {
                     MessageBox.Show(Err);
                     return false;

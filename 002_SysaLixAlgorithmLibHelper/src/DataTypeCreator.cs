@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using SysaLix.AlgorithmLib.Helper.ParamForm;
 using SysaLix.AlgorithmLib.DataPool;
 using System.IO;
+using Path = SysaLix.AlgorithmLib.DataType.Path;
 using System.Drawing;
 
 namespace SysaLix.AlgorithmLib.Helper
@@ -25,7 +26,7 @@ namespace SysaLix.AlgorithmLib.Helper
                 // The dialog value goes through its string form and is parsed into v; parsing
                 // rules are whatever Convertor applies, so v keeps its default state if parsing
                 // leaves it untouched.
-                Convertor.String2INT(f.Value.ToString(), ref v);
+                Convertor.String2INT(f.Value.ToString(), out v);
                 return true;
             }
             // Cancel or close returns false with v still a freshly constructed default, never
@@ -40,7 +41,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValueArray f = new FormValueArray(new int[0], true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2INTs(f.Value.ToString(), ref v);
+                Convertor.String2INTs(f.Value.ToString(), out v);
                 return true;
             }
             return false;
@@ -53,7 +54,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValue f = new FormValue(0, true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2FLOAT(f.Value.ToString(), ref v);
+                Convertor.String2FLOAT(f.Value.ToString(), out v);
                 return true;
             }
             return false;
@@ -66,7 +67,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValueArray f = new FormValueArray(new float[0], true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2FLOATs(f.Value.ToString(), ref v);
+                Convertor.String2FLOATs(f.Value.ToString(), out v);
                 return true;
             }
             return false;
@@ -79,7 +80,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValue f = new FormValue(0, true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2DOUBLE(f.Value.ToString(), ref v);
+                Convertor.String2DOUBLE(f.Value.ToString(), out v);
                 return true;
             }
             return false;
@@ -90,7 +91,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValueArray f = new FormValueArray(new double[0], true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2DOUBLEs(f.Value.ToString(), ref v);
+                Convertor.String2DOUBLEs(f.Value.ToString(), out v);
                 return true;
             }
             return false;
@@ -105,7 +106,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormBool f = new FormBool(false, true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2BOOL(f.Value.ToString(), ref v);
+                Convertor.String2BOOL(f.Value.ToString(), out v);
                 return true;
             }
             return false;
@@ -116,7 +117,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormBoolArray f = new FormBoolArray(new bool[0], true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2BOOLs(f.Value.ToString(), ref v);
+                Convertor.String2BOOLs(f.Value.ToString(), out v);
                 return true;
             }
             return false;
@@ -130,7 +131,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValue f = new FormValue("", true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2STRING(f.Value.ToString(), ref v);
+                Convertor.String2STRING(f.Value.ToString(), out v);
                 return true;
             }
             return false;
@@ -141,7 +142,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValueArray f = new FormValueArray(new string[0], true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2STRINGs(f.Value.ToString(), ref v);
+                Convertor.String2STRINGs(f.Value.ToString(), out v);
                 return true;
             }
             return false;
@@ -165,7 +166,7 @@ namespace SysaLix.AlgorithmLib.Helper
             {
                 // Geometry dialogs hand back their value directly, without the ToString step the
                 // scalar dialogs use.
-                Convertor.String2PointLF(f.Value, ref v);
+                Convertor.String2PointLF(f.Value, out v);
                 return true;
             }
             return false;
@@ -177,7 +178,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 10, true, DataPool);//10是PointLF[]
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2PointLFs(f.Value, ref v);
+                Convertor.String2PointLFs(f.Value, out v);
                 return true;
             }
             return false;
@@ -189,7 +190,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 1, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Line(f.Value, ref v);
+                Convertor.String2Line(f.Value, out v);
                 return true;
             }
             return false;
@@ -200,7 +201,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 11, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Lines(f.Value, ref v);
+                Convertor.String2Lines(f.Value, out v);
                 return true;
             }
             return false;
@@ -212,7 +213,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 2, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Path(f.Value, ref v);
+                Convertor.String2Path(f.Value, out v);
                 return true;
             }
             return false;
@@ -223,7 +224,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 12, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Paths(f.Value, ref v);
+                Convertor.String2Paths(f.Value, out v);
                 return true;
             }
             return false;
@@ -235,7 +236,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 3, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Poly(f.Value, ref v);
+                Convertor.String2Poly(f.Value, out v);
                 return true;
             }
             return false;
@@ -246,7 +247,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 13, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Polys(f.Value, ref v);
+                Convertor.String2Polys(f.Value, out v);
                 return true;
             }
             return false;
@@ -258,7 +259,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 4, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Rect(f.Value, ref v);
+                Convertor.String2Rect(f.Value, out v);
                 return true;
             }
             return false;
@@ -269,7 +270,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 14, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Rects(f.Value, ref v);
+                Convertor.String2Rects(f.Value, out v);
                 return true;
             }
             return false;
@@ -281,7 +282,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 5, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Circle(f.Value, ref v);
+                Convertor.String2Circle(f.Value, out v);
                 return true;
             }
             return false;
@@ -292,7 +293,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 15, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Circles(f.Value, ref v);
+                Convertor.String2Circles(f.Value, out v);
                 return true;
             }
             return false;
@@ -304,7 +305,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 6, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Ring(f.Value, ref v);
+                Convertor.String2Ring(f.Value, out v);
                 return true;
             }
             return false;
@@ -315,7 +316,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry("", 16, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Rings(f.Value, ref v);
+                Convertor.String2Rings(f.Value, out v);
                 return true;
             }
             return false;

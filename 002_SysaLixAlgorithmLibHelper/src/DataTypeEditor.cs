@@ -20,7 +20,7 @@ namespace SysaLix.AlgorithmLib.Helper
             {
                 // The dialog value goes through ToString and Convertor, so the same string form
                 // must be understood by both.
-                Convertor.String2INT(f.Value.ToString(),ref v);
+                Convertor.String2INT(f.Value.ToString(),out v);
                 return true;
             }
             else return false;
@@ -33,7 +33,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValueArray f = new FormValueArray(v.v,true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2INTs(f.Value.ToString(),ref v);
+                Convertor.String2INTs(f.Value.ToString(),out v);
                 return true;
             }
             else return false;
@@ -44,7 +44,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValue f = new FormValue(v.v, true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2FLOAT(f.Value.ToString(), ref v);
+                Convertor.String2FLOAT(f.Value.ToString(), out v);
                 return true;
             }
             else return false;
@@ -55,7 +55,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValueArray f = new FormValueArray(v.v,true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2FLOATs(f.Value.ToString() ,ref v);
+                Convertor.String2FLOATs(f.Value.ToString() ,out v);
                 return true;
             }
             else return false;
@@ -66,7 +66,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValue f = new FormValue(v.v, true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2DOUBLE(f.Value.ToString(), ref v);
+                Convertor.String2DOUBLE(f.Value.ToString(), out v);
                 return true;
             }
             else return false;
@@ -77,7 +77,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValueArray f = new FormValueArray(v.v,true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2DOUBLEs(f.Value.ToString() ,ref v);
+                Convertor.String2DOUBLEs(f.Value.ToString() ,out v);
                 return true;
             }
             else return false;
@@ -89,7 +89,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormBool f = new FormBool(v.v,true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2BOOL(f.Value.ToString() ,ref v);
+                Convertor.String2BOOL(f.Value.ToString() ,out v);
                 return true;
             }
             else return false;
@@ -100,7 +100,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormBoolArray f = new FormBoolArray(v.v,true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2BOOLs(f.Value.ToString() ,ref v);
+                Convertor.String2BOOLs(f.Value.ToString() ,out v);
                 return true;
             }
             else return false;
@@ -111,7 +111,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValue f = new FormValue(v.v, true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2STRING(f.Value.ToString(), ref v);
+                Convertor.String2STRING(f.Value.ToString(), out v);
                 return true;
             }
             else return false;
@@ -122,7 +122,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormValueArray f = new FormValueArray(v.v,true);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2STRINGs(f.Value.ToString() ,ref v);
+                Convertor.String2STRINGs(f.Value.ToString() ,out v);
                 return true;
             }
             else return false;
@@ -141,7 +141,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 0,true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2PointLF(f.Value, ref v);
+                Convertor.String2PointLF(f.Value, out v);
                 return true;
             }
             else return false;
@@ -153,7 +153,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 10, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2PointLFs(f.Value ,ref v);
+                Convertor.String2PointLFs(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -164,7 +164,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 1, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Line(f.Value ,ref v);
+                Convertor.String2Line(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -175,7 +175,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 11, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Lines(f.Value ,ref v);
+                Convertor.String2Lines(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -186,7 +186,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 2, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Path(f.Value ,ref v);
+                Convertor.String2Path(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -197,7 +197,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 12, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Paths(f.Value ,ref v);
+                Convertor.String2Paths(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -208,7 +208,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 3, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Poly(f.Value ,ref v);
+                Convertor.String2Poly(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -219,7 +219,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 13, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Polys(f.Value ,ref v);
+                Convertor.String2Polys(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -230,7 +230,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 4, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Rect(f.Value ,ref v);
+                Convertor.String2Rect(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -241,7 +241,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 14, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Rects(f.Value ,ref v);
+                Convertor.String2Rects(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -252,7 +252,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 5, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Circle(f.Value ,ref v);
+                Convertor.String2Circle(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -263,7 +263,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 15, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Circles(f.Value ,ref v);
+                Convertor.String2Circles(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -274,7 +274,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 6, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Ring(f.Value ,ref v);
+                Convertor.String2Ring(f.Value ,out v);
                 return true;
             }
             else return false;
@@ -285,7 +285,7 @@ namespace SysaLix.AlgorithmLib.Helper
             FormGeometry f = new FormGeometry(Convertor.DataType2String(v), 16, true, DataPool);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                Convertor.String2Rings(f.Value ,ref v);
+                Convertor.String2Rings(f.Value ,out v);
                 return true;
             }
             else return false;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using SysaLix.AlgorithmLib.ArithmGroup.ParamsDescribe;
+using static SysaLix.AlgorithmLib.ArithmGroup.ParamsDescribe;
 using SysaLix.AlgorithmLib.DataType;
 using SysaLix.AlgorithmLib.Helper.ParamForm;
 using SysaLix.AlgorithmLib.ArithmGroup;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SysaLix.AlgorithmLib.ArithmGroup;
-using SysaLix.AlgorithmLib.ArithmGroup.ParamsDescribe;
+using static SysaLix.AlgorithmLib.ArithmGroup.ParamsDescribe;
 using SysaLix.AlgorithmLib.DataPool;
 using SysaLix.AlgorithmLib.DataType;
 using SysaLix.AlgorithmLib.Library;

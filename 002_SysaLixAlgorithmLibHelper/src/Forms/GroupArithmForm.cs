@@ -1051,6 +1051,86 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
     }
 
     /// <summary>
+    /// 添加算法
+    /// </summary>
+    private void btnAddArithm_Click(object sender, EventArgs e)
+    {
+      ArithmItem item = newArithm();
+      if (item != null)
+        m_ArithmGroup.addArithm(item);
+      refreshGroupTable();
+    }
+
+    /// <summary>
+    /// 在选中的算法前插入算法
+    /// </summary>
+    private void btnInsertArithm_Click(object sender, EventArgs e)
+    {
+      if (tblGroup.SelectedCells.Count <= 0 || tblGroup.SelectedCells[0].RowIndex < 0)
+        return;
+      int idx = tblGroup.SelectedCells[0].RowIndex;
+      ArithmItem item = newArithm();
+      if (item != null)
+        m_ArithmGroup.insertArithm(idx, item);
+      refreshGroupTable();
+    }
+
+    /// <summary>
+    /// 编辑选中的算法: a copy is set, and replaces the step only on OK.
+    /// </summary>
+    private void btnEditSelected_Click(object sender, EventArgs e)
+    {
+      if (tblGroup.SelectedCells.Count <= 0)
+        return;
+      int idx = tblGroup.SelectedCells[0].RowIndex;
+      ArithmItem old = m_ArithmGroup.getArithm(idx);
+      if (old == null)
+        return;
+      refreshArithmGroupFromGroupTable();
+      ArithmItem item = ArithmItem.fromString(old.toString());
+      item.Parent = m_ArithmGroup;
+      if (setArithm(item))
+      {
+        m_ArithmGroup.removeAt(idx);
+        m_ArithmGroup.insertArithm(idx, item);
+      }
+      refreshGroupTable();
+    }
+
+    /// <summary>
+    /// Picks an algorithm and sets its parameters; null when either dialog is cancelled.
+    /// </summary>
+    private ArithmItem newArithm()
+    {
+      refreshArithmGroupFromGroupTable();
+      ArithmListForm list = new ArithmListForm();
+      if (list.ShowDialog() != DialogResult.OK)
+        return null;
+      ArithmItem item = new ArithmItem(list.ClassName, list.MethodName, m_ArithmGroup);
+      return setArithm(item) ? item : null;
+    }
+
+    private bool setArithm(ArithmItem item)
+    {
+      ArithmSettingForm f = new ArithmSettingForm(m_ArithmGroup.DataAccess.ID, item);
+      bool ok = f.ShowDialog() == DialogResult.OK;
+      // Entries made while setting the step belong to the pool a run starts from.
+      if (ok)
+      {
+        m_DataPoolBak.Clear();
+        bakDataPool();
+      }
+      refreshDataPoolTableFromArithmGroup();
+      return ok;
+    }
+
+    private void refreshGroupTable()
+    {
+      tblGroup.Rows.Clear();
+      refreshGroupTableFromArithmGroup();
+    }
+
+    /// <summary>
     /// 运行算法
     /// </summary>
     /// <param name="sender"></param>

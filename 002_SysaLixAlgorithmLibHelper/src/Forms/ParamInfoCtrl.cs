@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace SysaLix.AlgorithmLib.Helper.Forms
 {
-    using SysaLix.AlgorithmLib.ArithmGroup.ParamsDescribe;
+    using static SysaLix.AlgorithmLib.ArithmGroup.ParamsDescribe;
     using SysaLix.AlgorithmLib.DataPool;
     using SysaLix.AlgorithmLib.Helper.ParamForm;
 
@@ -178,7 +178,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.INTs val = default(AlgorithmLib.DataType.INTs);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getINTs(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getINTs(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -193,7 +193,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.INT val = default(AlgorithmLib.DataType.INT);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getINT(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getINT(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -211,7 +211,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.FLOATs val = default(AlgorithmLib.DataType.FLOATs);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getFLOATs(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getFLOATs(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -226,7 +226,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.FLOAT val = default(AlgorithmLib.DataType.FLOAT);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getFLOAT(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getFLOAT(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -244,7 +244,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.DOUBLEs val = default(AlgorithmLib.DataType.DOUBLEs);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getDOUBLEs(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getDOUBLEs(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -259,7 +259,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.DOUBLE val = default(AlgorithmLib.DataType.DOUBLE);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getDOUBLE(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getDOUBLE(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -277,7 +277,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.BOOLs val = default(AlgorithmLib.DataType.BOOLs);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getBOOLs(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getBOOLs(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -292,7 +292,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.BOOL val = default(AlgorithmLib.DataType.BOOL);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getBOOL(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getBOOL(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -310,7 +310,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.STRINGs val = default(AlgorithmLib.DataType.STRINGs);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getSTRINGs(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getSTRINGs(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -325,7 +325,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.STRING val = default(AlgorithmLib.DataType.STRING);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getSTRING(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getSTRING(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -345,7 +345,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         // call fills them by ref.
                         AlgorithmLib.DataType.Picture[] val = null;
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getPictures(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getPictures(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -360,7 +360,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Picture val = default(AlgorithmLib.DataType.Picture);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getPicture(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getPicture(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -378,7 +378,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.PointLF[] val = null;
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getPointLFs(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getPointLFs(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -393,7 +393,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.PointLF val = default(AlgorithmLib.DataType.PointLF);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getPointLF(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getPointLF(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -411,7 +411,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Line[] val = null;
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getLines(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getLines(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -426,7 +426,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Line val = default(AlgorithmLib.DataType.Line);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getLine(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getLine(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -444,7 +444,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Path[] val = null;
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getPaths(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getPaths(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -459,7 +459,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Path val = default(AlgorithmLib.DataType.Path);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getPath(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getPath(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -477,7 +477,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Poly[] val = null;
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getPolys(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getPolys(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -492,7 +492,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Poly val = default(AlgorithmLib.DataType.Poly);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getPoly(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getPoly(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -510,7 +510,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Rect[] val = null;
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getRects(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getRects(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -525,7 +525,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Rect val = default(AlgorithmLib.DataType.Rect);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getRect(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getRect(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -543,7 +543,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Circle[] val = null;
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getCircles(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getCircles(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -558,7 +558,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Circle val = default(AlgorithmLib.DataType.Circle);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getCircle(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getCircle(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -576,7 +576,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Ring[] val = null;
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getRings(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getRings(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }
@@ -591,7 +591,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         MemberItems[i].ID = ids[i];
                         AlgorithmLib.DataType.Ring val = default(AlgorithmLib.DataType.Ring);
                         String name = null, describe = null;
-                        DataPool.getInstance(this.m_strDataPoolID).getRing(ids[i], ref val, ref name, ref describe);
+                        DataPool.getInstance(this.m_strDataPoolID).getRing(ids[i], out val, out name, out describe);
                         MemberItems[i].Name = name;
                         MemberItems[i].Describe = describe;
                     }

@@ -422,7 +422,7 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                     BOOL bTest = true;
                     BOOL bAlignment = true;
                     Picture picRslt = new Picture();
-                    gray16Process.Gray16ToGray8(picSrc, ref picRslt, bAlignment, bTest);
+                    gray16Process.Gray16ToGray8(picSrc, out picRslt, bAlignment, bTest);
                     if (picRslt != null && !picRslt.IsNull())
                     {
                         // The preview takes over the source's Tag so Restore and Save still see

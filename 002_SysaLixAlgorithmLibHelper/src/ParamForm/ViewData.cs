@@ -30,14 +30,14 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                     // Filled by the pool from data_id; ns.v holds the values listed in the array
                     // window.
                     INTs ns = new INTs();
-                    data_pool.getINTs(data_id, ref ns, ref algorithm_name, ref param_name);
+                    data_pool.getINTs(data_id, out ns, out algorithm_name, out param_name);
                     FormValueArray frm_values_array = new FormValueArray(ns.v, false);
                     frm_values_array.ShowDialog();
                 }
                 else
                 {
                     INT n = new INT();
-                    data_pool.getINT(data_id, ref n, ref algorithm_name, ref param_name);
+                    data_pool.getINT(data_id, out n, out algorithm_name, out param_name);
                     FormValue frm_value = new FormValue(n.v, false);
                     frm_value.ShowDialog();
                 }
@@ -47,14 +47,14 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 if (data_type.StartsWith("FLOATs"))
                 {
                     FLOATs ns = new FLOATs();
-                    data_pool.getFLOATs(data_id, ref ns, ref algorithm_name, ref param_name);
+                    data_pool.getFLOATs(data_id, out ns, out algorithm_name, out param_name);
                     FormValueArray frm_values_array = new FormValueArray(ns.v, false);
                     frm_values_array.ShowDialog();
                 }
                 else
                 {
                     FLOAT n = new FLOAT();
-                    data_pool.getFLOAT(data_id, ref n, ref algorithm_name, ref param_name);
+                    data_pool.getFLOAT(data_id, out n, out algorithm_name, out param_name);
                     FormValue frm_value = new FormValue(n.v, false);
                     frm_value.ShowDialog();
                 }
@@ -64,14 +64,14 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 if (data_type.StartsWith("DOUBLEs"))
                 {
                     DOUBLEs ns = new DOUBLEs();
-                    data_pool.getDOUBLEs(data_id, ref ns, ref algorithm_name, ref param_name);
+                    data_pool.getDOUBLEs(data_id, out ns, out algorithm_name, out param_name);
                     FormValueArray frm_values_array = new FormValueArray(ns.v, false);
                     frm_values_array.ShowDialog();
                 }
                 else
                 {
                     DOUBLE n = new DOUBLE();
-                    data_pool.getDOUBLE(data_id, ref n, ref algorithm_name, ref param_name);
+                    data_pool.getDOUBLE(data_id, out n, out algorithm_name, out param_name);
                     FormValue frm_value = new FormValue(n.v, false);
                     frm_value.ShowDialog();
                 }
@@ -81,7 +81,7 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 if (data_type.StartsWith("BOOLs"))
                 {
                     BOOLs ns = new BOOLs();
-                    data_pool.getBOOLs(data_id, ref ns, ref algorithm_name, ref param_name);
+                    data_pool.getBOOLs(data_id, out ns, out algorithm_name, out param_name);
                     // Flags use their own bool windows rather than the generic value windows used
                     // for numbers and text.
                     FormBoolArray frm_values_array = new FormBoolArray(ns.v, false);
@@ -90,7 +90,7 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 else
                 {
                     BOOL n = new BOOL();
-                    data_pool.getBOOL(data_id, ref n, ref algorithm_name, ref param_name);
+                    data_pool.getBOOL(data_id, out n, out algorithm_name, out param_name);
                     FormBool frm_value = new FormBool(n.v, false);
                     frm_value.ShowDialog();
                 }
@@ -100,14 +100,14 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 if (data_type.StartsWith("STRINGs"))
                 {
                     STRINGs ns = new STRINGs();
-                    data_pool.getSTRINGs(data_id, ref ns, ref algorithm_name, ref param_name);
+                    data_pool.getSTRINGs(data_id, out ns, out algorithm_name, out param_name);
                     FormValueArray frm_values_array = new FormValueArray(ns.v, false);
                     frm_values_array.ShowDialog();
                 }
                 else
                 {
                     STRING n = new STRING();
-                    data_pool.getSTRING(data_id, ref n, ref algorithm_name, ref param_name);
+                    data_pool.getSTRING(data_id, out n, out algorithm_name, out param_name);
                     FormValue frm_value = new FormValue(n.v, false);
                     frm_value.ShowDialog();
                 }
@@ -129,13 +129,13 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 {
                     data_graph_type += 10;
                     PointLF[] data_graph = null;
-                    data_pool.getPointLFs(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    data_pool.getPointLFs(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
                 else
                 {
-                    PointLF data_graph = null;
-                    data_pool.getPointLF(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    PointLF data_graph = default;
+                    data_pool.getPointLF(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
 
@@ -152,13 +152,13 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 {
                     data_graph_type += 10;
                     Line[] data_graph = null;
-                    data_pool.getLines(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    data_pool.getLines(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
                 else
                 {
-                    Line data_graph = null;
-                    data_pool.getLine(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    Line data_graph = default;
+                    data_pool.getLine(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
 
@@ -173,13 +173,13 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 {
                     data_graph_type += 10;
                     Path[] data_graph = null;
-                    data_pool.getPaths(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    data_pool.getPaths(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
                 else
                 {
-                    Path data_graph = null;
-                    data_pool.getPath(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    Path data_graph = default;
+                    data_pool.getPath(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
 
@@ -194,13 +194,13 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 {
                     data_graph_type += 10;
                     Poly[] data_graph = null;
-                    data_pool.getPolys(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    data_pool.getPolys(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
                 else
                 {
-                    Poly data_graph = null;
-                    data_pool.getPoly(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    Poly data_graph = default;
+                    data_pool.getPoly(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
 
@@ -215,13 +215,13 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 {
                     data_graph_type += 10;
                     Rect[] data_graph = null;
-                    data_pool.getRects(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    data_pool.getRects(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
                 else
                 {
-                    Rect data_graph = null;
-                    data_pool.getRect(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    Rect data_graph = default;
+                    data_pool.getRect(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
 
@@ -236,13 +236,13 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 {
                     data_graph_type += 10;
                     Circle[] data_graph = null;
-                    data_pool.getCircles(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    data_pool.getCircles(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
                 else
                 {
-                    Circle data_graph = null;
-                    data_pool.getCircle(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    Circle data_graph = default;
+                    data_pool.getCircle(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
 
@@ -257,13 +257,13 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 {
                     data_graph_type += 10;
                     Ring[] data_graph = null;
-                    data_pool.getRings(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    data_pool.getRings(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
                 else
                 {
-                    Ring data_graph = null;
-                    data_pool.getRing(data_id, ref data_graph, ref algorithm_name, ref param_name);
+                    Ring data_graph = default;
+                    data_pool.getRing(data_id, out data_graph, out algorithm_name, out param_name);
                     data_type_str = Convertor.DataType2String(data_graph);
                 }
 
@@ -289,7 +289,7 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                     {
                         is_one_picture = false;
                         Picture[] pictures = null;
-                        data_pool.getPictures(data_id, ref pictures, ref algorithm_name, ref param_name);
+                        data_pool.getPictures(data_id, out pictures, out algorithm_name, out param_name);
                         List<Bitmap> bs = new List<Bitmap>();
                         for (int i = 0; i < pictures.Length; i++)
                         {
@@ -309,7 +309,7 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                     else
                     {
                         Picture picture = null;
-                        data_pool.getPicture(data_id, ref picture, ref algorithm_name, ref param_name);
+                        data_pool.getPicture(data_id, out picture, out algorithm_name, out param_name);
                         if (!picture.IsNull())
                         {
                             bitmaps = new Bitmap[1];
@@ -333,7 +333,7 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                     // The viewer gets only the id and reads the pool itself. It is shown
                     // modelessly, so Show returns while that window is still open, unlike every
                     // other branch here.
-                    FormShowPicture frm_show_pic = new FormShowPicture(is_one_picture, data_id);
+                    FormShowPicture frm_show_pic = new FormShowPicture(is_one_picture, data_id, data_pool);
                     frm_show_pic.Show();
                 }
             }
