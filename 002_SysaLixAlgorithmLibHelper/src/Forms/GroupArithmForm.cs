@@ -1474,13 +1474,11 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
             sw.Write(form.Value);
           }
           //创建x86和x64目录
-          string dir = System.IO.Path.GetDirectoryName(saveFileDialog.FileName) + "\\";
+          string dir = System.IO.Path.GetDirectoryName(saveFileDialog.FileName);
           // The x86 and x64 folders are created next to the saved file, so the copied native
           // libraries keep the layout they have under the startup folder.
-          if (!Directory.Exists(dir + "\\x86"))
-            Directory.CreateDirectory(dir + "\\x86");
-          if (!Directory.Exists(dir + "\\x64"))
-            Directory.CreateDirectory(dir + "\\x64");
+          Directory.CreateDirectory(System.IO.Path.Combine(dir, "x86"));
+          Directory.CreateDirectory(System.IO.Path.Combine(dir, "x64"));
           //依次复制dll文件
           string[] dllFiles = m_ArithmGroup.NecessaryDlls;
 
@@ -1519,19 +1517,28 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
           dllList.Add("SysaLix.AppUtils.dll");
           dllList.Add("SysaLix.Log.dll");
           dllList.Add("NLog.dll");
-          dllList.Add("SysaLix.MultiLanguage.dll");
+          dllList.Add("SysaLix.Multilanguage.dll");
           dllList.Add("LUACaller.dll");
           dllList.Add("ScintillaNET.dll");
           dllFiles = dllList.ToArray();
 
-          // Source files come from the folder of the running executable.
-          string tgtPath = Application.StartupPath + "\\";
+          // Source files come from the program's folder, the one this designer's dll is loaded from
+          // (a test host's executable sits elsewhere).
+          string tgtPath = System.IO.Path.GetDirectoryName(typeof(GroupArithmForm).Assembly.Location);
           for (int i = 0; i < dllFiles.Length; i++)
           {
             // The relative path is kept on both sides, so "x64\a.dll" is copied from the startup
             // folder's x64 folder into the output folder's x64 folder.
-            string srcFile = tgtPath + dllFiles[i];
-            string dstFile = (dir + dllFiles[i]);
+            string rel = dllFiles[i].Replace('\\', System.IO.Path.DirectorySeparatorChar);
+            string srcFile = System.IO.Path.Combine(tgtPath, rel);
+            string dstFile = System.IO.Path.Combine(dir, rel);
+            // Under Mono a native x64\X.dll of the list is libX.so in the program's folder, and goes beside the code.
+            string so = "lib" + System.IO.Path.GetFileNameWithoutExtension(rel) + ".so";
+            if (!System.IO.File.Exists(srcFile) && rel != System.IO.Path.GetFileName(rel) && System.IO.File.Exists(System.IO.Path.Combine(tgtPath, so)))
+            {
+              srcFile = System.IO.Path.Combine(tgtPath, so);
+              dstFile = System.IO.Path.Combine(dir, so);
+            }
             if (System.IO.File.Exists(srcFile))
             {
               try
