@@ -1051,6 +1051,86 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
     }
 
     /// <summary>
+    /// 添加算法
+    /// </summary>
+    private void btnAddArithm_Click(object sender, EventArgs e)
+    {
+      ArithmItem item = newArithm();
+      if (item != null)
+        m_ArithmGroup.addArithm(item);
+      refreshGroupTable();
+    }
+
+    /// <summary>
+    /// 在选中的算法前插入算法
+    /// </summary>
+    private void btnInsertArithm_Click(object sender, EventArgs e)
+    {
+      if (tblGroup.SelectedCells.Count <= 0 || tblGroup.SelectedCells[0].RowIndex < 0)
+        return;
+      int idx = tblGroup.SelectedCells[0].RowIndex;
+      ArithmItem item = newArithm();
+      if (item != null)
+        m_ArithmGroup.insertArithm(idx, item);
+      refreshGroupTable();
+    }
+
+    /// <summary>
+    /// 编辑选中的算法: a copy is set, and replaces the step only on OK.
+    /// </summary>
+    private void btnEditSelected_Click(object sender, EventArgs e)
+    {
+      if (tblGroup.SelectedCells.Count <= 0)
+        return;
+      int idx = tblGroup.SelectedCells[0].RowIndex;
+      ArithmItem old = m_ArithmGroup.getArithm(idx);
+      if (old == null)
+        return;
+      refreshArithmGroupFromGroupTable();
+      ArithmItem item = ArithmItem.fromString(old.toString());
+      item.Parent = m_ArithmGroup;
+      if (setArithm(item))
+      {
+        m_ArithmGroup.removeAt(idx);
+        m_ArithmGroup.insertArithm(idx, item);
+      }
+      refreshGroupTable();
+    }
+
+    /// <summary>
+    /// Picks an algorithm and sets its parameters; null when either dialog is cancelled.
+    /// </summary>
+    private ArithmItem newArithm()
+    {
+      refreshArithmGroupFromGroupTable();
+      ArithmListForm list = new ArithmListForm();
+      if (list.ShowDialog() != DialogResult.OK)
+        return null;
+      ArithmItem item = new ArithmItem(list.ClassName, list.MethodName, m_ArithmGroup);
+      return setArithm(item) ? item : null;
+    }
+
+    private bool setArithm(ArithmItem item)
+    {
+      ArithmSettingForm f = new ArithmSettingForm(m_ArithmGroup.DataAccess.ID, item);
+      bool ok = f.ShowDialog() == DialogResult.OK;
+      // Entries made while setting the step belong to the pool a run starts from.
+      if (ok)
+      {
+        m_DataPoolBak.Clear();
+        bakDataPool();
+      }
+      refreshDataPoolTableFromArithmGroup();
+      return ok;
+    }
+
+    private void refreshGroupTable()
+    {
+      tblGroup.Rows.Clear();
+      refreshGroupTableFromArithmGroup();
+    }
+
+    /// <summary>
     /// 运行算法
     /// </summary>
     /// <param name="sender"></param>
@@ -1394,13 +1474,11 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
             sw.Write(form.Value);
           }
           //创建x86和x64目录
-          string dir = System.IO.Path.GetDirectoryName(saveFileDialog.FileName) + "\\";
+          string dir = System.IO.Path.GetDirectoryName(saveFileDialog.FileName);
           // The x86 and x64 folders are created next to the saved file, so the copied native
           // libraries keep the layout they have under the startup folder.
-          if (!Directory.Exists(dir + "\\x86"))
-            Directory.CreateDirectory(dir + "\\x86");
-          if (!Directory.Exists(dir + "\\x64"))
-            Directory.CreateDirectory(dir + "\\x64");
+          Directory.CreateDirectory(System.IO.Path.Combine(dir, "x86"));
+          Directory.CreateDirectory(System.IO.Path.Combine(dir, "x64"));
           //依次复制dll文件
           string[] dllFiles = m_ArithmGroup.NecessaryDlls;
 
@@ -1439,19 +1517,28 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
           dllList.Add("SysaLix.AppUtils.dll");
           dllList.Add("SysaLix.Log.dll");
           dllList.Add("NLog.dll");
-          dllList.Add("SysaLix.MultiLanguage.dll");
+          dllList.Add("SysaLix.Multilanguage.dll");
           dllList.Add("LUACaller.dll");
           dllList.Add("ScintillaNET.dll");
           dllFiles = dllList.ToArray();
 
-          // Source files come from the folder of the running executable.
-          string tgtPath = Application.StartupPath + "\\";
+          // Source files come from the program's folder, the one this designer's dll is loaded from
+          // (a test host's executable sits elsewhere).
+          string tgtPath = System.IO.Path.GetDirectoryName(typeof(GroupArithmForm).Assembly.Location);
           for (int i = 0; i < dllFiles.Length; i++)
           {
             // The relative path is kept on both sides, so "x64\a.dll" is copied from the startup
             // folder's x64 folder into the output folder's x64 folder.
-            string srcFile = tgtPath + dllFiles[i];
-            string dstFile = (dir + dllFiles[i]);
+            string rel = dllFiles[i].Replace('\\', System.IO.Path.DirectorySeparatorChar);
+            string srcFile = System.IO.Path.Combine(tgtPath, rel);
+            string dstFile = System.IO.Path.Combine(dir, rel);
+            // Under Mono a native x64\X.dll of the list is libX.so in the program's folder, and goes beside the code.
+            string so = "lib" + System.IO.Path.GetFileNameWithoutExtension(rel) + ".so";
+            if (!System.IO.File.Exists(srcFile) && rel != System.IO.Path.GetFileName(rel) && System.IO.File.Exists(System.IO.Path.Combine(tgtPath, so)))
+            {
+              srcFile = System.IO.Path.Combine(tgtPath, so);
+              dstFile = System.IO.Path.Combine(dir, so);
+            }
             if (System.IO.File.Exists(srcFile))
             {
               try
