@@ -9,6 +9,7 @@ using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
 using DevExpress.XtraEditors;
 using SysaLix.EVSCore.Notification;
+using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
 using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using System;
 using System.Collections.Concurrent;
@@ -218,6 +219,30 @@ namespace SysaLix.Tests
                 Assert.Equal(8, verdicts.Count);
                 SupervisionTests.Until(() => !SettingManager.DeviceSetting.IsOffline);
                 Assert.Same(camera, ProjectManager.CurrentProject.GetImageProcessFlow(0).Camera);
+            });
+        }
+
+        [Fact]
+        public void AnEmergencyStopDuringARunStopsItAndHaltsTheBelt()
+        {
+            RunMachine((main, card) =>
+            {
+                AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
+                Assert.True(MainDetectMgr.IsStarted);
+                SupervisionTests.Until(() => MainDetectMgr.YieldStatistics.Total > 0, 30000);
+                var messages = AnswerMessageBoxes(() =>
+                {
+                    ZMCAux.TestSetInput(card, OnlineMachine.EmergencyStop, 0);
+                    SupervisionTests.Until(() => !MainDetectMgr.IsStarted);
+                }, DialogResult.Yes);
+                Assert.Equal("紧急停止异常", Item(main, "bsiDeviceError").Caption);
+                float belt = 0, held = 0;
+                ZMCAux.ZAux_Direct_GetDpos(card, (int)AxisType.Move, ref belt);
+                System.Threading.Thread.Sleep(200);
+                ZMCAux.ZAux_Direct_GetDpos(card, (int)AxisType.Move, ref held);
+                Assert.Equal(belt, held);
+                // The NG pieces between the camera and the disposal point are left to the user.
+                Assert.Contains(messages, x => x.StartsWith("检测停止，相机镜头到白板中间还有"));
             });
         }
     }

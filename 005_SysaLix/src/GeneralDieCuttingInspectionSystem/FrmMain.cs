@@ -125,7 +125,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             EventNotificationCenter.Subcribe<AlgorithmToolShowModalEventNotificationData>(OnAlgorithmToolShowModalHandler, ref _eventSubcribes);
             EventNotificationCenter.Subcribe<ProjectDetectionDiscardEventNotificationData>(OnProjectDetectionDiscardEventHandler, ref _eventSubcribes);
             EventNotificationCenter.Subcribe<MotionCardConnectionStateChanged>(OnMotionCardConnectionStateChangedHandler, ref _eventSubcribes);
-            EventNotificationCenter.Subcribe<InputStateChanged>(OnInputStateChangedHandler, ref _eventSubcribes);
+            EventNotificationCenter.Subcribe<InputStateChanged>(OnInputStateChangedHandler, ref _eventSubcribes, true);
             EventNotificationCenter.Subcribe<OutputStateChanged>(OnOutputStateChangedHandler, ref _eventSubcribes);
             EventNotificationCenter.Subcribe<DetectionPauseNotification>(OnDetectionPauseHandler, ref _eventSubcribes);
             EventNotificationCenter.Subcribe<WarningInfo>(OnWarningInfoHandler, ref _eventSubcribes);
