@@ -83,9 +83,10 @@ namespace SysaLix.Tests
         /// <summary>
         /// The machine of the runs (OnlineMachine) whose camera plays a frame with two defective
         /// pieces (the first too long, the third too narrow) and then a frame without, with a
-        /// ChuangShi strobe controller on its line; the program started on it and given to test.
+        /// ChuangShi strobe controller on its line, and the settings setUp makes; the program
+        /// started on it and given to test.
         /// </summary>
-        private static void RunMachine(Action<FrmMain, IntPtr> test)
+        private static void RunMachine(Action<FrmMain, IntPtr> test, Action setUp = null)
         {
             using (new TempDataFolder())
             using (var light = new PtyStandIn(Path.Combine("ChuangShiLight", "chuangshi_light.py"), "sp4t"))
@@ -95,6 +96,9 @@ namespace SysaLix.Tests
                 AppSetting.Instance.LightControlSetting.COMPort = light.Port;
                 AppSetting.Save();
                 OnlineMachine.RunProject(OnlineMachine.Frame(), OnlineMachine.Frame(false));
+                setUp?.Invoke();
+                SettingManager.SaveDeviceSetting();
+                SettingManager.SaveProjectSetting();
                 var main = Start("admin", "admin");
                 try
                 {
@@ -244,6 +248,27 @@ namespace SysaLix.Tests
                 // The NG pieces between the camera and the disposal point are left to the user.
                 Assert.Contains(messages, x => x.StartsWith("检测停止，相机镜头到白板中间还有"));
             });
+        }
+
+        /// <summary>
+        /// (The yield limit's pause comes at the earliest 60 s after the start, which lights the
+        /// green button; too slow for a test.)
+        /// </summary>
+        [Fact]
+        public void AnAutoPauseEveryNPiecesHoldsTheRunWithItsReasonUntilTheGreenButton()
+        {
+            RunMachine((main, card) =>
+            {
+                AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
+                Assert.True(MainDetectMgr.IsStarted);
+                FrmDetectionAutoPauseInfo pause = null;
+                SupervisionTests.Until(() => (pause = Application.OpenForms.OfType<FrmDetectionAutoPauseInfo>().FirstOrDefault(x => x.Visible)) != null, 30000);
+                Assert.Equal("物料检测数量达到预设值后自动暂停：8", Find<LabelControl>(pause, "lblMessage").Text);
+                Assert.Equal(DeviceManager.DeviceState.Paused, DeviceManager.Instance.GetDeviceState());
+                DeviceManager.Instance.SetOutput(SettingManager.DeviceSetting.OutPort4GreenLightButton, true);
+                SupervisionTests.Until(() => !pause.Visible && DeviceManager.Instance.GetDeviceState() == DeviceManager.DeviceState.Running);
+                AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
+            }, () => SettingManager.ProjectSetting.Number4PausingDetection = 8);
         }
     }
 }
