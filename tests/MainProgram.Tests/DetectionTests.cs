@@ -7,6 +7,7 @@ using SysaLix.EVSLib.Settings;
 using SysaLix.EVSCore.Peripheral;
 using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using SysaLix.EVSCore.Notification;
 using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
@@ -14,6 +15,8 @@ using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.IO;
 using System.Linq;
@@ -269,6 +272,50 @@ namespace SysaLix.Tests
                 SupervisionTests.Until(() => !pause.Visible && DeviceManager.Instance.GetDeviceState() == DeviceManager.DeviceState.Running);
                 AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
             }, () => SettingManager.ProjectSetting.Number4PausingDetection = 8);
+        }
+
+        /// <summary>
+        /// Issue 26: a machine whose lot code is verified and scanned (the barcode setting names a
+        /// scanner): the start waits for a scan, typed into the window as the scanner does.
+        /// </summary>
+        [Fact]
+        public void AStartWaitsForTheScannedLotCodeAndRunsWithIt()
+        {
+            RunMachine((main, card) =>
+            {
+                var scan = Task.Run(() =>
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    Process.Start(new ProcessStartInfo("xdotool", $"search --name \" - Run$\" windowfocus --sync type --delay 20 LOT42") { UseShellExecute = false }).WaitForExit();
+                    Process.Start(new ProcessStartInfo("xdotool", "key Return") { UseShellExecute = false }).WaitForExit();
+                });
+                // In the program's message loop, as the wait pumps the window's keys only there.
+                List<string> messages = null;
+                using (var loop = new ApplicationContext())
+                using (var timer = new Timer { Interval = 10 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        timer.Stop();
+                        messages = AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
+                        loop.ExitThread();
+                    };
+                    timer.Start();
+                    Application.Run(loop);
+                }
+                scan.Wait();
+                Assert.True(MainDetectMgr.IsStarted, string.Join("; ", messages));
+                Assert.Equal("LOT42", ((BarEditItem)Item(main, "beiBarCode")).EditValue);
+                AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
+            }, () =>
+            {
+                var barCode = AppSetting.Instance.BarCodeSetting;
+                barCode.NeedToVerifyLotBarCode = true;
+                barCode.Enable2KeyInBarCode = false;
+                barCode.Timeout4DetectionInMs = 20000;
+                barCode.Scanner.Product = "Scanner";
+                AppSetting.Save();
+            });
         }
     }
 }
