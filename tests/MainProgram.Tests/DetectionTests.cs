@@ -291,18 +291,7 @@ namespace SysaLix.Tests
                 });
                 // In the program's message loop, as the wait pumps the window's keys only there.
                 List<string> messages = null;
-                using (var loop = new ApplicationContext())
-                using (var timer = new Timer { Interval = 10 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        timer.Stop();
-                        messages = AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
-                        loop.ExitThread();
-                    };
-                    timer.Start();
-                    Application.Run(loop);
-                }
+                RunLoop(() => messages = AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes));
                 scan.Wait();
                 Assert.True(MainDetectMgr.IsStarted, string.Join("; ", messages));
                 Assert.Equal("LOT42", ((BarEditItem)Item(main, "beiBarCode")).EditValue);
@@ -316,6 +305,25 @@ namespace SysaLix.Tests
                 barCode.Scanner.Product = "Scanner";
                 AppSetting.Save();
             });
+        }
+
+        /// <summary>
+        /// Runs the action in a message loop of its own (Application.MessageLoop), as the program runs.
+        /// </summary>
+        private static void RunLoop(Action action)
+        {
+            using (var loop = new ApplicationContext())
+            using (var timer = new Timer { Interval = 10 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    action();
+                    loop.ExitThread();
+                };
+                timer.Start();
+                Application.Run(loop);
+            }
         }
     }
 }

@@ -24,6 +24,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             SysaLix.EVSLib.MainDetectMgr.AfterDetectionStartHandler -= AfterDetectionStart;
             SysaLix.EVSLib.MainDetectMgr.BeforeDetectionStopHandler -= BeforeDetectionStop;
             SysaLix.EVSLib.MainDetectMgr.AfterDetectionStopHandler -= AfterDetectionStop;
+            SysaLix.EVSLib.BarCodeManager.BarCodeEventHandler -= BarCodeManager_BarCodeEventHandler;
             base.Dispose(disposing);
         }
 
