@@ -139,6 +139,7 @@ namespace SysaLix.Tests
                 }
                 var saved = ProjectManager.CurrentProject.LoadSetting<IOControlSetting>(ProjectSettingType.InputOutput, false);
                 Assert.Equal("Simulated - IOCard", saved.Model.Id);
+                Assert.Equal("Simulated - IOCard", AppSetting.Instance.IOControlSetting.Model.Id);
                 Assert.Equal(2, saved.Ports.Count(x => x.Mode == 1));
                 Assert.Equal(1, saved.Ports.Count(x => x.Mode == 0));
                 Assert.True(File.Exists(Path.Combine(ProjectManager.CurrentProject.BaseDir, ProjectConfig.SettingDir, "IOControlSetting.json")));

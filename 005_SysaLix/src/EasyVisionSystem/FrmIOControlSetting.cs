@@ -268,6 +268,9 @@ namespace SysaLix.EasyVisionSystem {
             // built above.
             this._ioControlSetting = ioCard.Setting as IOControlSetting;
             ProjectManager.CurrentProject.SaveSetting(EVSCore.Project.ProjectSettingType.InputOutput, this._ioControlSetting);
+            // The machine's copy too: each load of a project takes the IO setup from it.
+            AppSetting.Instance.IOControlSetting = this._ioControlSetting;
+            AppSetting.Save();
 
             // OK is returned only after a successful save. Every failure path returns early with
             // the dialog still open.
