@@ -7,12 +7,16 @@ using SysaLix.EVSLib.Settings;
 using SysaLix.EVSCore.Peripheral;
 using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using SysaLix.EVSCore.Notification;
+using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
 using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.IO;
 using System.Linq;
@@ -82,9 +86,10 @@ namespace SysaLix.Tests
         /// <summary>
         /// The machine of the runs (OnlineMachine) whose camera plays a frame with two defective
         /// pieces (the first too long, the third too narrow) and then a frame without, with a
-        /// ChuangShi strobe controller on its line; the program started on it and given to test.
+        /// ChuangShi strobe controller on its line, and the settings setUp makes; the program
+        /// started on it and given to test.
         /// </summary>
-        private static void RunMachine(Action<FrmMain, IntPtr> test)
+        private static void RunMachine(Action<FrmMain, IntPtr> test, Action setUp = null)
         {
             using (new TempDataFolder())
             using (var light = new PtyStandIn(Path.Combine("ChuangShiLight", "chuangshi_light.py"), "sp4t"))
@@ -94,6 +99,9 @@ namespace SysaLix.Tests
                 AppSetting.Instance.LightControlSetting.COMPort = light.Port;
                 AppSetting.Save();
                 OnlineMachine.RunProject(OnlineMachine.Frame(), OnlineMachine.Frame(false));
+                setUp?.Invoke();
+                SettingManager.SaveDeviceSetting();
+                SettingManager.SaveProjectSetting();
                 var main = Start("admin", "admin");
                 try
                 {
@@ -219,6 +227,103 @@ namespace SysaLix.Tests
                 SupervisionTests.Until(() => !SettingManager.DeviceSetting.IsOffline);
                 Assert.Same(camera, ProjectManager.CurrentProject.GetImageProcessFlow(0).Camera);
             });
+        }
+
+        [Fact]
+        public void AnEmergencyStopDuringARunStopsItAndHaltsTheBelt()
+        {
+            RunMachine((main, card) =>
+            {
+                AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
+                Assert.True(MainDetectMgr.IsStarted);
+                SupervisionTests.Until(() => MainDetectMgr.YieldStatistics.Total > 0, 30000);
+                var messages = AnswerMessageBoxes(() =>
+                {
+                    ZMCAux.TestSetInput(card, OnlineMachine.EmergencyStop, 0);
+                    SupervisionTests.Until(() => !MainDetectMgr.IsStarted);
+                }, DialogResult.Yes);
+                Assert.Equal("紧急停止异常", Item(main, "bsiDeviceError").Caption);
+                float belt = 0, held = 0;
+                ZMCAux.ZAux_Direct_GetDpos(card, (int)AxisType.Move, ref belt);
+                System.Threading.Thread.Sleep(200);
+                ZMCAux.ZAux_Direct_GetDpos(card, (int)AxisType.Move, ref held);
+                Assert.Equal(belt, held);
+                // The NG pieces between the camera and the disposal point are left to the user.
+                Assert.Contains(messages, x => x.StartsWith("检测停止，相机镜头到白板中间还有"));
+            });
+        }
+
+        /// <summary>
+        /// (The yield limit's pause comes at the earliest 60 s after the start, which lights the
+        /// green button; too slow for a test.)
+        /// </summary>
+        [Fact]
+        public void AnAutoPauseEveryNPiecesHoldsTheRunWithItsReasonUntilTheGreenButton()
+        {
+            RunMachine((main, card) =>
+            {
+                AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
+                Assert.True(MainDetectMgr.IsStarted);
+                FrmDetectionAutoPauseInfo pause = null;
+                SupervisionTests.Until(() => (pause = Application.OpenForms.OfType<FrmDetectionAutoPauseInfo>().FirstOrDefault(x => x.Visible)) != null, 30000);
+                Assert.Equal("物料检测数量达到预设值后自动暂停：8", Find<LabelControl>(pause, "lblMessage").Text);
+                Assert.Equal(DeviceManager.DeviceState.Paused, DeviceManager.Instance.GetDeviceState());
+                DeviceManager.Instance.SetOutput(SettingManager.DeviceSetting.OutPort4GreenLightButton, true);
+                SupervisionTests.Until(() => !pause.Visible && DeviceManager.Instance.GetDeviceState() == DeviceManager.DeviceState.Running);
+                AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
+            }, () => SettingManager.ProjectSetting.Number4PausingDetection = 8);
+        }
+
+        /// <summary>
+        /// Issue 26: a machine whose lot code is verified and scanned (the barcode setting names a
+        /// scanner): the start waits for a scan, typed into the window as the scanner does.
+        /// </summary>
+        [Fact]
+        public void AStartWaitsForTheScannedLotCodeAndRunsWithIt()
+        {
+            RunMachine((main, card) =>
+            {
+                var scan = Task.Run(() =>
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    Process.Start(new ProcessStartInfo("xdotool", $"search --name \" - Run$\" windowfocus --sync type --delay 20 LOT42") { UseShellExecute = false }).WaitForExit();
+                    Process.Start(new ProcessStartInfo("xdotool", "key Return") { UseShellExecute = false }).WaitForExit();
+                });
+                // In the program's message loop, as the wait pumps the window's keys only there.
+                List<string> messages = null;
+                RunLoop(() => messages = AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes));
+                scan.Wait();
+                Assert.True(MainDetectMgr.IsStarted, string.Join("; ", messages));
+                Assert.Equal("LOT42", ((BarEditItem)Item(main, "beiBarCode")).EditValue);
+                AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
+            }, () =>
+            {
+                var barCode = AppSetting.Instance.BarCodeSetting;
+                barCode.NeedToVerifyLotBarCode = true;
+                barCode.Enable2KeyInBarCode = false;
+                barCode.Timeout4DetectionInMs = 20000;
+                barCode.Scanner.Product = "Scanner";
+                AppSetting.Save();
+            });
+        }
+
+        /// <summary>
+        /// Runs the action in a message loop of its own (Application.MessageLoop), as the program runs.
+        /// </summary>
+        private static void RunLoop(Action action)
+        {
+            using (var loop = new ApplicationContext())
+            using (var timer = new Timer { Interval = 10 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    action();
+                    loop.ExitThread();
+                };
+                timer.Start();
+                Application.Run(loop);
+            }
         }
     }
 }
