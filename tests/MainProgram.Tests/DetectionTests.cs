@@ -21,6 +21,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 using Xunit;
+using Newtonsoft.Json.Linq;
 using static SysaLix.Tests.Forms;
 using static SysaLix.Tests.MainWindowTests;
 
@@ -253,10 +254,6 @@ namespace SysaLix.Tests
             });
         }
 
-        /// <summary>
-        /// (The yield limit's pause comes at the earliest 60 s after the start, which lights the
-        /// green button; too slow for a test.)
-        /// </summary>
         [Fact]
         public void AnAutoPauseEveryNPiecesHoldsTheRunWithItsReasonUntilTheGreenButton()
         {
@@ -272,6 +269,77 @@ namespace SysaLix.Tests
                 SupervisionTests.Until(() => !pause.Visible && DeviceManager.Instance.GetDeviceState() == DeviceManager.DeviceState.Running);
                 AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
             }, () => SettingManager.ProjectSetting.Number4PausingDetection = 8);
+        }
+
+        /// <summary>
+        /// The yield below the project's limit pauses the run with its message; the window checks
+        /// it at the earliest 60 s after the green button, which the start lights (so ~70 s).
+        /// </summary>
+        [Fact]
+        public void AYieldBelowTheLimitPausesTheRunWithItsMessage()
+        {
+            RunMachine((main, card) =>
+            {
+                AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
+                Assert.True(MainDetectMgr.IsStarted);
+                FrmDetectionAutoPauseInfo pause = null;
+                SupervisionTests.Until(() => (pause = Application.OpenForms.OfType<FrmDetectionAutoPauseInfo>().FirstOrDefault(x => x.Visible)) != null, 90000);
+                var message = Find<LabelControl>(pause, "lblMessage").Text;
+                Assert.StartsWith("当前良率 ", message);
+                Assert.EndsWith(string.Format(" < 最低良率 {0:P1}", 0.99f), message);
+                Assert.Equal(DeviceManager.DeviceState.Paused, DeviceManager.Instance.GetDeviceState());
+                AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
+            }, () =>
+            {
+                SettingManager.DeviceSetting.EnableMonitoringYieldRate = true;
+                SettingManager.ProjectSetting.YieldRateLowerLimit = 0.99f;
+            });
+        }
+
+        /// <summary>
+        /// With upload on, a run started and stopped from the window reaches the data-center
+        /// stand-in (stubs/DataCenter, on a free loopback port) with its files, and is marked synced.
+        /// </summary>
+        [Fact]
+        public void AFinishedRunReachesTheDataCenterWithItsFilesAndIsMarkedSynced()
+        {
+            Process server = null;
+            string received = null;
+            try
+            {
+                RunMachine((main, card) =>
+                {
+                    try
+                    {
+                        Run(main, card, "biStartDetection");
+                        var center = DataCenter.Instance;
+                        SupervisionTests.Until(() => center.GetUnsyncInspectionRecord() == null && center.GetUnsyncFileRecords(10).Count == 0 && Directory.Exists(Path.Combine(received, "files")), 60000);
+                        var record = Directory.GetFiles(Path.Combine(received, "records")).Select(f => JObject.Parse(File.ReadAllText(f))).Single();
+                        Assert.Equal("Run", (string)record["Project"]);
+                        Assert.True((bool)record["StopNormally"]);
+                        Assert.Equal(MainDetectMgr.YieldStatistics.Total, (int)record["TotalCount"]);
+                        // The run's NG images.
+                        Assert.NotEmpty(Directory.GetFiles(Path.Combine(received, "files"), "*-Raw.jpg", SearchOption.AllDirectories));
+                    }
+                    finally
+                    {
+                        // As Program does after the window's message loop.
+                        DataCenter.Instance.Stop();
+                    }
+                }, () =>
+                {
+                    received = Path.Combine(FileDirectory.DataFolder, "DataCenterServer");
+                    server = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(TestPaths.Root, "stubs", "DataCenter", "data_center.py")}\" \"{received}\" 0") { UseShellExecute = false, RedirectStandardOutput = true });
+                    var upload = SettingManager.DeviceSetting.DataCenterUploadSetting;
+                    upload.EnableUpload = true;
+                    upload.Server = "http://" + server.StandardOutput.ReadLine().Split(' ')[2] + "/";
+                    upload.RecordSyncIntervalInSecond = 1;
+                });
+            }
+            finally
+            {
+                if (server != null && !server.HasExited) server.Kill();
+            }
         }
 
         /// <summary>
