@@ -44,8 +44,7 @@ namespace SysaLix.Tests
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox")).ToList())
                     {
-                        var field = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        texts.Add(field?.GetValue(box) as string ?? box.Text);
+                        texts.Add(BoxText(box));
                         box.DialogResult = answer;
                     }
                 };
@@ -54,6 +53,10 @@ namespace SysaLix.Tests
             }
             return texts;
         }
+
+        // Mono's message box keeps its text in a private field.
+        private static string BoxText(Form box) =>
+            box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string ?? box.Text;
 
         /// <summary>
         /// Runs the action and answers, in order, the dialogs it opens: each step is given the form
@@ -80,8 +83,7 @@ namespace SysaLix.Tests
                     Action act = null;
                     if (top.GetType().Name.Contains("MessageBox"))
                     {
-                        var field = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        texts.Add(field?.GetValue(top) as string ?? top.Text);
+                        texts.Add(BoxText(top));
                         act = () => top.DialogResult = stuck ? DialogResult.No : DialogResult.OK;
                     }
                     else if (!stuck && next < steps.Length && top.GetType().Name == steps[next].form)
