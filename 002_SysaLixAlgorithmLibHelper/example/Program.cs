@@ -9,7 +9,7 @@ using SysaLix.AlgorithmLib.Helper;
 namespace GroupDesignerExample
 {
     /// <summary>
-    /// A host designing an algorithm group: a new group gets the host's image as pool picture 1;
+    /// A host designing an algorithm group: each start puts the host's image in as pool picture 1;
     /// ArithmGroupBuilder.show opens the designer, and on OK the script comes back, printed and
     /// saved to the file given (which is loaded first when it exists).
     /// </summary>
@@ -20,12 +20,9 @@ namespace GroupDesignerExample
         {
             string file = args.Length > 0 ? args[0] : null;
             string script = file != null && File.Exists(file) ? File.ReadAllText(file) : "";
-            if (script.Length == 0)
-            {
-                var picture = new Picture();
-                picture.setBitmap(Gradient(64, 48));
-                ArithmGroupBuilder.Instance.getArithmGroupDataPool("designer").setPicture(1, picture, "图像", "宿主程序的图像");
-            }
+            var picture = new Picture();
+            picture.setBitmap(Gradient(64, 48));
+            ArithmGroupBuilder.Instance.getArithmGroupDataPool("designer").setPicture(1, picture, "图像", "宿主程序的图像");
             if (!ArithmGroupBuilder.Instance.show("designer", ref script))
                 return 1;
             Console.WriteLine(script);

@@ -1440,6 +1440,12 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
       if (!runArithmGroup())
         return;
       List<string> dataPoolWithDesc = new List<string>();
+      // Entries a step writes (its out parameters in the pool) are the group's outputs, not inputs.
+      List<string> made = new List<string>();
+      foreach (ArithmItem step in m_ArithmGroup.Arithms)
+        foreach (var p in step.ParamsDescribe.ParamDescribes)
+          if (p.FromDataPool && p.info.IsOut && !p.info.IsIn)
+            made.Add(p.info.Type.TrimEnd('&').Replace("[]", "s") + "-" + p.Value);
       {
         foreach (string tName in m_DataPoolBak.Keys)
         {
@@ -1448,12 +1454,12 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
             continue;
           foreach (DPItem itm in items)
           {
-            // Ids below 1 are skipped, as in restoreDataPool.
-            if (itm.id < 1)
+            // Ids below 1 are skipped, as in restoreDataPool, and so are the entries steps write.
+            if (itm.id < 1 || made.Contains(tName.Replace("[]", "s") + "-" + itm.id))
               continue;
             // Each entry has the form "type-id-name-describe", for example "INT-3-thr-limit". The
-            // list is built from the snapshot, so it holds the entries and names as they were when
-            // the form opened.
+            // list is built from the snapshot: the pool as it stood when the form opened or a
+            // step's settings were last confirmed.
             dataPoolWithDesc.Add(tName+"-"+itm.id+"-"+itm.name+"-"+itm.describe);
           }
         }
