@@ -1,5 +1,6 @@
 // Stand-in for SysaLix.BarCodeScanner's HidDevice (the scanner library reads HID keyboards through
-// Win32 raw input and can't be had): lists this machine's keyboards from /proc/bus/input/devices,
+// Win32 raw input and can't be had): lists first the device the BarCodeScanner stand-in reads, the
+// keys typed into the window (ids 0), then this machine's keyboards from /proc/bus/input/devices,
 // the blocks whose "H: Handlers=" holds kbd. Name from "N: Name=", vendor and product ids (hex) from
 // "I: Bus=… Vendor=… Product=…", Manufacturer is the first word of the name, Product the name.
 using System;
@@ -13,6 +14,8 @@ namespace SysaLix.BarCodeScanner
     {
         private const string DeviceListFile = "/proc/bus/input/devices";
 
+        private const string WindowKeys = "Window keys";
+
         public string Name { get; set; } = string.Empty;
 
         public string Manufacturer { get; set; } = string.Empty;
@@ -24,18 +27,23 @@ namespace SysaLix.BarCodeScanner
         public int ProductId { get; set; }
 
         /// <summary>
-        /// The keyboards of this machine; none when the device list can't be read.
+        /// The window's typed keys, then the keyboards of this machine (none when the device list
+        /// can't be read).
         /// </summary>
         public static HidDevice[] GetKeyboardDeviceList()
         {
+            var list = new List<HidDevice> { new HidDevice { Name = WindowKeys, Manufacturer = "Window", Product = WindowKeys } };
             try
             {
-                return File.Exists(DeviceListFile) ? Parse(File.ReadAllLines(DeviceListFile)) : new HidDevice[0];
+                if (File.Exists(DeviceListFile))
+                {
+                    list.AddRange(Parse(File.ReadAllLines(DeviceListFile)));
+                }
             }
             catch (Exception)
             {
-                return new HidDevice[0];
             }
+            return list.ToArray();
         }
 
         private static HidDevice[] Parse(string[] lines)

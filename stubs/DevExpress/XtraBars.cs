@@ -270,7 +270,12 @@ namespace DevExpress.XtraBars
         protected override ToolStripItem CreateStripItem(BarItemLink link)
         {
             ToolStripControlHost view = _edit is RepositoryItemComboBox ? (ToolStripControlHost)new ToolStripComboBox() : new ToolStripTextBox();
-            view.TextChanged += (s, e) => { if (!_showing) EditValue = view.Text; };
+            // The typed text is posted as the edit value on Enter, on leaving the editor and on
+            // picking a list item, not on every key.
+            void Post() { if (!_showing) EditValue = view.Text; }
+            view.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Post(); };
+            view.Leave += (s, e) => Post();
+            if (view is ToolStripComboBox combo) combo.SelectedIndexChanged += (s, e) => Post();
             return view;
         }
 
