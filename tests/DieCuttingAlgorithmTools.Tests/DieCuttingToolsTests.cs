@@ -153,6 +153,34 @@ namespace SysaLix.DieCuttingAlgorithmTools.Tests
         }
 
         [Fact]
+        public void MathematicalOperationComputesItsScriptFromThePieceResultsOfTheToolsItNames()
+        {
+            // Bright bands 80 (x 40 to 120) and 40 (x 180 to 220) wide, measured by two width tools.
+            var image = Draw(300, 200, (x, y) => x >= 40 && x <= 120 || x >= 180 && x <= 220);
+            var widths = new[] { (Id: "101", Left: 40f, Right: 120f), (Id: "102", Left: 180f, Right: 220f) }.Select(band =>
+            {
+                var tool = Create("Distance4Line2LineSpecial");
+                tool.Id = band.Id;
+                Line(tool, 0, band.Left, 100, 0, 40, 150);
+                Line(tool, 1, band.Right, 100, 0, 40, 150);
+                return tool;
+            });
+            var math = Create("MathematicalOperationTool");
+            math.Id = "103";
+            // The script and dependencies as the mathematical-operation form saves them.
+            ((IMathematicalOperationTool)math).Script = "T101.Distance.Value - T102.Distance.Value";
+            math.Ids4AlgorithmToolsToDependOn = ((IMathematicalOperationTool)math).GetDependAlgorithmToolIDs();
+            // As the engine runs a piece: clones bound to each other, run in order.
+            var clones = widths.Concat(new[] { math }).Select(x => (IAlgorithmTool)x.Clone()).ToList();
+            foreach (var clone in clones)
+            {
+                clone.Init(clones, false);
+                Run(clone, (Bitmap)image.Clone());
+            }
+            Assert.InRange(Out(clones[2], "Result"), 39, 41);
+        }
+
+        [Fact]
         public void BubbleDetectionKeepsOnlyTheAreaWithADarkCore()
         {
             // A bubble (bright disk of radius 12 with a dark core) and a plain bright disk.

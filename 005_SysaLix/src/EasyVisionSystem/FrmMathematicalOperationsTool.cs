@@ -5,13 +5,14 @@ using SysaLix.EVSCore.AlgorithmTools;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
 namespace SysaLix.EasyVisionSystem
 {
     /// <summary>
-    /// 数学运算工具编辑：运算数取自同一流程其他算法工具的输出（T工具号.输出代码.Value），与运算符组成表达式。
+    /// 数学运算工具编辑：运算数取自同一流程其他算法工具的输出（T工具号.输出代码.Value），与运算符组成表达式；结果的判定上下限也在此设定。
     /// 编辑直接作用于传入的工具（调用方传入副本），确定后由调用方保存。
     /// </summary>
     public class FrmMathematicalOperationsTool : XtraForm
@@ -19,6 +20,8 @@ namespace SysaLix.EasyVisionSystem
         private readonly IAlgorithmTool _tool;
         private readonly IMathematicalOperationTool _mathTool;
         private readonly TextEdit txtName;
+        private readonly TextEdit txtLowerLimit;
+        private readonly TextEdit txtHighLimit;
         private readonly ListBoxControl lstOperands;
         private readonly MemoEdit memoScript;
         private readonly SimpleButton btnOK;
@@ -35,8 +38,13 @@ namespace SysaLix.EasyVisionSystem
 
             var lblName = new LabelControl { Text = "名称", Location = new Point(12, 15), AutoSize = true };
             txtName = new TextEdit { Name = "txtName", Location = new Point(60, 12), Width = 300, Text = tool.Name };
+            // The limits that judge the tool's result.
+            var judged = tool.OutputProperties.Values.FirstOrDefault(x => x.Property != null && x.Property.IsJudgeCondition);
+            var lblLimits = new LabelControl { Text = "下限 / 上限", Location = new Point(380, 15), AutoSize = true };
+            txtLowerLimit = new TextEdit { Name = "txtLowerLimit", Location = new Point(470, 12), Width = 100, Text = Convert.ToString(judged?.LowerLimit, CultureInfo.InvariantCulture) };
+            txtHighLimit = new TextEdit { Name = "txtHighLimit", Location = new Point(580, 12), Width = 100, Text = Convert.ToString(judged?.HighLimit, CultureInfo.InvariantCulture) };
             var pnlTop = new Panel { Dock = DockStyle.Top, Height = 42 };
-            pnlTop.Controls.AddRange(new Control[] { lblName, txtName });
+            pnlTop.Controls.AddRange(new Control[] { lblName, txtName, lblLimits, txtLowerLimit, txtHighLimit });
 
             lstOperands = new ListBoxControl { Name = "lstOperands", Dock = DockStyle.Fill, DisplayMember = "Name", ValueMember = "Value" };
             var btnInsert = new SimpleButton { Name = "btnInsert", Text = "插入运算数 >>", Dock = DockStyle.Bottom, Height = 28 };
@@ -121,6 +129,12 @@ namespace SysaLix.EasyVisionSystem
             }
             _tool.Name = txtName.Text.Trim();
             _mathTool.Script = memoScript.Text.Trim();
+            foreach (var output in _tool.OutputProperties.Values.Where(x => x.Property != null && x.Property.IsJudgeCondition))
+            {
+                // An empty limit is no limit.
+                output.LowerLimit = double.TryParse(txtLowerLimit.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double lower) ? (object)lower : null;
+                output.HighLimit = double.TryParse(txtHighLimit.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out double high) ? (object)high : null;
+            }
             // The tools the expression reads are the ones it depends on.
             var ids = _mathTool.GetDependAlgorithmToolIDs();
             _tool.SetAlgorithmToolsToDependOn(OtherTools().Where(x => ids.Contains(x.Id)).ToList());
