@@ -6,6 +6,7 @@ using SysaLix.EasyVisionSystem.AppCode;
 using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.Common;
 using SysaLix.EVSCore.Common.Property;
+using SysaLix.EVSCore.GraspRoi;
 using SysaLix.EVSCore.Shape;
 using SysaLix.EVSLib.Project;
 using System;
@@ -311,7 +312,8 @@ namespace SysaLix.EasyVisionSystem
 
         /// <summary>
         /// The tool as the property grid shows it: its name and disabled flag, its input
-        /// properties by group, and the lower and upper limits of its judged outputs.
+        /// properties by group, the inner radius of its circle regions (the scan runs from it out to
+        /// half the region's width), and the lower and upper limits of its judged outputs.
         /// </summary>
         private class ToolView : CustomTypeDescriptor
         {
@@ -334,6 +336,11 @@ namespace SysaLix.EasyVisionSystem
                 foreach (var value in _tool.InputProperties.Values.Where(x => x.Property != null))
                 {
                     list.Add(new InputDescriptor(value.Property, () => value.Value, v => value.Value = v));
+                }
+                foreach (var canvasTool in ((_tool as ICanvasToolRequired)?.CanvasTools ?? new List<CanvasToolInfo>()).Where(x => x.RoiData is GraspCircleRoi))
+                {
+                    var roi = (GraspCircleRoi)canvasTool.RoiData;
+                    list.Add(new ValueDescriptor(canvasTool.Name + " 内半径", canvasTool.Name, typeof(float), null, () => roi.InnerRadius, v => roi.InnerRadius = (float)v));
                 }
                 foreach (var output in _tool.OutputProperties.Values.Where(x => x.Property != null && x.Property.IsJudgeCondition))
                 {

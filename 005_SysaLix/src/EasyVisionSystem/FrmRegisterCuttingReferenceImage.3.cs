@@ -16,6 +16,7 @@ using SysaLix.EVSCore.Common;
 using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
+using SysaLix.PluginCore.Json;
 using SysaLix.PluginCore.Plugin;
 using static AnalyseArea.Environment;
 
@@ -201,8 +202,10 @@ namespace SysaLix.EasyVisionSystem
         }
 
         /// <summary>
-        /// A position-correction type chosen: its tool, from the algorithm plug-ins, corrects the
-        /// cut pieces against the registered image chosen (the first one when none is).
+        /// A position-correction type chosen: its tool, from the algorithm plug-ins (a copy of the
+        /// saved one when the type is the saved type), corrects the cut pieces against the
+        /// registered image chosen (the first one when none is); its regions are placed on that
+        /// image in the tool editor, and Cancel there keeps the correction as it was.
         /// </summary>
         private void PositionCorrect_ItemClick(object sender, ItemClickEventArgs e)
         {
@@ -213,7 +216,9 @@ namespace SysaLix.EasyVisionSystem
                 XtraMessageBox.Show("请先保存基准图像", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            var tool = PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>()?.GetAlgorithm(e.Item.Tag.ToString());
+            var saved = SettingManager.ProjectSetting.PositionCorrectionInfo;
+            var tool = saved.Type == e.Item.Id && saved.AlgorithmTool != null ? saved.AlgorithmTool.SerializingClone()
+                : PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>()?.GetAlgorithm(e.Item.Tag.ToString());
             if (tool == null)
             {
                 XtraMessageBox.Show($"未找到位置补正算法：{e.Item.Caption}", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -221,6 +226,13 @@ namespace SysaLix.EasyVisionSystem
             }
             tool.DetectionReferenceImageCode = referenceImage.Code;
             tool.DetectionReferenceImage = referenceImage;
+            using (var frm = new FrmEditAlgorithmTool(tool, referenceImage.BitmapImage))
+            {
+                if (frm.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+            }
             (tool as ITemplateAlgorithmTool)?.LoadTemplate();
             SettingManager.ProjectSetting.PositionCorrectionInfo.Type = e.Item.Id;
             SettingManager.ProjectSetting.PositionCorrectionInfo.AlgorithmTool = tool;

@@ -295,6 +295,10 @@ namespace SysaLix.EasyVisionSystem
                     Tag = keys[i]
                 };
                 _barButtonItem.ItemClick += PositionCorrect_ItemClick;
+                if (i == SettingManager.ProjectSetting.PositionCorrectionInfo.Type && SettingManager.ProjectSetting.PositionCorrectionInfo.AlgorithmTool != null)
+                {
+                    dpbtnPositionCorrection.Text = _barButtonItem.Caption;
+                }
                 barManager.Items.Add(_barButtonItem);
                 popupMenuPositionCorrection.LinksPersistInfo.Add(new LinkPersistInfo(_barButtonItem));
             }

@@ -7,7 +7,8 @@ namespace SysaLix.EasyCanvas.Objects
     /// <summary>
     /// A rectangle of Width x Height centred on Location and turned by Angle (degrees, clockwise on
     /// the screen). When selected, its InternalTools (by default four corner handles that resize it
-    /// with the opposite corner kept in place) are shown and can be dragged.
+    /// with the opposite corner kept in place, and a handle above the top edge that turns it about
+    /// its centre) are shown and can be dragged.
     /// </summary>
     public class RectObject : RoiObject
     {
@@ -17,6 +18,7 @@ namespace SysaLix.EasyCanvas.Objects
         {
             for (int i = 0; i < 4; i++)
                 InternalTools.Add(new CornerHandle(this, i % 2 == 0 ? -1 : 1, i < 2 ? -1 : 1));
+            InternalTools.Add(new RotateHandle(this));
         }
 
         public virtual float Width { get => _width; set => _width = value; }
@@ -130,6 +132,50 @@ namespace SysaLix.EasyCanvas.Objects
             {
                 _owner.MoveCorner(_sx, _sy, offset);
             }
+        }
+
+        /// <summary>A knob 20 screen pixels above the middle of the top edge; the top edge turns towards the pointer.</summary>
+        private class RotateHandle : RoiObject
+        {
+            private readonly RectObject _owner;
+
+            public RotateHandle(RectObject owner)
+            {
+                _owner = owner;
+            }
+
+            public override PointF Location
+            {
+                get => _owner.ToImage(0, -_owner.Height / 2);
+                set { }
+            }
+
+            public override RectangleF GetBounds() => new RectangleF(Location, SizeF.Empty);
+
+            public override bool HitTest(PointF p, float scale)
+            {
+                var k = Knob(scale);
+                float r = 5 / (scale > 0 ? scale : 1);
+                return Math.Abs(p.X - k.X) <= r && Math.Abs(p.Y - k.Y) <= r;
+            }
+
+            public override void Paint(PaintContext e)
+            {
+                float r = 3 / (e.Scale > 0 ? e.Scale : 1);
+                var k = Knob(e.Scale);
+                using (var pen = new Pen(Color.White, 1 / (e.Scale > 0 ? e.Scale : 1)))
+                    e.Graphics.DrawLine(pen, Location, k);
+                using (var brush = new SolidBrush(Color.White))
+                    e.Graphics.FillEllipse(brush, k.X - r, k.Y - r, 2 * r, 2 * r);
+            }
+
+            protected override void OffsetMove(PointOffsetEventArgs args, PointF offset)
+            {
+                var c = _owner.Location;
+                _owner.Angle = (float)(Math.Atan2(args.EndPoint.X - c.X, c.Y - args.EndPoint.Y) * 180 / Math.PI);
+            }
+
+            private PointF Knob(float scale) => _owner.ToImage(0, -_owner.Height / 2 - 20 / (scale > 0 ? scale : 1));
         }
     }
 }
