@@ -24,8 +24,18 @@
 //   were there. Single_Cancel and CancelAxisList, any mode, stop the axis where it is at once
 //   and empty its buffer. GetIfIdle gives -1 when idle and 0 while moving.
 // - Inputs and outputs 0 to 4095, one bit each, all 0 on a new card. SetOp stores 1 for any
-//   value but 0. Nothing drives the inputs but a test (TestSetInput below); note that 005 reads
-//   an input of 0 on its emergency-stop port as a pressed emergency stop.
+//   value but 0. Note that 005 reads an input of 0 on its emergency-stop port as a pressed
+//   emergency stop.
+// - The wiring: the plain text file MotionCardWiring.txt beside the program (the folder of the
+//   running program, bin/), which a person may change while the program runs. Whenever an input
+//   is read and the file has changed since the card last read it, the card reads it again: each
+//   line "<port>=<0|1>" drives that input (e.g. 37=1 releases the emergency stop, 9=1 puts
+//   material under the sensor), inputs it does not name keep their value; each line
+//   "out<port>=<0|1>" sets that output, as the card's own program does, once per reading. So the
+//   green button: the card's program lights its lamp (OutPort4GreenLightButton, 68) when the
+//   operator presses it, which resumes a paused run; "out68=1" written into the file is that press
+//   (and every later change of the file while the line is there presses it again). Other lines
+//   are passed over. Without the file the inputs are driven only by TestSetInput.
 // - User variables, by name: a name never set reads 0 (as a declared global of the card's
 //   program). User arrays, by name: elements never set read 0.
 //
@@ -34,8 +44,8 @@
 // an array shorter than the count, a null IP); in both cases the ref values are left as they
 // were.
 //
-// Test hooks (TestSetInput, TestGetOutput) are for tests only: they stand for the wiring, which
-// the program never calls.
+// Test hooks (TestSetInput, TestGetOutput) are for tests only: they stand for the wiring too,
+// and the program never calls them.
 //
 // The card's own program (the BASIC program the machine loads into the card), only as far as
 // 005's DeviceManager relies on it, with the user variable names DeviceManager uses:
@@ -49,6 +59,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 
 namespace SysaLix.ZMotion
@@ -112,7 +123,11 @@ namespace SysaLix.ZMotion
         public static int ZAux_Direct_GetIn(IntPtr handle, int ionum, ref uint piValue)
         {
             uint value = 0;
-            return Give(WithPort(handle, ionum, card => value = card.Inputs.TryGetValue(ionum, out uint v) ? v : 0u), value, ref piValue);
+            return Give(WithPort(handle, ionum, card =>
+            {
+                card.ReadWiring();
+                value = card.Inputs.TryGetValue(ionum, out uint v) ? v : 0u;
+            }), value, ref piValue);
         }
 
         // ---- user variables and arrays ----
@@ -362,6 +377,31 @@ namespace SysaLix.ZMotion
             }
 
             private double _nextTrigger;
+            private DateTime _wiringTime;
+
+            /// <summary>
+            /// The wiring file (see the top of the file), read again when it has changed.
+            /// </summary>
+            public void ReadWiring()
+            {
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MotionCardWiring.txt");
+                DateTime time = File.GetLastWriteTimeUtc(file);
+                if (time == _wiringTime)
+                {
+                    return;
+                }
+
+                _wiringTime = time;
+                foreach (string line in File.Exists(file) ? File.ReadAllLines(file) : new string[0])
+                {
+                    string[] parts = line.Trim().Split('=');
+                    bool output = parts[0].StartsWith("out");
+                    if (parts.Length == 2 && int.TryParse(output ? parts[0].Substring(3) : parts[0], out int port) && uint.TryParse(parts[1], out uint value))
+                    {
+                        (output ? Outputs : Inputs)[port] = value != 0 ? 1u : 0u;
+                    }
+                }
+            }
 
             private float Var(string name) => Vars.TryGetValue(name, out float v) ? v : 0f;
 
