@@ -3,12 +3,7 @@ using SysaLix.EVSLib;
 using SysaLix.EVSLib.Settings;
 using SysaLix.EVSLib.Tests;
 using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
-using SysaLix.GeneralDieCuttingInspectionSystem;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
-using SysaLix.ZMotion;
-using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -48,62 +43,6 @@ namespace SysaLix.Tests
                     Assert.Equal("127.0.0.1", Find<TextEdit>(form, "txtMotionCardIp").Text);
                     Assert.Equal(150, Find<SpinEdit>(form, "spXYSpeed").Value);
                 }
-            }
-        }
-
-        /// <summary>
-        /// The IO monitor page: an input the card reports turns its row on; a click on an output
-        /// row switches that output of the card.
-        /// </summary>
-        [Fact]
-        public void IoMonitorShowsTheCardsInputsAndSwitchesAnOutput()
-        {
-            using (new TempDataFolder())
-            {
-                TempDataFolder.SetUpMachine();
-                var setting = SettingManager.DeviceSetting;
-                setting.MotionCardIp = "127.0.0.1";
-                Assert.True(DeviceManager.Instance.ConnectMotionCard());
-                ZMCAux.ZAux_OpenEth(setting.MotionCardIp, out IntPtr card);
-                try
-                {
-                    using (var form = new FrmDeviceSetting())
-                    {
-                        form.Show();
-                        var grids = form.Controls.Find("dataGridView1", true).Cast<DataGridView>().OrderBy(x => ((IList<IoMonitor>)x.DataSource)[0].IsOutput).ToList();
-                        var inputs = (IList<IoMonitor>)grids[0].DataSource;
-                        var outputs = (IList<IoMonitor>)grids[1].DataSource;
-                        var emergencyStop = inputs.Single(x => x.Name == nameof(DeviceSetting.InputPort4EmergencyStop));
-                        // The card of this IP lives on across tests: the input is released first,
-                        // so that pressing it is a change the monitor reports.
-                        ZMCAux.TestSetInput(card, emergencyStop.Port, 0);
-                        System.Threading.Thread.Sleep(500);
-                        ZMCAux.TestSetInput(card, emergencyStop.Port, 1);
-                        Until(() => { Application.DoEvents(); return emergencyStop.Value; });
-
-                        var row = outputs.IndexOf(outputs.First());
-                        grids[1].Rows[row].Cells[0].Selected = true;
-                        typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grids[1], new object[] { new DataGridViewCellEventArgs(0, row) });
-                        uint op = 0;
-                        ZMCAux.ZAux_Direct_GetOp(card, outputs[row].Port, ref op);
-                        Assert.Equal(1u, op);
-                    }
-                }
-                finally
-                {
-                    ZMCAux.ZAux_Close(card);
-                    DeviceManager.Instance.Uninit();
-                }
-            }
-        }
-
-        private static void Until(Func<bool> condition)
-        {
-            var until = DateTime.Now.AddSeconds(10);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < until);
-                System.Threading.Thread.Sleep(20);
             }
         }
 

@@ -40,31 +40,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             InitializeComponent();
         }
 
-        /// <summary>
-        /// The IO monitor: the card's input and output ports the device setting names
-        /// (InPort4…/InputPort4…, OutPort4…), each with its live state; an output is switched by a
-        /// click.
-        /// </summary>
-        private void AddIoMonitorPage()
-        {
-            var setting = SettingManager.DeviceSetting;
-            var ports = typeof(DeviceSetting).GetProperties()
-                .Where(x => x.PropertyType == typeof(int) && (x.Name.StartsWith("InPort4") || x.Name.StartsWith("InputPort4") || x.Name.StartsWith("OutPort4")))
-                .Select(x => new IoMonitor { Name = x.Name, Port = (int)x.GetValue(setting), IsOutput = x.Name.StartsWith("OutPort4") })
-                .Where(x => x.Port >= 0 && x.Port < setting.PortNumberForInputOutput)
-                .ToList();
-            var split = new SplitContainer { Dock = DockStyle.Fill };
-            split.Panel1.Controls.Add(new UserControls.IoListControl(ports.Where(x => !x.IsOutput).ToList()));
-            split.Panel2.Controls.Add(new UserControls.IoListControl(ports.Where(x => x.IsOutput).ToList()));
-            var page = new DevExpress.XtraTab.XtraTabPage { Text = "IO监控" };
-            page.Controls.Add(split);
-            xtraTabControl.TabPages.AddRange(new[] { page });
-        }
-
         private void FrmDeviceSetting_Load(object sender, EventArgs e)
         {
             var setting = SettingManager.DeviceSetting;
-            AddIoMonitorPage();
             // 设备参数
             seCameraViewHeight.EditValue = setting.CameraViewHeight;
             seCameraImageHeight.EditValue = setting.CameraImageHeight;
