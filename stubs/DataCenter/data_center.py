@@ -14,7 +14,7 @@ An HTTP server on 127.0.0.1 that keeps what the machines send, under FOLDER:
                                other fields as one line of FOLDER/files.jsonl
 
 Each answers 200 {"Success": true}; a body that is not JSON, lacks the fields or whose Bytes do not
-match FileSize gets 400, another path 404. GET / answers 200 with the counts kept.
+match FileSize gets 400, another path 404.
 Usage: data_center.py FOLDER [PORT]   (PORT 0 or none: a free port). It prints
 "listening on 127.0.0.1:<port>" once it listens.
 """
@@ -83,14 +83,6 @@ ROUTES = {
 }
 
 
-def lines(name):
-    path = os.path.join(FOLDER, name)
-    if not os.path.exists(path):
-        return 0
-    with open(path, encoding="utf-8") as f:
-        return sum(1 for _ in f)
-
-
 class Handler(BaseHTTPRequestHandler):
     # HTTP/1.1 answers the client's "Expect: 100-continue" at once and keeps the connection.
     protocol_version = "HTTP/1.1"
@@ -102,14 +94,6 @@ class Handler(BaseHTTPRequestHandler):
         self.send_header("Content-Length", str(len(data)))
         self.end_headers()
         self.wfile.write(data)
-
-    def do_GET(self):
-        if self.path != "/":
-            return self.answer(404, {"Success": False})
-        records = os.path.join(FOLDER, "records")
-        self.answer(200, {"Heartbeats": lines("heartbeats.jsonl"),
-                          "Records": len(os.listdir(records)) if os.path.isdir(records) else 0,
-                          "Files": lines("files.jsonl")})
 
     def do_POST(self):
         route = ROUTES.get(self.path.rstrip("/"))

@@ -16,24 +16,6 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
         private static extern int DecodeDll(IntPtr szStr, IntPtr szBuff, int buflen);
         [DllImport("AlgorithmGroupCodec.dll", EntryPoint = "Encode", CallingConvention = CallingConvention.Cdecl)]
         private static extern int EncodeDll(IntPtr szStr, IntPtr szBuff, int buflen);
-        [DllImport("AlgorithmGroupCodec.dll", EntryPoint = "setProjectID", CallingConvention = CallingConvention.Cdecl)]
-        private static extern void setProjectIDDll(int nDogID);
-        [DllImport("AlgorithmGroupCodec.dll", EntryPoint = "buildEnvironment", CallingConvention = CallingConvention.Cdecl)]
-        private static extern void buildEnvironmentDll();
-        /// <summary>
-        /// Prepares the codec's environment (carried over from 001's older copy).
-        /// </summary>
-        public static void buildEnvironment()
-        {
-            buildEnvironmentDll();
-        }
-        /// <summary>
-        /// Sets the project id the codec keys to (carried over from 001's older copy).
-        /// </summary>
-        public static void setProjectID(int ProjectID)
-        {
-            setProjectIDDll(ProjectID);
-        }
         /// <summary>
         /// 最后一次错误(如果操作有错误才能看到)
         /// </summary>
