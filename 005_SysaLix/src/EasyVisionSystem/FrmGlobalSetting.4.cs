@@ -558,14 +558,6 @@ namespace SysaLix.EasyVisionSystem
                 return ShowInvalid(txtY4NgAlgorithmToolId, "Y不能为空");
             }
 
-            foreach (Control control in new Control[] { txtPort, txtPLCTimeOut, cmbComControllerBaudRate, cmbComControllerDataBits, txtBarCodeTimeout, txtBarCodeMinLength, txtBarCodeMaxLength })
-            {
-                if (!int.TryParse(control.Text, out _))
-                {
-                    return ShowInvalid(control, "请填入整数");
-                }
-            }
-
             return true;
         }
 
