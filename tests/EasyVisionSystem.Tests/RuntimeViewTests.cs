@@ -50,7 +50,7 @@ namespace SysaLix.Tests
         {
             var assembly = typeof(RuntimeView).Assembly;
             string code = SettingManager.DeviceSetting.CustomerCode;
-            DeviceManager.Instance.Customer = string.IsNullOrWhiteSpace(code) ? new Customer() : (Customer)Activator.CreateInstance(assembly.GetType("SysaLix.GeneralDieCuttingInspectionSystem.Customization.Customer" + code));
+            DeviceManager.Instance.Customer = string.IsNullOrWhiteSpace(code) ? new Customer() : (Customer)Activator.CreateInstance(assembly.GetType("SysaLix.GeneralDieCuttingInspectionSystem.Customization." + code));
             return (RuntimeView)Activator.CreateInstance(assembly.GetType("SysaLix.GeneralDieCuttingInspectionSystem.UserControls." + DeviceManager.Instance.Customer.RuntimeViewName));
         }
 
@@ -188,7 +188,7 @@ namespace SysaLix.Tests
             {
                 // The small machine of DeviceManager's run, online on the card stand-in.
                 var card = OnlineMachine.Create("Garnedor");
-                SettingManager.DeviceSetting.CustomerCode = "GARNEDOR";
+                SettingManager.DeviceSetting.CustomerCode = "CustomerGARNEDOR";
                 SettingManager.SaveDeviceSetting();
                 var project = ProjectManager.CurrentProject;
                 foreach (var f in project.ImageProcessFlows)

@@ -321,7 +321,7 @@ namespace SysaLix.Tests
                 ZMCAux.TestSetInput(card, SettingManager.DeviceSetting.InputPort4ConfirmWorkpieceNg, 1);
                 Until(() => DeviceManager.Instance.Workpieces2Confirmation.IsEmpty);
                 Assert.True(point.IsNg && point.IsManuallyConfirmed);
-            }, "GARNEDOR");
+            }, "CustomerGARNEDOR");
         }
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace SysaLix.Tests
         [Fact]
         public void TheCustomerCodeGivesTheCustomersRuntimeView()
         {
-            AsCustomer("GARNEDOR", main =>
+            AsCustomer("CustomerGARNEDOR", main =>
             {
                 Assert.IsType<GeneralDieCuttingInspectionSystem.Customization.CustomerGARNEDOR>(DeviceManager.Instance.Customer);
                 Assert.Single(Find<Control>(main, "pnlMain").Controls.OfType<GeneralDieCuttingInspectionSystem.UserControls.RuntimeView4GARNEDOR>());
@@ -375,7 +375,7 @@ namespace SysaLix.Tests
         [Fact]
         public void GarnedorReadsTheLotFromItsBarcode()
         {
-            AsCustomer("GARNEDOR", main =>
+            AsCustomer("CustomerGARNEDOR", main =>
             {
                 var barCode = (BarEditItem)Item(main, "beiBarCode");
                 string Text(string label) => Find<Control>(main, label).Text;
@@ -390,7 +390,7 @@ namespace SysaLix.Tests
         [Fact]
         public void GarnedorTakesTheUserCodeAsTheUsersName()
         {
-            AsCustomer("GARNEDOR", main =>
+            AsCustomer("CustomerGARNEDOR", main =>
             {
                 ((BarEditItem)Item(main, "barUserCode")).EditValue = " U42 ";
                 Assert.Equal("U42", SessionManager.User.ToString());

@@ -168,16 +168,16 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
 
             #region Customer RuntimeView
             string customerName = SettingManager.DeviceSetting.CustomerCode;
-            // A blank CustomerCode uses the base Customer. Any other code (GARNEDOR) must name a
-            // type Customer<code> in the Customization namespace of this assembly that derives
-            // from Customer. The lookup is by exact, case-sensitive full name.
+            // A blank CustomerCode uses the base Customer. Any other code must name a type in the
+            // Customization namespace of this assembly that derives from Customer. The lookup is
+            // by exact, case-sensitive full name.
             if (string.IsNullOrWhiteSpace(customerName))
             {
                 DeviceManager.Instance.Customer = new Customer();
             }
             else
             {
-                String customerClassFullName = "SysaLix.GeneralDieCuttingInspectionSystem.Customization.Customer" + customerName;
+                String customerClassFullName = "SysaLix.GeneralDieCuttingInspectionSystem.Customization." + customerName;
                 DeviceManager.Instance.Customer = CreateInstance<Customer>(customerClassFullName);
 
             }
