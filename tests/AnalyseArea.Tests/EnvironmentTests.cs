@@ -9,7 +9,7 @@ using Env = AnalyseArea.Environment;
 namespace AnalyseArea.Tests
 {
     /// <summary>
-    /// L5: Environment's image functions over the native AnalyseArea.dll stand-in.
+    /// Environment's image functions over the native AnalyseArea.dll stand-in.
     /// </summary>
     public class EnvironmentTests
     {

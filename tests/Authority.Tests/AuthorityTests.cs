@@ -271,7 +271,7 @@ namespace SysaLix.Authority.Tests
         }
 
         /// <summary>
-        /// M17: a run's inspection record opened (records past ExpireDays purged first), kept up
+        /// A run's inspection record opened (records past ExpireDays purged first), kept up
         /// to date and closed; file records queued, written and marked synced by the work thread.
         /// </summary>
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 namespace SysaLix.CAD.Tests
 {
     /// <summary>
-    /// L11: a DrawControl filling a shown form gets a new drawing; the view is painted into a
+    /// A DrawControl filling a shown form gets a new drawing; the view is painted into a
     /// bitmap and mouse events are raised on its PictureBox, whose handlers the control subscribes.
     /// </summary>
     public class DrawControlTests : IDisposable

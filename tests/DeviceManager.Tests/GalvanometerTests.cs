@@ -13,7 +13,7 @@ using Xunit;
 namespace SysaLix.EVSLib.Tests
 {
     /// <summary>
-    /// Job M18: the galvanometer laser pointer of a run (DeviceSetting.UseGalvanometer), on the
+    /// The galvanometer laser pointer of a run (DeviceSetting.UseGalvanometer), on the
     /// galvanometer stand-in (stubs/Galvanometer) at the other end of a pseudo-terminal.
     /// </summary>
     public class GalvanometerTests

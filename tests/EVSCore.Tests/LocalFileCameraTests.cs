@@ -7,7 +7,7 @@ using Xunit;
 namespace SysaLix.EVSCore.Tests
 {
     /// <summary>
-    /// Job X1: cameras that play the images of a folder, one per trigger, in name order.
+    /// Cameras that play the images of a folder, one per trigger, in name order.
     /// </summary>
     public class LocalFileCameraTests
     {

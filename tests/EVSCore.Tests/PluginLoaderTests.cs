@@ -8,7 +8,7 @@ using SysaLix.Tests;
 namespace SysaLix.EVSCore.Tests
 {
     /// <summary>
-    /// Job L1: SysaLix.EVSCore loaded as a plug-in; its factories and cameras reached through the
+    /// SysaLix.EVSCore loaded as a plug-in; its factories and cameras reached through the
     /// container.
     /// </summary>
     public class PluginLoaderTests

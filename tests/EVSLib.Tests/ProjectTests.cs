@@ -19,7 +19,7 @@ using Xunit;
 namespace SysaLix.EVSLib.Tests
 {
     /// <summary>
-    /// Jobs M1/M2, framework part: a project is created, saved, loaded back with its flows and
+    /// A project is created, saved, loaded back with its flows and
     /// settings, saved as another, and switched.
     /// </summary>
     public class ProjectTests

@@ -15,7 +15,7 @@ using Xunit;
 namespace SysaLix.EVSLib.Tests
 {
     /// <summary>
-    /// Job M1, framework part: what the start needs ships in Data/ (a copy of it is used here).
+    /// What the start needs ships in Data/ (a copy of it is used here).
     /// </summary>
     public class ShippedDataTests
     {

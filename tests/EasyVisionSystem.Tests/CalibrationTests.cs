@@ -21,7 +21,7 @@ using static SysaLix.Tests.Forms;
 namespace SysaLix.Tests
 {
     /// <summary>
-    /// Job M5, second half: the camera calibration forms, driven through their own buttons, over
+    /// The camera calibration forms, driven through their own buttons, over
     /// cameras playing a sharp image of a part and then its blurred copy.
     /// </summary>
     public class CalibrationTests : IDisposable

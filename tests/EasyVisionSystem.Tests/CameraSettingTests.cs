@@ -9,7 +9,7 @@ using static SysaLix.Tests.Forms;
 namespace SysaLix.Tests
 {
     /// <summary>
-    /// The camera set-up (M5), driven through its own editors and button.
+    /// The camera set-up, driven through its own editors and button.
     /// </summary>
     public class CameraSettingTests
     {

@@ -18,7 +18,7 @@ using static SysaLix.Tests.Forms;
 namespace SysaLix.Tests
 {
     /// <summary>
-    /// M7: the mask of a flow drawn from seeds on its reference image, and the workpiece threshold
+    /// The mask of a flow drawn from seeds on its reference image, and the workpiece threshold
     /// set from the histogram.
     /// </summary>
     public class MaskTests

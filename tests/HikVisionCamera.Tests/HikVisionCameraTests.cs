@@ -12,7 +12,7 @@ using SysaLix.Tests;
 namespace SysaLix.Plugin.Cameras.HikVisionCamera.Tests
 {
     /// <summary>
-    /// Job X3: HikVision cameras made by their controller, reached through the plug-in loader's
+    /// HikVision cameras made by their controller, reached through the plug-in loader's
     /// camera factory, over the SDK stand-in playing image folders drawn here
     /// (SYSALIX_HIKVISION_DIR).
     /// </summary>

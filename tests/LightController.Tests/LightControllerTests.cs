@@ -9,7 +9,7 @@ using SysaLix.Tests;
 namespace SysaLix.Plugins.LightController.Tests
 {
     /// <summary>
-    /// Job X2: the ChuangShi light controllers, created by the plug-in loader and looked up by
+    /// The ChuangShi light controllers, created by the plug-in loader and looked up by
     /// model in the light-controller factory, driving the light stand-in over a pseudo-terminal.
     /// </summary>
     public class LightControllerTests

@@ -343,7 +343,7 @@ namespace SysaLix.Tests
         }
 
         /// <summary>
-        /// Issue 26: a machine whose lot code is verified and scanned (the barcode setting names a
+        /// A machine whose lot code is verified and scanned (the barcode setting names a
         /// scanner): the start waits for a scan, typed into the window as the scanner does.
         /// </summary>
         [Fact]

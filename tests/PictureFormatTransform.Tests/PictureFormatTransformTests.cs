@@ -9,7 +9,7 @@ using static PictureFormatTransformCaller.PictureFormatTransform;
 namespace PictureFormatTransformCaller.Tests
 {
     /// <summary>
-    /// Job L9: 016's conversions over the PictureFormatTransform.dll stand-in, on images drawn
+    /// 016's conversions over the PictureFormatTransform.dll stand-in, on images drawn
     /// here.
     /// </summary>
     public class PictureFormatTransformTests

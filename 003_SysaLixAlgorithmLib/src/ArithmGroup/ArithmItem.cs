@@ -478,11 +478,6 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
             return true;
         }
         /// <summary>
-        /// For pictures, Value is expected to be a Bitmap array. A single Picture takes element 0
-        /// and ignores the rest. An empty or null array, or a value of another type, gives null
-        /// without an error.
-        /// </summary>
-        /// <summary>
         /// Arrays of the scalar wrappers (BOOL[], INT[]&, FLOAT[]…, as CharactorMatch takes them)
         /// are kept in the pool and in the text as the array types (BOOLs, INTs, FLOATs…).
         /// </summary>
@@ -512,6 +507,11 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
             if (v is STRING[] s) return new STRINGs(s.Select(x => x.v).ToArray());
             return v;
         }
+        /// <summary>
+        /// For pictures, Value is expected to be a Bitmap array. A single Picture takes element 0
+        /// and ignores the rest. An empty or null array, or a value of another type, gives null
+        /// without an error.
+        /// </summary>
         bool getFromValue(object Value, string Type, out object Data)
         {
             Data = null;
