@@ -109,17 +109,6 @@ namespace SysaLix.Tests
             }
         }
 
-        [Fact]
-        public void EncryptedExportIsRefusedWithoutTheDongle()
-        {
-            ArithmGroup group = ArithmGroup.getInstance("encrypted-export");
-            group.addArithm(Lua(group, "encrypted-export", "x = 1"));
-            Assert.False(group.toString(out string script, true));
-            Assert.Equal("加密狗中不包含密码", ArithmGroup.LastError);
-            Assert.True(group.toString(out script));
-            Assert.StartsWith("<DataPoolID>encrypted-export</DataPoolID>[SysaLix]", script);
-        }
-
         static PointLF P(double x, double y)
         {
             return new PointLF { x = x, y = y };

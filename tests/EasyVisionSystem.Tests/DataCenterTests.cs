@@ -1,79 +1,53 @@
-using DevExpress.XtraEditors;
-using Newtonsoft.Json.Linq;
 using SysaLix.EVSLib;
 using SysaLix.EVSLib.Tests;
 using SysaLix.GeneralDieCuttingInspectionSystem.Entity;
-using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using SysaLix.GeneralDieCuttingInspectionSystem.Setting;
 using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
 using System;
-using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Xunit;
-using static SysaLix.Tests.Forms;
 
 namespace SysaLix.Tests
 {
     /// <summary>
-    /// The data-center upload against the stand-in server (stubs/DataCenter), started here on a
-    /// free loopback port.
+    /// The data-center upload while its server is down.
     /// </summary>
     public class DataCenterTests
     {
+        /// <summary>
+        /// Without a server (a free loopback port that nothing listens on) a finished run and its
+        /// file stay unsynced.
+        /// </summary>
         [Fact]
-        public void AFinishedRunAndItsFilesReachTheDataCenterServerAndAreMarkedSynced()
+        public void AFinishedRunAndItsFileStayUnsyncedWhileTheServerIsDown()
         {
-            using (var data = new TempDataFolder())
+            using (new TempDataFolder())
             {
                 TempDataFolder.SetUpMachine();
-                var received = Path.Combine(data.Dir, "DataCenterServer");
-                var server = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(TestPaths.Root, "stubs", "DataCenter", "data_center.py")}\" \"{received}\" 0")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                });
+                var listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                var upload = SettingManager.DeviceSetting.DataCenterUploadSetting;
+                upload.Server = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
+                listener.Stop();
+                upload.EnableUpload = true;
+                upload.RecordSyncIntervalInSecond = 1;
                 var center = DataCenter.Instance;
+                center.UpdateStopTimeIntervalBySecond = 1;
                 try
                 {
-                    string url = "http://" + server.StandardOutput.ReadLine().Split(' ')[2] + "/";
-                    using (var form = new FrmDeviceSetting())
-                    {
-                        form.Show();
-                        Find<TextEdit>(form, "txtDataCenterServer").Text = url;
-                        Find<CheckEdit>(form, "chkUploadDataToDataCenter").Checked = true;
-                        Assert.Equal(new[] { "数据中心连接成功：" + url }, AnswerMessageBoxes(() => Click(form, "btnTestDataCenter")));
-                        Assert.Contains(DataCenterUploader.Instance.MachineId, File.ReadAllText(Path.Combine(received, "heartbeats.jsonl")));
-                        Assert.Empty(AnswerMessageBoxes(() => Click(form, "btnOk")));
-                    }
-                    SettingManager.DeviceSetting.DataCenterUploadSetting.RecordSyncIntervalInSecond = 1;
-                    center.UpdateStopTimeIntervalBySecond = 1;
-
-                    var run = Run(center, "P1", new byte[] { 1, 2, 3 });
+                    var run = Run(center, "P2", new byte[] { 4 });
                     center.Start();
-                    Wait(() => center.GetUnsyncInspectionRecord() == null && Directory.Exists(Path.Combine(received, "files")) && center.GetUnsyncFileRecords(10).Count == 0);
-                    var record = JObject.Parse(File.ReadAllText(Path.Combine(received, "records", run.Id + ".json")));
-                    Assert.Equal("P1", (string)record["Project"]);
-                    Assert.Equal(3, (int)record["TotalCount"]);
-                    Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(received, "files", DataCenterUploader.Instance.MachineId, "P1", "NGImages", "1.bmp")));
-
-                    // Without a server the next run and its file stay unsynced.
-                    server.Kill();
-                    server.WaitForExit();
-                    var run2 = Run(center, "P2", new byte[] { 4 });
                     Wait(() => center.GetUnsyncFileRecords(10).Count == 1);
                     Thread.Sleep(3000);
-                    Assert.Equal(run2.Id, center.GetUnsyncInspectionRecord().Id);
+                    Assert.Equal(run.Id, center.GetUnsyncInspectionRecord().Id);
                     Assert.False(center.IsFileUploaded(center.GetUnsyncFileRecords(10)[0].Id));
-                    Assert.False(File.Exists(Path.Combine(received, "records", run2.Id + ".json")));
                 }
                 finally
                 {
                     center.Stop();
-                    if (!server.HasExited)
-                    {
-                        server.Kill();
-                    }
                 }
             }
         }

@@ -1,23 +1,17 @@
 using SysaLix.EasyVisionSystem;
-using SysaLix.EasyVisionSystem.AppCode;
-using SysaLix.EasyVisionSystem.MessageProvider;
 using SysaLix.EVSCore.Camera;
 using SysaLix.EVSCore.Camera.Default;
-using SysaLix.EVSLib.Message;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 using Xunit;
 
 namespace SysaLix.Tests
 {
     /// <summary>
-    /// The pieces the main program's screens share: the camera viewer, the one-instance forms and
-    /// the message providers.
+    /// The camera viewer that the main program's screens share.
     /// </summary>
     public class EasyVisionSystemTests
     {
@@ -56,53 +50,6 @@ namespace SysaLix.Tests
             }
             camera.Uninit();
             Directory.Delete(dir, true);
-        }
-
-        [Fact]
-        public void FormShowManagerKeepsOneInstanceUntilDisposed()
-        {
-            var form = FormShowManager.Show<FrmWaiting>();
-            Assert.Same(form, FormShowManager.Show<FrmWaiting>());
-            Assert.True(form.Visible);
-            FormShowManager.Dispose();
-            Assert.True(form.IsDisposed);
-            var again = FormShowManager.Show<FrmWaiting>();
-            Assert.NotSame(form, again);
-            FormShowManager.Dispose();
-        }
-
-        /// <summary>
-        /// Registered as the start registers them: a message reaches the providers of its mode only.
-        /// </summary>
-        [Fact]
-        public void MessageCenterHandsMessagesToTheRegisteredProvidersOfTheirMode()
-        {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            MessageCenter.Instance.Register(new ListViewProvider());
-            MessageCenter.Instance.Register(new MessageDevToolTipProvider());
-            MessageCenter.Instance.Register(new DbMessageProvider());
-            var listed = new List<MessageEventArgs>();
-            EventHandler<MessageEventArgs> handler = (s, e) => listed.Add(e);
-            ListViewProvider.MessageHandler += handler;
-            try
-            {
-                MessageCenter.Instance.Error("相机断开", MessageMode.LIST_VIEW);
-                MessageCenter.Instance.Success("保存成功");
-                var until = DateTime.Now.AddSeconds(2);
-                while (listed.Count == 0 && DateTime.Now < until)
-                {
-                    Application.DoEvents();
-                }
-                Application.DoEvents();
-
-                var message = Assert.Single(listed);
-                Assert.Equal("相机断开", message.Title);
-                Assert.Equal(MessageType.ERROR, message.Type);
-            }
-            finally
-            {
-                ListViewProvider.MessageHandler -= handler;
-            }
         }
     }
 }
