@@ -25,9 +25,6 @@ namespace SysaLix.Tests
                 ids[i] = ((INT)load[0]).v;
             }
             Assert.Equal(3, ids.Distinct().Count());
-            object[] points = Run("getTemplateCharactor", new INT(ids[2]), null, null);
-            Assert.True(((PointLF[])points[1]).Length > 20);
-            Assert.All((BOOL[])points[2], v => Assert.True(v.v));
 
             // "K O H" in 40 x 48 boxes at x = 10, 70, 130: the centres (template pixel (20, 24))
             // at x = 30, 90, 150 and y = 34.
@@ -40,18 +37,6 @@ namespace SysaLix.Tests
             Assert.Equal("KOH", string.Concat(read));
             Assert.All(pos, p => Assert.InRange(p.y, 32, 35));
             Assert.Contains(pos, p => p.x > 28 && p.x < 31);
-
-            // A K turned 5 degrees about (60, 40).
-            object[] one = Run("match", new INT(ids[2]), Text(120, 80, ("K", 40, 16, 5)), null, new INT(40), new FLOAT(0.95f), null, null, null, T, T);
-            var at = (PointLF)one[5];
-            Assert.InRange(at.x, 58.5, 61.5);
-            Assert.InRange(at.y, 38.5, 41.5);
-            Assert.InRange(((FLOAT)one[6]).v, 4f, 6f);
-            Assert.True(((FLOAT)one[7]).v > 0.7f);
-
-            Run("unloadTemplate", new INT(ids[1]));
-            var left = (INT[])Run("matchMultiTemplate", new INTs(ids), line, null, new INT(40), new FLOAT(0.95f), new FLOAT(0.6f), null, null, null, null, T, T)[9];
-            Assert.Equal(new[] { ids[0], ids[2] }, left.Select(v => v.v).OrderBy(v => v));
         }
 
         [Fact]

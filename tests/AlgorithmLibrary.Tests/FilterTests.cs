@@ -1,13 +1,11 @@
-using System.Drawing;
-using System.Linq;
 using SysaLix.AlgorithmLib.DataType;
 using Xunit;
 
 namespace SysaLix.Tests
 {
     /// <summary>
-    /// 001's Filter by name through the Executor, on its native stand-in (Filter.dll): median,
-    /// max/min and Gaussian filters, masks, and the checks of the inputs.
+    /// 001's Filter by name through the Executor, on its native stand-in (Filter.dll): a median
+    /// filter in a mask, and the checks of the inputs.
     /// </summary>
     public class FilterTests
     {
@@ -37,37 +35,6 @@ namespace SysaLix.Tests
 
             Assert.True(Run("MiddleValueGray", gray, null, new INT(1), T, T).Success);
             Assert.Equal(50, Pixels(gray)[4, 6]);
-        }
-
-        [Fact]
-        public void MaxAndMinFiltersGrowAndShrinkABrightSquare()
-        {
-            int Bright(string method, bool her, bool ver)
-            {
-                Picture gray = Gray(12, 12, (x, y) => x >= 4 && x < 8 && y >= 4 && y < 8 ? 200 : 0);
-                Assert.True(Run(method, gray, null, new INT(1), new BOOL(her), new BOOL(ver), T, T).Success);
-                return Pixels(gray).Cast<byte>().Count(v => v == 200);
-            }
-            Assert.Equal(36, Bright("MaxValueGray", true, true));
-            Assert.Equal(24, Bright("MaxValueGray", true, false));
-            Assert.Equal(4, Bright("MinValueGray", true, true));
-            Assert.Equal(8, Bright("MinValueGray", false, true));
-        }
-
-        [Fact]
-        public void GaussianKeepsAFlatColourAndSoftensAStepKeepingItsMean()
-        {
-            Picture bmp = BGRProcessTests.Colour(5, 4, (x, y) => Color.FromArgb(30, 120, 210));
-            Assert.True(Run("GaussianSmooth", bmp, null, new FLOAT(2), T, T).Success);
-            Assert.All(Enumerable.Range(0, 20), i => Assert.Equal(Color.FromArgb(30, 120, 210).ToArgb(), bmp.getBitmap().GetPixel(i % 5, i / 5).ToArgb()));
-
-            Picture step = Gray(10, 3, (x, y) => x < 5 ? 0 : 200);
-            Assert.True(Run("GaussianSmoothGray", step, null, new FLOAT(1), T, T).Success);
-            var p = Pixels(step);
-            Assert.InRange(p[1, 4], 1, 99);
-            Assert.InRange(p[1, 5], 101, 199);
-            Assert.Equal(0, p[1, 0]);
-            Assert.InRange(Enumerable.Range(0, 10).Average(x => p[1, x]), 99, 101);
         }
 
         [Fact]

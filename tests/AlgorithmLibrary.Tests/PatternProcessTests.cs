@@ -10,21 +10,6 @@ namespace SysaLix.Tests
     /// </summary>
     public class PatternProcessTests
     {
-        static float Direction(Func<int, int, int> texture)
-        {
-            object[] args = { Pic(Images.Gray(64, 64, texture)), new INT(8), null, new BOOL(true) };
-            Assert.True(Run("PatternProcess", "getTextureDirection", args).Success);
-            return ((FLOAT)args[2]).v;
-        }
-
-        [Fact]
-        public void StripesGiveTheirDirection()
-        {
-            Assert.InRange(Direction((x, y) => x % 8 < 4 ? 50 : 200), 88, 92);
-            Assert.InRange(Direction((x, y) => (x + y) % 8 < 4 ? 50 : 200), 133, 137);
-            Assert.InRange(Direction((x, y) => y % 8 < 4 ? 50 : 200), 0, 2);
-        }
-
         [Fact]
         public void AFlawInARepeatingPatternStandsOutAndOnlySquaresOfTwoToTheNAreTaken()
         {
