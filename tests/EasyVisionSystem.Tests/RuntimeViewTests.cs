@@ -174,13 +174,6 @@ namespace SysaLix.Tests
         }
 
 
-        /// <summary>
-        /// The frame of DeviceManager's run: four 60 x 100 pieces 10 mm apart on the white back;
-        /// the first is 10 pixels longer, so its area is off and it is NG.
-        /// </summary>
-        private static Bitmap Frame() => Images.Gray(400, 200, (x, y) =>
-            x < 20 || (x - 20) % 100 >= 60 || y < (x < 100 ? 40 : 50) || y >= 150 ? 230 : 120);
-
         [Fact]
         public void GarnedorViewListsTheNgPieceAwaitingConfirmationAndItsConfirmationLetsTheDisposalGoOn()
         {
@@ -190,34 +183,8 @@ namespace SysaLix.Tests
                 var card = OnlineMachine.Create("Garnedor");
                 SettingManager.DeviceSetting.CustomerCode = "CustomerGARNEDOR";
                 SettingManager.SaveDeviceSetting();
-                var project = ProjectManager.CurrentProject;
-                foreach (var f in project.ImageProcessFlows)
-                {
-                    f.Camera = null;
-                }
-                var dir = Path.Combine(data.Dir, "frames");
-                Directory.CreateDirectory(dir);
-                using (var frame = Frame()) frame.Save(Path.Combine(dir, "0.bmp"), ImageFormat.Bmp);
-                var flow = project.GetImageProcessFlow(0);
-                flow.Camera = new LocalFileCamera(new CameraModel(LocalFileCameraController.Brand, CameraConstants.Generic), "TrivalId-001", dir);
-                flow.CameraConfigs[0].TriggerInfo.TriggerSource = "Line0";
-                // The piece's width in its cut image (5 pixel margins); every width passes.
-                flow.AddOrUpdateAlgorithmTool(WidthTool(flow, (5, 16), (65, 16), 55, 60, 0, 1000));
-                using (var frame = Frame()) flow.AddReferenceImage(new ReferenceImage(0, 0, 1, frame.Clone(new Rectangle(115, 45, 70, 110), frame.PixelFormat)));
-                var setting = SettingManager.ProjectSetting;
+                var setting = OnlineMachine.RunProject();
                 setting.NgDisposalNeedManualConfirmation = true;
-                setting.Camera4ImageCutting = 0;
-                setting.SaveCuttingImage = false;
-                setting.WorkpieceSetting.LengthHInMm = 8;
-                setting.WorkpieceSetting.GapHInMm = 2;
-                setting.WorkpieceSetting.WorkpieceAreaSize = 6000;
-                setting.WorkpieceSetting.WorkpieceImageMargin4H = 5;
-                setting.WorkpieceSetting.WorkpieceImageMargin4V = 5;
-                setting.WorkpieceSetting.BandLeftEdge = 0;
-                setting.WorkpieceSetting.BandRightEdge = 200;
-                setting.WorkpieceSetting.AreaInfo = new AnalyseArea.Environment.AreaInfo { width = 60, height = 100 };
-                setting.MarkSetting.MarkItems[1] = new MarkItem { Column = 0, Enable = true };
-                setting.ConveyBeltHighSpeed = 200;
                 SettingManager.SaveProjectSetting();
 
                 var peeled = new ConcurrentQueue<long>();
