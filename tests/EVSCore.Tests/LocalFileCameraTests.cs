@@ -118,6 +118,27 @@ namespace SysaLix.EVSCore.Tests
         }
 
         [Fact]
+        public void SubfolderCamerasAreNumberedInNameOrder()
+        {
+            // Each subfolder of the image folder is a camera: TrivalId-001 plays the first name,
+            // TrivalId-002 the second, whatever order the file system lists them in.
+            var names = new[] { "CCD0", "CCD1", "CCD2", "CCD3", "CCD4", "CCD5" };
+            foreach (var name in names)
+            {
+                Directory.CreateDirectory(Path.Combine(CameraConstants.LocalFileCameraFolder, name));
+            }
+            try
+            {
+                var cameras = new LocalFileCameraController().GetConnectedCameras().Cast<LocalFileCamera>().OrderBy(x => x.Id);
+                Assert.Equal(names, cameras.Select(x => Path.GetFileName(x.BaseDir)).ToArray());
+            }
+            finally
+            {
+                Directory.Delete(CameraConstants.LocalFileCameraFolder, true);
+            }
+        }
+
+        [Fact]
         public void MissingFolderFailsInit()
         {
             var camera = new LocalFileCamera(new CameraModel(LocalFileCameraController.Brand, "Generic"), "x", Path.Combine(Path.GetTempPath(), "evscore-missing-" + System.Guid.NewGuid().ToString("N")));

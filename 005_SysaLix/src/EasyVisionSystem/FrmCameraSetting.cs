@@ -13,7 +13,8 @@ namespace SysaLix.EasyVisionSystem
     /// The camera set-up: one tab per image flow of the current project, each with the
     /// CameraSettingView of the flow's camera and first camera config. The views write into the
     /// flows' configs and push to the cameras as they are edited; closing (OK included) takes the
-    /// views' cameras, monitor ports and thread counts into the flows and saves the flows.
+    /// views' cameras, monitor ports and thread counts into the flows and saves the flows, and the
+    /// cameras into the machine's flows (AppSetting), from which each project load takes them.
     /// </summary>
     public class FrmCameraSetting : XtraForm
     {
@@ -73,10 +74,12 @@ namespace SysaLix.EasyVisionSystem
                 var view = (CameraSettingView)page.Controls[0];
                 view.UpdateCameraConfig();
                 flow.Camera = view.Camera;
+                AppSetting.Instance.ImageProcessFlows[flow.Index].Camera = view.Camera;
                 flow.MonitorPort = view.MonitorPort;
                 flow.DetectThreadCount = view.DetectThreadCount;
             }
             ProjectManager.CurrentProject.SaveProcessFlows();
+            AppSetting.Save();
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -384,7 +384,7 @@ namespace SysaLix.EasyVisionSystem.UserControls
                 // The gamma bar's maximum is the camera maximum times ten, rounded up: 3.95 gives
                 // 40. The spin edit keeps the unscaled 3.95.
                 trackBarGamma.Properties.Maximum = (int)Math.Ceiling(arr[3] * 10);
-                trackBarGamma.EditValue = Camera.GetGamma();
+                trackBarGamma.EditValue = Camera.GetGamma() * 10;
                 trackBarGamma.Properties.Labels[0].Value = trackBarGamma.Properties.Minimum;
                 trackBarGamma.Properties.Labels[0].Label = trackBarGamma.Properties.Labels[0].Value.ToString();
                 trackBarGamma.Properties.Labels[1].Value = trackBarGamma.Properties.Maximum;

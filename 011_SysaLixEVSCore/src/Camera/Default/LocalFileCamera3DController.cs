@@ -87,7 +87,7 @@ namespace SysaLix.EVSCore.Camera.Default
             var list = new List<LocalFileCameraInfo>();
             try
             {
-                var dirs = System.IO.Directory.GetDirectories(CameraConstants.LocalFileCamera3DFolder);
+                var dirs = System.IO.Directory.GetDirectories(CameraConstants.LocalFileCamera3DFolder).OrderBy(d => d).ToArray();
                 if (dirs.Length == 0)
                 {
                     list.Add(new LocalFileCameraInfo() { Index = 1, Id = DefaultLocalFileCamera3DId, Dir = CameraConstants.LocalFileCamera3DFolder });
@@ -96,7 +96,7 @@ namespace SysaLix.EVSCore.Camera.Default
                 for (var i = 0; i < dirs.Length; i++)
                 {
                     var dir = dirs[i];
-                    // Ids follow the position in the GetDirectories result, not the folder name.
+                    // Ids follow the position in the folders' name order.
                     // Index 0 gives "TrivalId-001"; renaming or inserting a folder can move an id
                     // to a different folder.
                     list.Add(new LocalFileCameraInfo() { Index = i + 1, Id = $"TrivalId-{(i + 1).ToString().PadLeft(3, '0')}", Dir = dir });

@@ -87,7 +87,7 @@ namespace SysaLix.EVSCore.Camera.Default
             var list = new List<LocalFileCameraInfo>();
             try
             {
-                var dirs = System.IO.Directory.GetDirectories(CameraConstants.LocalFileCameraFolder);
+                var dirs = System.IO.Directory.GetDirectories(CameraConstants.LocalFileCameraFolder).OrderBy(d => d).ToArray();
                 if (dirs.Length == 0)
                 {
                     list.Add(new LocalFileCameraInfo() { Index = 1, Id = DefaultLocalFileCameraId, Dir = CameraConstants.LocalFileCameraFolder });
@@ -96,7 +96,7 @@ namespace SysaLix.EVSCore.Camera.Default
                 for (var i = 0; i < dirs.Length; i++)
                 {
                     var dir = dirs[i];
-                    // Ids follow the position in the GetDirectories result. Index 0 gives
+                    // Ids follow the folders' name order. Index 0 gives
                     // "TrivalId-001" and index 11 gives "TrivalId-012".
                     list.Add(new LocalFileCameraInfo() { Index = i + 1, Id = $"TrivalId-{(i + 1).ToString().PadLeft(3, '0')}", Dir = dir });
                 }
