@@ -500,9 +500,12 @@ namespace DevExpress.XtraEditors
             {
                 var number = value == null || value is DBNull ? 0m : Convert.ToDecimal(value, CultureInfo.InvariantCulture);
                 ShowDecimals(number);
-                Value = Math.Max(Minimum, Math.Min(Maximum, number));
+                base.Value = Math.Max(Minimum, Math.Min(Maximum, number));
             }
         }
+
+        /// <summary>A value outside the limits is taken to the nearest limit, as EditValue.</summary>
+        public new decimal Value { get => base.Value; set => EditValue = value; }
 
         protected override void OnValueChanged(EventArgs e)
         {

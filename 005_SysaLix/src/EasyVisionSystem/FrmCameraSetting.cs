@@ -14,7 +14,8 @@ namespace SysaLix.EasyVisionSystem
     /// CameraSettingView of the flow's camera and first camera config. The views write into the
     /// flows' configs and push to the cameras as they are edited; closing (OK included) takes the
     /// views' cameras, monitor ports and thread counts into the flows and saves the flows, and the
-    /// cameras into the machine's flows (AppSetting), from which each project load takes them.
+    /// cameras, monitor ports and trigger inputs into the machine's flows (AppSetting), from which
+    /// each project load takes them.
     /// </summary>
     public class FrmCameraSetting : XtraForm
     {
@@ -74,8 +75,11 @@ namespace SysaLix.EasyVisionSystem
                 var view = (CameraSettingView)page.Controls[0];
                 view.UpdateCameraConfig();
                 flow.Camera = view.Camera;
-                AppSetting.Instance.ImageProcessFlows[flow.Index].Camera = view.Camera;
                 flow.MonitorPort = view.MonitorPort;
+                var machineFlow = AppSetting.Instance.ImageProcessFlows[flow.Index];
+                machineFlow.Camera = view.Camera;
+                machineFlow.MonitorPort = view.MonitorPort;
+                machineFlow.CameraConfigs[0].TriggerInfo.InputChannel = flow.CameraConfigs[0].TriggerInfo.InputChannel;
                 flow.DetectThreadCount = view.DetectThreadCount;
             }
             ProjectManager.CurrentProject.SaveProcessFlows();
