@@ -77,7 +77,7 @@ namespace SysaLix.Tests
 
         /// <summary>
         /// 008's two-line distance on a piece's image (the piece in the middle of its 70 x 110
-        /// cut): its width from the left to the right edge, 59 to 61 pixels passing.
+        /// cut): its width from the left to the right edge, 5.9 to 6.1 mm passing.
         /// </summary>
         private static IAlgorithmTool WidthTool(ImageProcessFlowConfig flow)
         {
@@ -95,8 +95,8 @@ namespace SysaLix.Tests
                 rois[i].RoiData.Width = 10;
                 rois[i].RoiData.Height = 60;
             }
-            tool.OutputProperties["Distance"].LowerLimit = 59.0;
-            tool.OutputProperties["Distance"].HighLimit = 61.0;
+            tool.OutputProperties["Distance"].LowerLimit = 5.9;
+            tool.OutputProperties["Distance"].HighLimit = 6.1;
             return tool;
         }
 

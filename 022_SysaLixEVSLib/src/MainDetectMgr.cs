@@ -564,7 +564,7 @@ namespace SysaLix.EVSLib
                     {
                         var format = isNg ? setting.SaveNgImageFormat : setting.SaveOkImageFormat;
                         var sub = Path.Combine(folder, isNg ? "NG" : "OK");
-                        Save(ImageUtility.CloneBitmap(bitmap), sub, $"{name}-{ImageSaveDataType.Raw}", format, 100);
+                        Save(ImageUtility.CloneBitmap(bitmap), sub, $"{name}-{ImageSaveDataType.Raw}", format, setting.SaveResultImageResolution);
                         var rendered = ImageSaveQueue.RenderDetecionResult(bitmap, flow.AlgorithmTools, setting.PenWidth, setting.FontSize, setting.DisplayResultAlgorithmIds,
                             setting.SaveResultImageOkAlgorithmRoi, setting.SaveResultImageNgAlgorithmRoi, setting.SaveResultImageOkAlgorithmResult, setting.SaveResultImageNgAlgorithmResult);
                         Save(rendered, sub, $"{name}-{ImageSaveDataType.Result}", format, setting.SaveResultImageResolution);

@@ -87,6 +87,19 @@ namespace SysaLix.EVSCore.Tests
             Assert.Equal(2, tool.YieldStatistics.Total);
         }
 
+        /// <summary>
+        /// A JSON clone of a tool, as the editor and the engine run, still gives its lengths in mm.
+        /// </summary>
+        [Fact]
+        public void ACloneGivesLengthsInMillimetres()
+        {
+            var tool = (IAlgorithmTool)Width(Factory()).Clone();
+            tool.LengthPerPixel = 0.1;
+            tool.SetImage(Band());
+            Assert.True(tool.Run().Success);
+            Assert.Equal(6, Convert.ToDouble(tool.OutputProperties["Distance"].Value), 1);
+        }
+
         [Fact]
         public void ChangeRecordListsEditedFields()
         {

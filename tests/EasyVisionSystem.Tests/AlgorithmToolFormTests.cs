@@ -140,6 +140,20 @@ namespace SysaLix.Tests
             }
         }
 
+        /// <summary>
+        /// Runs in the editor are trials: the tool it puts back into the flow has counted none.
+        /// </summary>
+        [Fact]
+        public void RunsInTheEditorAreNotCounted()
+        {
+            using (new TempDataFolder())
+            {
+                var flow = SetUpFlow();
+                Edit(flow, (form, tool) => Click(form, "btnRun"), "btnOK");
+                Assert.Equal(0, flow.GetAlgorithmTool("101").YieldStatistics.Total);
+            }
+        }
+
         [Fact]
         public void ConditionIsSavedWithTheFlowsAndTheEngineSkipsTheToolWhenItFails()
         {
@@ -189,6 +203,30 @@ namespace SysaLix.Tests
                 Assert.True(first.Single(x => x.Id == "102").IsFinished);
                 Assert.True(second.Single(x => x.Id == "101").IsNg);
                 Assert.False(second.Single(x => x.Id == "102").IsFinished);
+            }
+        }
+
+        /// <summary>
+        /// A tool picked in a condition's drop-down is saved by its id.
+        /// </summary>
+        [Fact]
+        public void AToolPickedInTheConditionsDropDownIsSavedByItsId()
+        {
+            using (new TempDataFolder())
+            {
+                SetUpFlow();
+                using (var form = new FrmAlgorithmToolConditionalExecution())
+                {
+                    form.Show();
+                    Find<ListBoxControl>(form, "lstTools").SelectedValue = "102";
+                    Click(form, "btnAddCondition");
+                    var grid = Find<DataGridView>(form, "gridConditions");
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    grid.BeginEdit(true);
+                    ((ComboBox)grid.EditingControl).SelectedIndex = 0;
+                    Click(form, "btnOK");
+                }
+                Assert.Equal("101", Reload().GetAlgorithmTool("102").ExecutionCondition.Conditions.Single().AlgorithmToolId);
             }
         }
 

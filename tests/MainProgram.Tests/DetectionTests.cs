@@ -272,8 +272,8 @@ namespace SysaLix.Tests
         }
 
         /// <summary>
-        /// The yield below the project's limit pauses the run with its message; the window checks
-        /// it at the earliest 60 s after the green button, which the start lights (so ~70 s).
+        /// The yield below the limit set in the device settings pauses the run with its message; the
+        /// window checks it at the earliest 60 s after the green button, which the start lights (so ~70 s).
         /// </summary>
         [Fact]
         public void AYieldBelowTheLimitPausesTheRunWithItsMessage()
@@ -286,19 +286,25 @@ namespace SysaLix.Tests
                 SupervisionTests.Until(() => (pause = Application.OpenForms.OfType<FrmDetectionAutoPauseInfo>().FirstOrDefault(x => x.Visible)) != null, 90000);
                 var message = Find<LabelControl>(pause, "lblMessage").Text;
                 Assert.StartsWith("当前良率 ", message);
-                Assert.EndsWith(string.Format(" < 最低良率 {0:P1}", 0.99f), message);
+                Assert.EndsWith(string.Format(" < 最低良率 {0:P1}", 0.98f), message);
                 Assert.Equal(DeviceManager.DeviceState.Paused, DeviceManager.Instance.GetDeviceState());
                 AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
             }, () =>
             {
-                SettingManager.DeviceSetting.EnableMonitoringYieldRate = true;
-                SettingManager.ProjectSetting.YieldRateLowerLimit = 0.99f;
+                using (var form = new FrmDeviceSetting())
+                {
+                    form.Show();
+                    Find<CheckEdit>(form, "ckbEnableMonitoringYieldRate").Checked = true;
+                    Find<SpinEdit>(form, "seYieldRateLowerLimit").Value = 0.98m;
+                    Click(form, "btnOk");
+                }
             });
         }
 
         /// <summary>
         /// With upload on, a run started and stopped from the window reaches the data-center
-        /// stand-in (stubs/DataCenter, on a free loopback port) with its files, and is marked synced.
+        /// stand-in (stubs/DataCenter, on a free loopback port) with its lot and files, and is marked
+        /// synced.
         /// </summary>
         [Fact]
         public void AFinishedRunReachesTheDataCenterWithItsFilesAndIsMarkedSynced()
@@ -311,11 +317,13 @@ namespace SysaLix.Tests
                 {
                     try
                     {
+                        ((BarEditItem)Item(main, "beiBarCode")).EditValue = "48926725";
                         Run(main, card, "biStartDetection");
                         var center = DataCenter.Instance;
                         SupervisionTests.Until(() => center.GetUnsyncInspectionRecord() == null && center.GetUnsyncFileRecords(10).Count == 0 && Directory.Exists(Path.Combine(received, "files")), 60000);
                         var record = Directory.GetFiles(Path.Combine(received, "records")).Select(f => JObject.Parse(File.ReadAllText(f))).Single();
                         Assert.Equal("Run", (string)record["Project"]);
+                        Assert.Equal("48926725", (string)record["LotNo"]);
                         Assert.True((bool)record["StopNormally"]);
                         Assert.Equal(MainDetectMgr.YieldStatistics.Total, (int)record["TotalCount"]);
                         // The run's NG images.

@@ -370,7 +370,8 @@ namespace SysaLix.Tests
 
         /// <summary>
         /// A lot barcode (not a project's name) goes through the customer's rule: GARNEDOR's
-        /// "area-…-order,…,lot" gives the lot, factory area and work order; other text is the lot.
+        /// "area-…-order,…,lot" and "area-order, …, lot" give the lot, factory area and work order;
+        /// other text is the lot.
         /// </summary>
         [Fact]
         public void GarnedorReadsTheLotFromItsBarcode()
@@ -384,6 +385,9 @@ namespace SysaLix.Tests
                 barCode.EditValue = "20240511-103-GB,QE1183371417,48926725";
                 Until(() => Text("lblLotNo") == "批号：48926725");
                 Assert.Equal(("区域：20240511", "工单：GB"), (Text("lblFactoryArea"), Text("lblWorkOrder")));
+                barCode.EditValue = "20231214-2A, PO3306996821, 48926725";
+                Until(() => Text("lblWorkOrder") == "工单：2A");
+                Assert.Equal(("区域：20231214", "批号：48926725"), (Text("lblFactoryArea"), Text("lblLotNo")));
             });
         }
 

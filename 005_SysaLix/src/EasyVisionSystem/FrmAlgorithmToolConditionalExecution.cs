@@ -112,6 +112,14 @@ namespace SysaLix.EasyVisionSystem
             };
             gridConditions.DataError += (s, e) => e.ThrowException = false;
             gridConditions.CellFormatting += GridConditions_CellFormatting;
+            // Under Mono a tool picked in the drop-down arrives as its shown text ("T102 name"): the id is kept.
+            gridConditions.CellValueChanged += (s, e) =>
+            {
+                if (e.ColumnIndex == colAlgorithmTool.Index && e.RowIndex >= 0 && gridConditions.Rows[e.RowIndex].DataBoundItem is AlgorithmToolDependentItem item)
+                {
+                    item.AlgorithmToolId = FlowTools().FirstOrDefault(x => $"T{x.Id} {x.Name}" == item.AlgorithmToolId)?.Id ?? item.AlgorithmToolId;
+                }
+            };
             btnAddCondition.Click += BtnAddCondition_Click;
             btnDeleteCondition.Click += BtnDeleteCondition_Click;
             btnOK.Click += BtnOK_Click;

@@ -67,7 +67,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             // step so the record stopped there is the one opened here.
             if (SettingManager.DeviceSetting.DataCenterUploadSetting.EnableUpload && DeviceManager.Instance.MarkType == DetectionType4Mark.NormalMark)
             {
-                var projectSetting = SysaLix.EVSLib.Settings.ProjectManager.CurrentProject.LoadSetting<SysaLix.EVSLib.Settings.ProjectSetting>(SysaLix.EVSCore.Project.ProjectSettingType.Local, false);
+                var projectSetting = SysaLix.EVSLib.Settings.ProjectManager.CurrentProject.LoadSetting<SysaLix.EVSLib.Settings.ProjectSetting>(SysaLix.EVSCore.Project.ProjectSettingType.Local);
                 _inspectionRecord = new InspectionRecord();
                 _inspectionRecord.MachineId = SysaLix.GeneralDieCuttingInspectionSystem.Tools.DataCenterUploader.Instance.MachineId;
                 _inspectionRecord.Username = SysaLix.Authority.SessionManager.User.ToString();
@@ -376,7 +376,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             // The yield is only monitored while the green-light output is on.
             if (!DeviceManager.Instance.OutputArray[SettingManager.DeviceSetting.OutPort4GreenLightButton]) return;
 
-            if (SettingManager.ProjectSetting.YieldRateLowerLimit > yield)
+            if (SettingManager.DeviceSetting.YieldRateLowerLimit > yield)
             {
                 // At most one automatic pause every 60 s. The caller's timestamp is updated
                 // through ref. Example: yield 0.85 with limit 0.90 shows "85.0% < 90.0%".
@@ -390,7 +390,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     // is what stops another call within 60 s from pausing again.
                     this.BeginInvoke(new Action(() => {
                         //超值，提示良率过低
-                        _frmDetectionAutoPauseInfo.SetMessage(string.Format("当前良率 {0:P1} < 最低良率 {1:P1}", yield, SettingManager.ProjectSetting.YieldRateLowerLimit));
+                        _frmDetectionAutoPauseInfo.SetMessage(string.Format("当前良率 {0:P1} < 最低良率 {1:P1}", yield, SettingManager.DeviceSetting.YieldRateLowerLimit));
                         _frmDetectionAutoPauseInfo.Show();
                     }));
                 }

@@ -123,7 +123,10 @@ namespace SysaLix.EVSCore.AlgorithmTools
             TimeElapsed = (int)stopwatch.ElapsedMilliseconds;
             Sequence = Interlocked.Increment(ref _runSequence);
             OperationResult = result;
-            YieldStatistics.IncreaseNg(IsNg);
+            if (!editMode)
+            {
+                YieldStatistics.IncreaseNg(IsNg);
+            }
             IsFinished = true;
             ProcessFinishedEvent.Set();
             ProcessedImageUpdated?.Invoke(this, EventArgs.Empty);

@@ -28,12 +28,12 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Customization
             if (input.Length > 3 && input.Contains('-') && input.Contains(','))
             {
                 string[] parts = input.Split('-');
-                string[] workInfos = parts[2].Split(',');
+                string[] workInfos = parts.Last().Split(',');
 
                 MainDetectMgr.FactoryArea = parts[0];
                 MainDetectMgr.WorkOrder = workInfos[0];
 
-                return workInfos[2];
+                return workInfos[2].Trim();
             }
 
             return input;

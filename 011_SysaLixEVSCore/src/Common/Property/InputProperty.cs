@@ -1,3 +1,5 @@
+using SysaLix.PluginCore.Json;
+
 namespace SysaLix.EVSCore.Common.Property
 {
     /// <summary>
@@ -46,6 +48,7 @@ namespace SysaLix.EVSCore.Common.Property
     /// <summary>
     /// 输出属性
     /// </summary>
+    [JsonSerializeFlag("a7526aa5-a7c3-4db1-9093-bfbe3a5e32e5")]
     public class OutputProperty : PropertyBase
     {
         /// <summary>
@@ -57,6 +60,7 @@ namespace SysaLix.EVSCore.Common.Property
     /// <summary>
     /// 以物理长度为单位的输出属性（像素值乘以每像素长度）
     /// </summary>
+    [JsonSerializeFlag("b7bbe6e0-251d-455a-9e51-6e113fb6afee")]
     public class PhysicalLengthUnitOutputProperty : OutputProperty
     {
     }
