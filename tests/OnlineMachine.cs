@@ -122,6 +122,8 @@ namespace SysaLix.Tests
             }
             var flow = project.GetImageProcessFlow(0);
             flow.CameraConfigs[0].TriggerInfo.TriggerSource = "Line0";
+            // As the main window sets it when it loads the project: the tools measure in mm.
+            flow.CameraConfigs[0].LengthPerPixel = (float)SettingManager.DeviceSetting.PixelLength;
             flow.AddOrUpdateAlgorithmTool(WidthTool(flow));
             // The cutting reference: one piece with the 5 pixel margins.
             var reference = new ReferenceImage(0, 0, 1, frames[0].Clone(new Rectangle(115, 45, 70, 110), frames[0].PixelFormat));
