@@ -380,7 +380,7 @@ namespace SysaLix.EasyVisionSystem.UserControls
                 spnedtGain.Properties.MinValue = (decimal)arr[0];
                 spnedtGain.Properties.MaxValue = (decimal)arr[1];
 
-                trackBarGamma.Properties.Minimum = (int)arr[2];
+                trackBarGamma.Properties.Minimum = (int)Math.Round(arr[2] * 10);
                 // The gamma bar's maximum is the camera maximum times ten, rounded up: 3.95 gives
                 // 40. The spin edit keeps the unscaled 3.95.
                 trackBarGamma.Properties.Maximum = (int)Math.Ceiling(arr[3] * 10);
