@@ -513,6 +513,16 @@ namespace DevExpress.XtraEditors
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Mono's up-down keeps ChangingText set when an update writes the text already shown, and
+        /// then takes the next typed change (a number typed over the selected one) for its own.
+        /// </summary>
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
+        }
+
         private void ShowDecimals(decimal number)
         {
             if (!Properties.IsFloatValue) return;
