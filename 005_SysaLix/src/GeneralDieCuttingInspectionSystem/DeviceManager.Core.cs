@@ -228,6 +228,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             SetAxisSpeed(AxisType.X, SettingManager.DeviceSetting.XYAxisSpeed);
             SetAxisSpeed(AxisType.Y, SettingManager.DeviceSetting.XYAxisSpeed);
             SetAxisSpeed(AxisType.Z, SettingManager.DeviceSetting.ZAxisSpeed);
+            // The belt's speeds too, as a project loaded online gives them, so a card connected later runs the belt.
+            SetConveyBeltSpeed(SettingManager.DeviceSetting.LowSpeed, SettingManager.ProjectSetting.ConveyBeltHighSpeed);
             LoggerHelper.Info($"运动控制卡连接成功：{SettingManager.DeviceSetting.MotionCardIp}");
             EventNotificationCenter.Publish(new MotionCardConnectionStateChanged { Connected = true });
             _token4Monitor = new CancellationTokenSource();
