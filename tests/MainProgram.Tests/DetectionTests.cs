@@ -135,6 +135,27 @@ namespace SysaLix.Tests
             });
         }
 
+        /// <summary>
+        /// Started offline and switched online by a double click on 离线模式 (Yes), a run stopped
+        /// leaves the machine online: the next start is offered.
+        /// </summary>
+        [Fact]
+        public void ARunStoppedAfterSwitchingOnlineLeavesTheMachineOnline()
+        {
+            RunMachine((main, card) =>
+            {
+                var offline = Find<DevExpress.XtraBars.Ribbon.RibbonStatusBar>(main, "ribbonStatusBar").Controls.OfType<StatusStrip>().Single()
+                    .Items.Cast<ToolStripItem>().Single(x => ((BarItemLink)x.Tag).Item.Name == "barOfflineMode");
+                AnswerMessageBoxes(() => typeof(ToolStripItem).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(offline, new object[] { EventArgs.Empty }), DialogResult.Yes);
+                AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
+                SupervisionTests.Until(() => MainDetectMgr.YieldStatistics.Total > 0, 30000);
+                AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
+                Assert.False(SettingManager.DeviceSetting.IsOffline);
+                Assert.True(Item(main, "biStartDetection").Enabled);
+            }, () => SettingManager.DeviceSetting.IsOffline = true);
+        }
+
         [Fact]
         public void ARunWithoutMarksDisposesNothing()
         {

@@ -84,7 +84,6 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             components.Add(_frmWarningInfo);
             components.Add(_frmDetectionAutoPauseInfo);
             components.Add(_frmMarkInfo);
-            _offlineMode = SettingManager.DeviceSetting.IsOffline;
         }
 
         /// <summary>
