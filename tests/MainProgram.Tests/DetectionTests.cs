@@ -79,16 +79,7 @@ namespace SysaLix.Tests
                 setUp?.Invoke();
                 SettingManager.SaveDeviceSetting();
                 SettingManager.SaveProjectSetting();
-                var main = Start("admin", "admin");
-                try
-                {
-                    test(main, card);
-                }
-                finally
-                {
-                    Close(main);
-                    ZMCAux.ZAux_Close(card);
-                }
+                SupervisionTests.Started(card, test);
             }
         }
 

@@ -46,16 +46,25 @@ namespace SysaLix.Tests
                 var card = OnlineMachine.Create("P1");
                 SettingManager.DeviceSetting.CustomerCode = customerCode;
                 SettingManager.SaveDeviceSetting();
-                var main = Start("admin", "admin");
-                try
-                {
-                    test(main, card);
-                }
-                finally
-                {
-                    Close(main);
-                    ZMCAux.ZAux_Close(card);
-                }
+                Started(card, test);
+            }
+        }
+
+        /// <summary>
+        /// The main window started and logged in as admin on the machine set up, then the test; the
+        /// window and the card's handle are closed after it.
+        /// </summary>
+        internal static void Started(IntPtr card, Action<FrmMain, IntPtr> test)
+        {
+            var main = Start("admin", "admin");
+            try
+            {
+                test(main, card);
+            }
+            finally
+            {
+                Close(main);
+                ZMCAux.ZAux_Close(card);
             }
         }
 
