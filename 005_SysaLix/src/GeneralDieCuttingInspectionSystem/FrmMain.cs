@@ -124,9 +124,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             EventNotificationCenter.Subcribe<AlgorithmToolAppearanceRefreshNotificationData>(OnAlgorithmToolAppearanceRefreshHandler, ref _eventSubcribes);
             EventNotificationCenter.Subcribe<AlgorithmToolShowModalEventNotificationData>(OnAlgorithmToolShowModalHandler, ref _eventSubcribes);
             EventNotificationCenter.Subcribe<ProjectDetectionDiscardEventNotificationData>(OnProjectDetectionDiscardEventHandler, ref _eventSubcribes);
-            EventNotificationCenter.Subcribe<MotionCardConnectionStateChanged>(OnMotionCardConnectionStateChangedHandler, ref _eventSubcribes);
+            EventNotificationCenter.Subcribe<MotionCardConnectionStateChanged>(OnMotionCardConnectionStateChangedHandler, ref _eventSubcribes, true);
             EventNotificationCenter.Subcribe<InputStateChanged>(OnInputStateChangedHandler, ref _eventSubcribes, true);
-            EventNotificationCenter.Subcribe<OutputStateChanged>(OnOutputStateChangedHandler, ref _eventSubcribes);
+            EventNotificationCenter.Subcribe<OutputStateChanged>(OnOutputStateChangedHandler, ref _eventSubcribes, true);
             EventNotificationCenter.Subcribe<DetectionPauseNotification>(OnDetectionPauseHandler, ref _eventSubcribes);
             EventNotificationCenter.Subcribe<WarningInfo>(OnWarningInfoHandler, ref _eventSubcribes);
             EventNotificationCenter.Subcribe<RuntimeError>(OnRuntimeError, ref _eventSubcribes);
