@@ -117,7 +117,7 @@ namespace SysaLix.EasyVisionSystem
             {
                 if (e.ColumnIndex == colAlgorithmTool.Index && e.RowIndex >= 0 && gridConditions.Rows[e.RowIndex].DataBoundItem is AlgorithmToolDependentItem item)
                 {
-                    item.AlgorithmToolId = FlowTools().FirstOrDefault(x => $"T{x.Id} {x.Name}" == item.AlgorithmToolId)?.Id ?? item.AlgorithmToolId;
+                    item.AlgorithmToolId = (colAlgorithmTool.DataSource as List<NameValueDto<string>>)?.FirstOrDefault(x => x.Name == item.AlgorithmToolId)?.Value ?? item.AlgorithmToolId;
                 }
             };
             btnAddCondition.Click += BtnAddCondition_Click;
