@@ -372,6 +372,33 @@ namespace SysaLix.Tests
         }
 
         /// <summary>
+        /// A run's start stops the scan events: another project's name scanned during the run opens
+        /// nothing and leaves the lot box as it was.
+        /// </summary>
+        [Fact]
+        public void AScanDuringARunOpensNoProject()
+        {
+            RunMachine((main, card) =>
+            {
+                AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
+                Assert.True(MainDetectMgr.IsStarted);
+                AnswerMessageBoxes(() =>
+                {
+                    BarCodeManager.Instance.Receive("Other");
+                    SupervisionTests.Until(() => MainDetectMgr.YieldStatistics.Total > 0, 30000);
+                });
+                Assert.Equal("Run", ProjectManager.CurrentProject.Name);
+                Assert.True(MainDetectMgr.IsStarted);
+                Assert.Equal(string.Empty, ((BarEditItem)Item(main, "beiBarCode")).EditValue);
+                AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
+            }, () =>
+            {
+                TempDataFolder.AddProject("Other");
+                ProjectManager.Load("Run", true);
+            });
+        }
+
+        /// <summary>
         /// Runs the action in a message loop of its own (Application.MessageLoop), as the program runs.
         /// </summary>
         private static void RunLoop(Action action)

@@ -75,15 +75,33 @@ namespace SysaLix.Tests
                 main = Program.Start();
             }
             Assert.NotNull(main);
+            // As Program routes them: an exception in a window handler is kept, not left to Mono's
+            // default, which exits and so asks 确定要退出系统吗？ behind whatever dialog is open.
+            Application.ThreadException += KeepWindowException;
             main.Show();
             Application.DoEvents();
             return main;
         }
 
+        /// <summary>
+        /// The first exception in a window handler since the window was started; Close fails the
+        /// test with it, and SupervisionTests.Until as soon as it is kept.
+        /// </summary>
+        internal static Exception WindowException { get; private set; }
+
+        private static void KeepWindowException(object sender, System.Threading.ThreadExceptionEventArgs e) => WindowException = WindowException ?? e.Exception;
+
         internal static void Close(FrmMain main)
         {
             AnswerMessageBoxes(main.Close, DialogResult.Yes);
             main.Dispose();
+            Application.ThreadException -= KeepWindowException;
+            var error = WindowException;
+            WindowException = null;
+            if (error != null)
+            {
+                throw new Exception("exception in a window handler", error);
+            }
         }
 
         internal static BarItem Item(FrmMain main, string name) => Find<RibbonControl>(main, "ribbon").Items.Single(x => x.Name == name);

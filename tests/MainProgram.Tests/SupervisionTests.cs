@@ -117,6 +117,7 @@ namespace SysaLix.Tests
             var end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (!condition() && DateTime.Now < end)
             {
+                Assert.Null(WindowException);
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }

@@ -3,6 +3,7 @@ using SysaLix.EasyVisionSystem.AppCode;
 using SysaLix.EVSCore.Project;
 using SysaLix.EVSCore.ScriptLua;
 using SysaLix.EVSLib.OutputSetting;
+using SysaLix.EVSLib.Settings;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -43,7 +44,9 @@ namespace SysaLix.EasyVisionSystem
 
             // The values a column can take: the output nodes of the script-variable tree (the piece's
             // Sequence, NG, counts, and each CCD's and tool's outputs), and the ones already saved.
-            EVSDataMgr.SetProjectLuaVariable();
+            // The tree is brought up to the project's tools first, so a tool added since the project
+            // was loaded is offered too.
+            ProjectManager.InitLuaVariable();
             var names = EVSDataMgr.GetSubLuaNodes(EVSDataMgr.RootNodeId, null, true).Where(x => x.IsOutputProperty).OrderBy(x => x.Sort).Select(x => x.Id)
                 .Concat(_fileItems.Select(x => x.PropertyName).Where(x => !string.IsNullOrEmpty(x))).Distinct().ToArray();
             cmbPropertyName.Items.AddRange(names);

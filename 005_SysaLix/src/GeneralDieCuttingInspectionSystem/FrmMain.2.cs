@@ -126,13 +126,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             var barCodeSetting = UiInteractionMgr.CurrentProject.LoadSetting<BarCodeSetting>(ProjectSettingType.BarCodeSetting);
             // The barcode field is editable only when manual key-in is enabled.
             beiBarCode.Edit.ReadOnly = !barCodeSetting.Enable2KeyInBarCode;
-            // The scanner the barcode setting names types into this window; its codes go to
-            // BarCodeManager. Without one named, none listens. The last one is let go first, since
-            // letting go gives the window back the key preview it had before that one.
-            var scanner = barCodeSetting.Scanner;
-            BarCodeManager.Instance.Scanner = null;
-            BarCodeManager.Instance.Scanner = string.IsNullOrEmpty(scanner.Product) ? null : new SysaLix.BarCodeScanner.BarCodeScanner(Handle,
-                new HidDevice { Manufacturer = scanner.Manufacturer, Product = scanner.Product, VendorId = scanner.VenderId, ProductId = scanner.ProductId }, false);
+            SetBarCodeScanner(barCodeSetting.Scanner);
             DeviceManager.Instance.LoadConfig();
             folderBrowserDialog.SelectedPath = Path.Combine(FileDirectory.SavedImageFolder, DeviceManager.Instance.GetImageSaveFolder());
             // In offline mode no speed or material setting is sent to the device.

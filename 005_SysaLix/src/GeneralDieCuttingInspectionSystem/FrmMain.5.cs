@@ -44,6 +44,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             }
 
             _lastDetectionTime = DateTime.Now;
+            // During a run a scanned code opens no project and changes no lot; AfterDetectionStop
+            // starts the events again.
+            BarCodeManager.Instance.Stop();
 
             if (SettingManager.DeviceSetting.ResetStatisticInfoAfterStartingDetection)
             {

@@ -300,8 +300,24 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         {
             using (var frm = new FrmGlobalSetting())
             {
-                frm.ShowDialog(this);
+                // The scanner named on its 扫码配置 is taken at once, not only at the next project load.
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                {
+                    SetBarCodeScanner(AppSetting.Instance.BarCodeSetting.Scanner);
+                }
             }
+        }
+
+        /// <summary>
+        /// The scanner the barcode setting names types into this window; its codes go to
+        /// BarCodeManager. Without one named, none listens. The last one is let go first, since
+        /// letting go gives the window back the key preview it had before that one.
+        /// </summary>
+        private void SetBarCodeScanner(BarCodeScannerInfo scanner)
+        {
+            BarCodeManager.Instance.Scanner = null;
+            BarCodeManager.Instance.Scanner = string.IsNullOrEmpty(scanner.Product) ? null : new SysaLix.BarCodeScanner.BarCodeScanner(Handle,
+                new SysaLix.BarCodeScanner.HidDevice { Manufacturer = scanner.Manufacturer, Product = scanner.Product, VendorId = scanner.VenderId, ProductId = scanner.ProductId }, false);
         }
 
         private void ambiDeviceSetting_ItemClick(object sender, ItemClickEventArgs e)
