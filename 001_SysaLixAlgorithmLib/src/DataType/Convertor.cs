@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 
 namespace SysaLix.AlgorithmLib.DataType
@@ -236,8 +237,8 @@ namespace SysaLix.AlgorithmLib.DataType
 
         static string PointLF2String(PointLF v)
         {
-            // Formats with the current culture, matching the parsing used when reading back.
-            return String.Format("{0},{1}", v.x, v.y);
+            // Formats with the invariant culture, matching the parsing used when reading back.
+            return String.Format(CultureInfo.InvariantCulture, "{0},{1}", v.x, v.y);
         }
 
         static string PointLFs2String(PointLF[] v)
@@ -247,11 +248,11 @@ namespace SysaLix.AlgorithmLib.DataType
             {
                 if (str.Length == 0)
                 {
-                    str += String.Format("{0},{1}", v[i].x, v[i].y);
+                    str += String.Format(CultureInfo.InvariantCulture, "{0},{1}", v[i].x, v[i].y);
                 }
                 else
                 {
-                    str += String.Format(";{0},{1}", v[i].x, v[i].y);
+                    str += String.Format(CultureInfo.InvariantCulture, ";{0},{1}", v[i].x, v[i].y);
                 }
             }
             return str;
@@ -259,7 +260,7 @@ namespace SysaLix.AlgorithmLib.DataType
 
         static string Line2String(Line v)
         {
-            return String.Format("{0},{1};{2},{3}",
+            return String.Format(CultureInfo.InvariantCulture, "{0},{1};{2},{3}",
                 v.start.x, v.start.y, v.end.x, v.end.y);
         }
 
@@ -275,12 +276,12 @@ namespace SysaLix.AlgorithmLib.DataType
             {
                 if (str.Length == 0)
                 {
-                    str += String.Format("{0},{1};{2},{3}",
+                    str += String.Format(CultureInfo.InvariantCulture, "{0},{1};{2},{3}",
                         v[i].start.x, v[i].start.y, v[i].end.x, v[i].end.y);
                 }
                 else
                 {
-                    str += String.Format(";{0},{1};{2},{3}",
+                    str += String.Format(CultureInfo.InvariantCulture, ";{0},{1};{2},{3}",
                         v[i].start.x, v[i].start.y, v[i].end.x, v[i].end.y);
                 }
                 if (str2.Length == 0)
@@ -308,11 +309,11 @@ namespace SysaLix.AlgorithmLib.DataType
             {
                 if (str.Length == 0)
                 {
-                    str += String.Format("{0},{1}", v.verts[i].x, v.verts[i].y);
+                    str += String.Format(CultureInfo.InvariantCulture, "{0},{1}", v.verts[i].x, v.verts[i].y);
                 }
                 else
                 {
-                    str += String.Format(";{0},{1}", v.verts[i].x, v.verts[i].y);
+                    str += String.Format(CultureInfo.InvariantCulture, ";{0},{1}", v.verts[i].x, v.verts[i].y);
                 }
             }
             return str;
@@ -332,11 +333,11 @@ namespace SysaLix.AlgorithmLib.DataType
                 {
                     if (str.Length == 0)
                     {
-                        str += String.Format("{0},{1}", v[j].verts[i].x, v[j].verts[i].y);
+                        str += String.Format(CultureInfo.InvariantCulture, "{0},{1}", v[j].verts[i].x, v[j].verts[i].y);
                     }
                     else
                     {
-                        str += String.Format(";{0},{1}", v[j].verts[i].x, v[j].verts[i].y);
+                        str += String.Format(CultureInfo.InvariantCulture, ";{0},{1}", v[j].verts[i].x, v[j].verts[i].y);
                     }
                 }
                 if (str2.Length == 0)
@@ -364,11 +365,11 @@ namespace SysaLix.AlgorithmLib.DataType
             {
                 if (str.Length == 0)
                 {
-                    str += String.Format("{0},{1}", v.verts[i].x, v.verts[i].y);
+                    str += String.Format(CultureInfo.InvariantCulture, "{0},{1}", v.verts[i].x, v.verts[i].y);
                 }
                 else
                 {
-                    str += String.Format(";{0},{1}", v.verts[i].x, v.verts[i].y);
+                    str += String.Format(CultureInfo.InvariantCulture, ";{0},{1}", v.verts[i].x, v.verts[i].y);
                 }
             }
             return str;
@@ -384,11 +385,11 @@ namespace SysaLix.AlgorithmLib.DataType
                 {
                     if (str.Length == 0)
                     {
-                        str += String.Format("{0},{1}", v[j].verts[i].x, v[j].verts[i].y);
+                        str += String.Format(CultureInfo.InvariantCulture, "{0},{1}", v[j].verts[i].x, v[j].verts[i].y);
                     }
                     else
                     {
-                        str += String.Format(";{0},{1}", v[j].verts[i].x, v[j].verts[i].y);
+                        str += String.Format(CultureInfo.InvariantCulture, ";{0},{1}", v[j].verts[i].x, v[j].verts[i].y);
                     }
                 }
                 if (str2.Length == 0)
@@ -412,7 +413,7 @@ namespace SysaLix.AlgorithmLib.DataType
         /// </summary>
         static string Rect2String(Rect v)
         {
-            return String.Format("{0},{1};{2},{3}",
+            return String.Format(CultureInfo.InvariantCulture, "{0},{1};{2},{3}",
                 v.x, v.y, v.x + v.width - 1, v.y + v.height -1);
         }
 
@@ -424,12 +425,12 @@ namespace SysaLix.AlgorithmLib.DataType
             {
                 if (str.Length == 0)
                 {
-                    str += String.Format("{0},{1};{2},{3}",
+                    str += String.Format(CultureInfo.InvariantCulture, "{0},{1};{2},{3}",
                         v[i].x, v[i].y, v[i].x + v[i].width - 1, v[i].y + v[i].height - 1);
                 }
                 else
                 {
-                    str += String.Format(";{0},{1};{2},{3}",
+                    str += String.Format(CultureInfo.InvariantCulture, ";{0},{1};{2},{3}",
                         v[i].x, v[i].y, v[i].x + v[i].width - 1, v[i].y + v[i].height - 1);
                 }
                 if (str2.Length == 0)
@@ -454,7 +455,7 @@ namespace SysaLix.AlgorithmLib.DataType
         /// </summary>
         static string Circle2String(Circle v)
         {
-            return String.Format("{0},{1};{2},{3}",
+            return String.Format(CultureInfo.InvariantCulture, "{0},{1};{2},{3}",
                 v.center.x, v.center.y, v.center.x + v.radius, v.center.y);
         }
 
@@ -466,12 +467,12 @@ namespace SysaLix.AlgorithmLib.DataType
             {
                 if (str.Length == 0)
                 {
-                    str += String.Format("{0},{1};{2},{3}",
+                    str += String.Format(CultureInfo.InvariantCulture, "{0},{1};{2},{3}",
                         v[i].center.x, v[i].center.y, v[i].center.x + v[i].radius, v[i].center.y);
                 }
                 else
                 {
-                    str += String.Format(";{0},{1};{2},{3}",
+                    str += String.Format(CultureInfo.InvariantCulture, ";{0},{1};{2},{3}",
                         v[i].center.x, v[i].center.y, v[i].center.x + v[i].radius, v[i].center.y);
                 }
                 if (str2.Length == 0)
@@ -496,7 +497,7 @@ namespace SysaLix.AlgorithmLib.DataType
         /// </summary>
         static string Ring2String(Ring v)
         {
-            return String.Format("{0},{1};{2},{3};{4},{5}",
+            return String.Format(CultureInfo.InvariantCulture, "{0},{1};{2},{3};{4},{5}",
                 v.center.x, v.center.y, v.center.x + v.start_radius, v.center.y, v.center.x + v.end_radius, v.center.y);
         }
 
@@ -508,12 +509,12 @@ namespace SysaLix.AlgorithmLib.DataType
             {
                 if (str.Length == 0)
                 {
-                    str += String.Format("{0},{1};{2},{3};{4},{5}",
+                    str += String.Format(CultureInfo.InvariantCulture, "{0},{1};{2},{3};{4},{5}",
                         v[i].center.x, v[i].center.y, v[i].center.x + v[i].start_radius, v[i].center.y, v[i].center.x + v[i].end_radius, v[i].center.y);
                 }
                 else
                 {
-                    str += String.Format(";{0},{1};{2},{3};{4},{5}",
+                    str += String.Format(CultureInfo.InvariantCulture, ";{0},{1};{2},{3};{4},{5}",
                         v[i].center.x, v[i].center.y, v[i].center.x + v[i].start_radius, v[i].center.y, v[i].center.x + v[i].end_radius, v[i].center.y);
                 }
                 if (str2.Length == 0)
@@ -1116,8 +1117,8 @@ namespace SysaLix.AlgorithmLib.DataType
                             float x = 0;
                             float y = 0;
                             // An unparsable coordinate becomes 0 but the point is still kept.
-                            float.TryParse(pss1[0], out x);
-                            float.TryParse(pss1[1], out y);
+                            float.TryParse(pss1[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x);
+                            float.TryParse(pss1[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y);
                             PointF p = new PointF(x, y);
                             ps.Add(p);
                         }

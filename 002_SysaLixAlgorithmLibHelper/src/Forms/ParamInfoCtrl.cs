@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace SysaLix.AlgorithmLib.Helper.Forms
@@ -1223,7 +1224,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                                 for (int i = 0; i < xys.Length; ++i)
                                 {
                                     // A pair that does not split into exactly two fields, or that
-                                    // float.Parse rejects under the current culture, is dropped
+                                    // float.Parse rejects under the invariant culture, is dropped
                                     // without notice. Each dropped pair shifts every later point
                                     // down one index, which changes how the array cases below
                                     // group points into shapes.
@@ -1232,7 +1233,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                                     {
                                         try
                                         {
-                                            System.Drawing.PointF pf = new PointF(float.Parse(xy[0]), float.Parse(xy[1]));
+                                            System.Drawing.PointF pf = new PointF(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
                                             pts.Add(pf);
                                         }
                                         catch (System.Exception)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using SysaLix.AlgorithmLib;
 
@@ -108,8 +109,8 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
             m_VertNum.Clear();
             // The format is "x,y;x,y;...|n,n,...". Pairs that do not split into exactly two
             // numbers, or that fail to parse, are skipped silently, and so are counts that fail to
-            // parse. An empty string yields no points. Parsing uses the current culture, as does
-            // formatting in toString.
+            // parse. An empty string yields no points. Parsing uses the invariant culture, as do
+            // formatting in toString and Convertor.
             string[] strpair = m_strValue.Split('|');
             if (strpair.Length > 0)
             {
@@ -121,7 +122,7 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                     {
                         try
                         {
-                            System.Drawing.PointF pt = new System.Drawing.PointF(float.Parse(strpoint[0]), float.Parse(strpoint[1]));
+                            System.Drawing.PointF pt = new System.Drawing.PointF(float.Parse(strpoint[0], CultureInfo.InvariantCulture), float.Parse(strpoint[1], CultureInfo.InvariantCulture));
                             m_Points.Add(pt);
                         }
                         catch (Exception) { }
@@ -177,9 +178,9 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
             for (int i = 0; i < m_Points.Count; i++)
             {
                 if (strpoints.Length == 0)
-                    strpoints += string.Format("{0},{1}", m_Points[i].X, m_Points[i].Y);
+                    strpoints += string.Format(CultureInfo.InvariantCulture, "{0},{1}", m_Points[i].X, m_Points[i].Y);
                 else
-                    strpoints += string.Format(";{0},{1}", m_Points[i].X, m_Points[i].Y);
+                    strpoints += string.Format(CultureInfo.InvariantCulture, ";{0},{1}", m_Points[i].X, m_Points[i].Y);
             }
             string strvertnums = "";
             for (int i = 0; i < m_VertNum.Count; i++)
