@@ -35,36 +35,33 @@ namespace SysaLix.AlgorithmLib
         private MethodIns getMethod(string strCls, string strMethod)
         { 
             string strKey = strCls+"."+strMethod;
-            if (!m_mapMethod.ContainsKey(strKey))
+            lock (m_pcLocker)
             {
-                lock (m_pcLocker)
+                if (!m_mapMethod.ContainsKey(strKey))
                 {
-                    if (!m_mapMethod.ContainsKey(strKey))
+                    Type[] types = Assembly.GetExecutingAssembly().GetTypes();//获得当前执行的Assembly的所有类型
+                    foreach (Type t in types)
                     {
-                        Type[] types = Assembly.GetExecutingAssembly().GetTypes();//获得当前执行的Assembly的所有类型
-                        foreach (Type t in types)
+                        String tn = t.FullName;
+                        // The class name must equal the full type name with the namespace
+                        // prefix removed, so a nested namespace segment such as "Sub.Cls" is
+                        // part of the name to match.
+                        if (tn.StartsWith(AlgorithmLibMamespace)&&((tn.Remove(0, AlgorithmLibMamespace.Length).CompareTo(strCls) == 0))) 
                         {
-                            String tn = t.FullName;
-                            // The class name must equal the full type name with the namespace
-                            // prefix removed, so a nested namespace segment such as "Sub.Cls" is
-                            // part of the name to match.
-                            if (tn.StartsWith(AlgorithmLibMamespace)&&((tn.Remove(0, AlgorithmLibMamespace.Length).CompareTo(strCls) == 0))) 
+                            MethodInfo[] methodInfos = t.GetMethods();
+                            foreach (MethodInfo mif in methodInfos)
                             {
-                                MethodInfo[] methodInfos = t.GetMethods();
-                                foreach (MethodInfo mif in methodInfos)
-                                {
-                                    // Overloads are not told apart: a second public method with
-                                    // the same name makes Add throw on the duplicate key.
-                                    if (mif.IsPublic && mif.Name.CompareTo(strMethod)==0)
-                                    { 
-                                        MethodIns pcIns = new MethodIns();
-                                        // One instance per key is created and then reused for
-                                        // every later call, so any state in the target object
-                                        // carries over between calls.
-                                        pcIns.ins = Activator.CreateInstance(t);
-                                        pcIns.mi = mif;
-                                        m_mapMethod.Add(strKey, pcIns);
-                                    }
+                                // Overloads are not told apart: only the first public method
+                                // with the name is kept.
+                                if (mif.IsPublic && mif.Name.CompareTo(strMethod)==0 && !m_mapMethod.ContainsKey(strKey))
+                                { 
+                                    MethodIns pcIns = new MethodIns();
+                                    // One instance per key is created and then reused for
+                                    // every later call, so any state in the target object
+                                    // carries over between calls.
+                                    pcIns.ins = Activator.CreateInstance(t);
+                                    pcIns.mi = mif;
+                                    m_mapMethod.Add(strKey, pcIns);
                                 }
                             }
                         }
@@ -73,9 +70,12 @@ namespace SysaLix.AlgorithmLib
             }
             // Unknown names are not cached, so every lookup of a missing method repeats the full
             // type scan under the lock.
-            if (m_mapMethod.ContainsKey(strKey))
-            { 
-                return m_mapMethod[strKey];
+            lock (m_pcLocker)
+            {
+                if (m_mapMethod.ContainsKey(strKey))
+                { 
+                    return m_mapMethod[strKey];
+                }
             }
             return null;
 
