@@ -33,36 +33,33 @@ namespace SysaLix.AlgorithmLib.Executor
         private MethodIns getMethod(String strCls, String strMethod)
         {
             String strKey = strCls + "." + strMethod;
-            if (m_mapMethod.ContainsKey(strKey) == false)
+            lock (m_pcLocker)
             {
-                lock (m_pcLocker)
+                if (m_mapMethod.ContainsKey(strKey) == false)
                 {
-                    if (m_mapMethod.ContainsKey(strKey) == false)
+                    Assembly pcAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+                    System.Type[] pcTypes = pcAssembly.GetTypes();
+                    foreach (System.Type pcType in pcTypes)
                     {
-                        Assembly pcAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-                        System.Type[] pcTypes = pcAssembly.GetTypes();
-                        foreach (System.Type pcType in pcTypes)
+                        String strTypeName = pcType.FullName;
+                        if (strTypeName.StartsWith(AlgorithmLibMamespace) == true)
                         {
-                            String strTypeName = pcType.FullName;
-                            if (strTypeName.StartsWith(AlgorithmLibMamespace) == true)
+                            // Stripping the prefix lets a class in a nested namespace match as
+                            // "Sub.Class".
+                            String str = strTypeName.Remove(0, AlgorithmLibMamespace.Length);
+                            if (str.CompareTo(strCls) == 0)
                             {
-                                // Stripping the prefix lets a class in a nested namespace match as
-                                // "Sub.Class".
-                                String str = strTypeName.Remove(0, AlgorithmLibMamespace.Length);
-                                if (str.CompareTo(strCls) == 0)
+                                MethodInfo[] pcMethods = pcType.GetMethods();
+                                foreach (MethodInfo pcMethod in pcMethods)
                                 {
-                                    MethodInfo[] pcMethods = pcType.GetMethods();
-                                    foreach (MethodInfo pcMethod in pcMethods)
+                                    if (pcMethod.IsPublic && m_mapMethod.ContainsKey(strKey) == false)
                                     {
-                                        if (pcMethod.IsPublic)
+                                        if (pcMethod.Name.CompareTo(strMethod) == 0)
                                         {
-                                            if (pcMethod.Name.CompareTo(strMethod) == 0)
-                                            {
-                                                MethodIns pcIns = new MethodIns();
-                                                pcIns.ins = System.Activator.CreateInstance(pcType);
-                                                pcIns.mi = pcMethod;
-                                                m_mapMethod.Add(strKey, pcIns);
-                                            }
+                                            MethodIns pcIns = new MethodIns();
+                                            pcIns.ins = System.Activator.CreateInstance(pcType);
+                                            pcIns.mi = pcMethod;
+                                            m_mapMethod.Add(strKey, pcIns);
                                         }
                                     }
                                 }
@@ -70,12 +67,12 @@ namespace SysaLix.AlgorithmLib.Executor
                         }
                     }
                 }
+                if (m_mapMethod.ContainsKey(strKey))
+                {
+                    return m_mapMethod[strKey];
+                }
+                return null;
             }
-            if (m_mapMethod.ContainsKey(strKey))
-            {
-                return m_mapMethod[strKey];
-            }
-            return null;
         }
 
         public ReturnMessage ExecuteMethod(String ClsName, String MethodName, Object[] Params)
