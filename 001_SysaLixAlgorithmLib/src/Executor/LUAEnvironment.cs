@@ -32,32 +32,32 @@ namespace SysaLix.AlgorithmLib.Executor
 
         public static LUAEnvironment getInstance(String ID)
         {
-            if (s_InstanceMap.ContainsKey(ID) == false)
+            lock (s_Locker)
             {
-                lock (s_Locker)
+                // Checked inside the lock so that two callers asking for the same new ID create
+                // only one environment and use only one number.
+                if (s_InstanceMap.ContainsKey(ID) == false)
                 {
-                    // Checked again inside the lock so that two callers asking for the same new ID
-                    // create only one environment and use only one number.
-                    if (s_InstanceMap.ContainsKey(ID) == false)
-                    {
-                        int nLUAID = s_ID++;
-                        LUAEnvironment pc = new LUAEnvironment(ID, nLUAID);
-                        s_InstanceMap.Add(ID, pc);
-                        // Both maps are filled together, so an environment can be found by caller
-                        // ID or by LUA number.
-                        s_InstanceMapLUA.Add(nLUAID, pc);
-                    }
+                    int nLUAID = s_ID++;
+                    LUAEnvironment pc = new LUAEnvironment(ID, nLUAID);
+                    s_InstanceMap.Add(ID, pc);
+                    // Both maps are filled together, so an environment can be found by caller
+                    // ID or by LUA number.
+                    s_InstanceMapLUA.Add(nLUAID, pc);
                 }
+                return s_InstanceMap[ID];
             }
-            return s_InstanceMap[ID];
         }
 
         public static LUAEnvironment getInstanceByLUAID(int LUAID)
         {
             LUAEnvironment pc = null;
             // Returns null for a LUA number that has no environment.
-            if (s_InstanceMapLUA.ContainsKey(LUAID))
-                pc = s_InstanceMapLUA[LUAID];
+            lock (s_Locker)
+            {
+                if (s_InstanceMapLUA.ContainsKey(LUAID))
+                    pc = s_InstanceMapLUA[LUAID];
+            }
             return pc;
         }
 

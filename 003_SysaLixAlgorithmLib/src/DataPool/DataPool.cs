@@ -35,21 +35,18 @@ namespace SysaLix.AlgorithmLib.DataPool
         private DataPool(string ID)
         { this.ID = ID; }
         /// <summary>
-        /// Returns the pool for ID, creating it on first request. The second ContainsKey inside the
-        /// lock keeps two threads that both missed the first check from adding the same key twice,
-        /// which Dictionary.Add would reject with an exception.
+        /// Returns the pool for ID, creating it on first request. The lookup and the Add run under
+        /// the lock, so two threads asking for a new ID do not add the same key twice, which
+        /// Dictionary.Add would reject with an exception.
         /// </summary>
         public static DataPool getInstance(string ID)
         {
-            if(!s_mapDP.ContainsKey(ID))
+            lock(s_locker)
             {
-                lock(s_locker)
-                {
-                    if (!s_mapDP.ContainsKey(ID))
-                        s_mapDP.Add(ID, new DataPool(ID));
-                }
+                if (!s_mapDP.ContainsKey(ID))
+                    s_mapDP.Add(ID, new DataPool(ID));
+                return s_mapDP[ID];
             }
-            return s_mapDP[ID];
         }
         /// <summary>
         /// Cuts the first strHeadTag...strTailTag block out of str and returns the text between the
