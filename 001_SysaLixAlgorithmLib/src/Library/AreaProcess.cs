@@ -876,6 +876,10 @@ namespace SysaLix.AlgorithmLib.Library
             {
                 return new ReturnMessage("Input flag bmp is not 8 bit.", -3);
             }
+            if (Flag8.width != Gray8.width || Flag8.height != Gray8.height)
+            {
+                return new ReturnMessage("Size of bmp and flag bmp is not equal.", -2);
+            }
             try
             {
                 Gray8.lockBits();
