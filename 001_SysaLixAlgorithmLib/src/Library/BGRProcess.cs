@@ -224,6 +224,10 @@ namespace SysaLix.AlgorithmLib.Library
             {
                 return new ReturnMessage("Input bmp is not 24 bit.", RM.NotAbleToProcess);
             }
+            if (bmp24New == null)
+            {
+                return new ReturnMessage("No dest 24 bit bmp inputed.", RM.NoSourceImage);
+            }
             try
             {
                 // A target of the wrong size or format is freed so that it can be rebuilt as a
