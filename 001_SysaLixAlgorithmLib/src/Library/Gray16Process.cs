@@ -124,6 +124,10 @@ namespace SysaLix.AlgorithmLib.Library
             // An existing sub-picture is reused only if it already has the ROI size. Otherwise it
             // is destroyed and a new 16-bit bitmap of exactly that size is created. This way the
             // native copy always receives a buffer that matches the width and height it is given.
+            if (subGray16 == null)
+            {
+                subGray16 = new Picture();
+            }
             if (subGray16 != null && (!subGray16.IsNull()))
             {
                 if (subGray16.width != nTemp || subGray16.height != nTemp1)
@@ -180,6 +184,10 @@ namespace SysaLix.AlgorithmLib.Library
                 return new ReturnMessage("ROI is invalid.", -4);
             }
 
+            if (subGray16 == null)
+            {
+                subGray16 = new Picture();
+            }
             if (subGray16 != null && (!subGray16.IsNull()))
             {
                 if (subGray16.width != nTemp || subGray16.height != nTemp1)
