@@ -1651,7 +1651,7 @@ namespace SysaLix.AlgorithmLib.Library
                                        BOOL AutoUnlockGray8Dst, BOOL AutoUnlockGray8Src1, BOOL AutoUnlockGray8Src2, BOOL AutoUnlockMask8)
         {
             // Each source must be present and 8-bit. The mask is compared only with Src1, and
-            // Src2's size is never compared with Src1's. The native call uses the destination's
+            // Src2's size must match Src1's. The native call uses the destination's
             // width, stride and height for all the buffers.
             if ((null == gray8Src1) || gray8Src1.IsNull())
             {
@@ -1669,6 +1669,11 @@ namespace SysaLix.AlgorithmLib.Library
             if (gray8Src2.getPixelFormat() != PixelFormat.Format8bppIndexed)
             {
                 return new ReturnMessage("Input source2 bmp is not 8 bit.", -3);
+            }
+            if ((gray8Src2.width != gray8Src1.width) ||
+                (gray8Src2.height != gray8Src1.height))
+            {
+                return new ReturnMessage("Size of source1 and source2 bmp is not equal.", -5);
             }
 
             if ((null != gray8Mask) && !gray8Mask.IsNull())
@@ -2727,8 +2732,8 @@ namespace SysaLix.AlgorithmLib.Library
 
         /// <summary>
         /// In fitHistogramFromArea the mask is required, not optional. An absent mask returns -2
-        /// and a wrong format returns -3, which reuses the codes used for the main image. Unlike
-        /// the other masked routines, the mask's size is not compared with the image here.
+        /// and a wrong format returns -3, which reuses the codes used for the main image. As in
+        /// the other masked routines, the mask's size must match the image here.
         /// </summary>
         public ReturnMessage fitHistogramFromArea(Picture gray8, Picture gray8Mask, FLOAT BlackCut, FLOAT WhiteCut,
                                                  BOOL AutoUnlockGray8, BOOL AutoUnlockMask8)
@@ -2749,6 +2754,11 @@ namespace SysaLix.AlgorithmLib.Library
             if (gray8Mask.getPixelFormat() != PixelFormat.Format8bppIndexed)
             {
                 return new ReturnMessage("Input mask is not 8 bit.", -3);
+            }
+            if ((gray8.width != gray8Mask.width) ||
+               (gray8.height != gray8Mask.height))
+            {
+                return new ReturnMessage("Gray and mask bmp must be same size.", -4);
             }
 
             try
@@ -3399,7 +3409,7 @@ namespace SysaLix.AlgorithmLib.Library
                 return new ReturnMessage("Input bmp is not 8 bit.", -3);
             }
 
-            // The mask is required here. Unlike applyMask, its size is not compared with the
+            // The mask is required here. As in applyMask, its size must match the
             // image.
             if ((null == gray8Mask) || gray8Mask.IsNull())
             {
@@ -3408,6 +3418,11 @@ namespace SysaLix.AlgorithmLib.Library
             if (gray8Mask.getPixelFormat() != PixelFormat.Format8bppIndexed)
             {
                 return new ReturnMessage("Input mask is not 8 bit.", -3);
+            }
+            if ((gray8.width != gray8Mask.width) ||
+               (gray8.height != gray8Mask.height))
+            {
+                return new ReturnMessage("Gray and mask bmp must be same size.", -4);
             }
 
             try
@@ -3458,7 +3473,7 @@ namespace SysaLix.AlgorithmLib.Library
                 return new ReturnMessage("Input bmp is not 8 bit.", -3);
             }
 
-            // The white-board image is required and must be 8-bit. Its size is not compared, and
+            // The white-board image is required and must be 8-bit. Its size must match, because
             // the native routine reads it using gray8's width, stride and height.
             if ((null == gray8WhiteBoard) || gray8WhiteBoard.IsNull())
             {
@@ -3467,6 +3482,11 @@ namespace SysaLix.AlgorithmLib.Library
             if (gray8WhiteBoard.getPixelFormat() != PixelFormat.Format8bppIndexed)
             {
                 return new ReturnMessage("Input whiteboard is not 8 bit.", -3);
+            }
+            if ((gray8.width != gray8WhiteBoard.width) ||
+               (gray8.height != gray8WhiteBoard.height))
+            {
+                return new ReturnMessage("Gray and whiteboard bmp must be same size.", -4);
             }
 
             try
