@@ -29,6 +29,19 @@ namespace SysaLix.Tests
             Assert.True(((FLOAT)args[14]).v < 1);
         }
 
+        /// <summary>
+        /// A search that finds no edge still unlocks the picture it was asked to unlock.
+        /// </summary>
+        [Fact]
+        public void AFailedSearchStillUnlocksThePicture()
+        {
+            var flat = Pic(60, 60, (x, y) => 100);
+            var roi = new Rect { x = 10, y = 10, width = 40, height = 40 };
+            object[] args = { flat, roi, P(30, 30), new FLOAT(0), new INT(10), new INT(3), new INT(30), new INT(4), new INT(1), new INT(0), new INT(1), new INT(0), null, null, null, new BOOL(true) };
+            Assert.Equal(-1, Run("detectLineInRectROI", args).Code);
+            Assert.Equal(IntPtr.Zero, flat.data);
+        }
+
         static ReturnMessage Run(string method, object[] args)
         {
             return SysaLix.AlgorithmLib.Executor.Executor.Instance.ExecuteMethod("Measure", method, args);

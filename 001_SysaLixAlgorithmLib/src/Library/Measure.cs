@@ -247,11 +247,11 @@ namespace SysaLix.AlgorithmLib.Library
                 }
                 else
                 {
+                    if (AutoUnlockGray8.v) Gray8.unlockBits();
                     return new ReturnMessage("Grasp border failed.", -1);
                 }
 
-                // The unlock is skipped when the method returns early after locking, including
-                // when the search fails.
+                // The unlock is skipped when an exception is thrown after locking.
                 if (AutoUnlockGray8.v)
                 {
                     Gray8.unlockBits();
@@ -355,6 +355,7 @@ namespace SysaLix.AlgorithmLib.Library
                 }
                 else
                 {
+                    if (AutoUnlockGray8.v) Gray8.unlockBits();
                     return new ReturnMessage("Grasp border failed.", -1);
                 }
 
@@ -462,6 +463,7 @@ namespace SysaLix.AlgorithmLib.Library
                 }
                 else
                 {
+                    if (AutoUnlockGray8.v) Gray8.unlockBits();
                     return new ReturnMessage("Grasp border failed.", -1);
                 }
 
@@ -584,6 +586,7 @@ namespace SysaLix.AlgorithmLib.Library
                 }
                 else
                 {
+                    if (AutoUnlockGray8.v) Gray8.unlockBits();
                     return new ReturnMessage("Grasp border failed.", -1);
                 }
 
@@ -673,6 +676,7 @@ namespace SysaLix.AlgorithmLib.Library
                 }
                 else
                 {
+                    if (AutoUnlockGray8.v) Gray8.unlockBits();
                     return new ReturnMessage("Grasp border failed.", -1);
                 }
 
@@ -749,6 +753,7 @@ namespace SysaLix.AlgorithmLib.Library
                 }
                 else
                 {
+                    if (AutoUnlockGray8.v) Gray8.unlockBits();
                     return new ReturnMessage("Grasp border failed.", -1);
                 }
 
