@@ -253,8 +253,9 @@ namespace SysaLix.AlgorithmLib.Library
 
             try
             {
-                // No grayscale palette is set on this output, unlike the strip outputs.
+                // A grayscale palette is set on this output, as on the strip outputs.
                 FrequencyGray8.setBitmap(new Bitmap(gray8.width, gray8.height, PixelFormat.Format8bppIndexed));
+                FrequencyGray8.setGrayTable();
                 FrequencyGray8.lockBits();
                 gray8.lockBits();
                 DllInterface.Gray2FrequencyDll(gray8.data, FrequencyGray8.data, Multiply.v, SizeDeg.v);
