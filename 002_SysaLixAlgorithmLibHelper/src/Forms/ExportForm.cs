@@ -365,7 +365,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                         strInputParam += ", ";
                     // With no name, the parameter is called type plus list index, e.g. "INT" at
                     // index 2 gives "INT2".
-                    string strName = (strParam[2].Length > 0) ? strParam[2] : (type + i);
+                    string strName = (strParam[2].Length > 0) ? strParam[2] : (type.Replace("[]", "s") + i);
                     switch (type)
                     {
                         case "INT":
@@ -442,7 +442,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                 string type = row.Cells[0].Value as string;
                 // The name is built before j is incremented, so the first selected output uses
                 // offset 0 from iPosBase. Unselected rows also compute a name from the current j.
-                string strName = (row.Cells[2].Value != null) ? row.Cells[2].Value.ToString() : (type + (j + iPosBase).ToString());
+                string strName = (row.Cells[2].Value != null && row.Cells[2].Value.ToString().Length > 0) ? row.Cells[2].Value.ToString() : (type.Replace("[]", "s") + (j + iPosBase).ToString());
                 string strDescribe = (row.Cells[3].Value != null) ? row.Cells[3].Value.ToString() : "";
                 // A param doc line is added for every pool row, before the selection check,
                 // whether or not that row becomes an output.
@@ -580,6 +580,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                 , "<FormatedValue>dp_name_" + functionName + "</FormatedValue>");
             ///generate function 
             arithm_grp_xml = arithm_grp_xml.Replace("\r\n", " ");
+            arithm_grp_xml = arithm_grp_xml.Replace("\\", "\\\\");
             arithm_grp_xml = arithm_grp_xml.Replace("\"", "\\\"");
             strArg.Append("            string arithm_grp_xml = \"");
             strArg.Append(arithm_grp_xml);
