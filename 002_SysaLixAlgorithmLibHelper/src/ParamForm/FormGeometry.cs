@@ -849,8 +849,8 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                             // height are their differences. For example, (10,20) and (50,80) give
                             // a 40 by 60 rectangle.
                             e.Graphics.DrawRectangle(System.Drawing.Pens.LightGreen,
-                                ptf.X / xi, ptf.Y / yi,
-                                ptf1.X / xi - ptf.X / xi, ptf1.Y / yi - ptf.Y / yi);
+                                Math.Min(ptf.X, ptf1.X) / xi, Math.Min(ptf.Y, ptf1.Y) / yi,
+                                Math.Abs(ptf1.X / xi - ptf.X / xi), Math.Abs(ptf1.Y / yi - ptf.Y / yi));
                         }
                         e.Graphics.DrawString(string.Format("{0}", i),
                            System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.LightGreen,
@@ -859,9 +859,9 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                     if (m_Points.Count % 2 != 0)
                     {
                         e.Graphics.DrawRectangle(System.Drawing.Pens.Blue,
-                            m_Points[m_Points.Count - 1].X / xi, m_Points[m_Points.Count - 1].Y / yi,
-                            m_Cur.X / xi - m_Points[m_Points.Count - 1].X / xi,
-                            m_Cur.Y / yi - m_Points[m_Points.Count - 1].Y / yi);
+                            Math.Min(m_Points[m_Points.Count - 1].X, m_Cur.X) / xi, Math.Min(m_Points[m_Points.Count - 1].Y, m_Cur.Y) / yi,
+                            Math.Abs(m_Cur.X / xi - m_Points[m_Points.Count - 1].X / xi),
+                            Math.Abs(m_Cur.Y / yi - m_Points[m_Points.Count - 1].Y / yi));
                     }
                     break;
                 case (int)GeometryInfo.Circle:
@@ -1164,7 +1164,22 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 // An empty group leaves the box without an image.
                 if (picnew.Length > 0)
                 {
-                    pbView.Image = (System.Drawing.Bitmap)picnew[0].getBitmap().Clone();
+                    if (picnew[0].getPixelFormat() == System.Drawing.Imaging.PixelFormat.Format16bppGrayScale)
+                    {
+                        Library.Gray16Process g16 = new Library.Gray16Process();
+                        DataType.BOOL bA = new DataType.BOOL();
+                        bA.v = true;
+                        DataType.Picture picnew8 = null;
+                        g16.Gray16ToGray8(picnew[0], out picnew8, bA, bA);
+                        if (picnew8 != null && !picnew8.IsNull())
+                        {
+                            pbView.Image = picnew8.getBitmap();
+                        }
+                    }
+                    else
+                    {
+                        pbView.Image = (System.Drawing.Bitmap)picnew[0].getBitmap().Clone();
+                    }
                 }
 
                 if (pbView.Image != null)
