@@ -341,8 +341,9 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 try
                 {
                     PictureBox pb = (PictureBox)((Panel)tcPages.SelectedTab.Controls[0]).Controls[0];
-                    BmpGDIValidate.RemoveBmp((Bitmap)pb.Image);
+                    Bitmap oldBmp = (Bitmap)pb.Image;
                     pb.Image = BmpGDIValidate.GetGDIValidBmp(Tools.LoadBitmap(openFileDialog.FileName));
+                    BmpGDIValidate.RemoveBmp(oldBmp);
                     pb.Image.Tag = openFileDialog.FileName;
                     if (pb.Image != null)
                     {
