@@ -20,13 +20,16 @@ namespace SysaLix.AlgorithmLib.Helper
             {
                 using (FileStream fs = new FileStream(strFileName, FileMode.Create))
                 {
-                    // The whole locked buffer including any row padding is written, so a file from
-                    // a padded bitmap holds Stride bytes per row, not Width*2; e.g. width 3 at 2
-                    // bytes per pixel gives 6 bytes but a stride of 8.
-                    int len = data.Stride * data.Height;
+                    // Rows are written tightly packed without the row padding, so a file from
+                    // a padded bitmap holds Width*2 bytes per row, not Stride; e.g. width 3 at 2
+                    // bytes per pixel gives 6 bytes although the stride is 8.
+                    int len = data.Width * Image.GetPixelFormatSize(data.PixelFormat) / 8;
                     byte[] bytAry = new byte[len];
-                    Marshal.Copy(data.Scan0, bytAry, 0, len);
-                    fs.Write(bytAry, 0, len);
+                    for (int r = 0; r < data.Height; r++)
+                    {
+                        Marshal.Copy(IntPtr.Add(data.Scan0, r * data.Stride), bytAry, 0, len);
+                        fs.Write(bytAry, 0, len);
+                    }
                 }
                 // The companion file holds only "width,height" with no header length, which
                 // LoadBitmap reads back as a header length of 0.
