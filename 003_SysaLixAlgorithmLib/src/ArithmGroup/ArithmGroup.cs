@@ -48,7 +48,7 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
             // loader can find the group and its data pool without decoding.
             string head = $"<DataPoolID>{m_DataPoolID}</DataPoolID>";
             string body = "[SysaLix]";
-            foreach (ArithmItem item in this.m_Items)
+            foreach (ArithmItem item in this.Arithms)
                 body += $"<ArithmItem>\r\n{item.toString()}</ArithmItem>\r\n";
             bool success = true;
             if (encrypt)
@@ -237,19 +237,16 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
         /// <returns>最终返回算法的实例</returns>
         public static ArithmGroup getInstance(string GroupID)
         {
-            // The unlocked check is only a fast path. Only the locked check guarantees one
-            // instance per ID. The ID "" is a valid key, used when a script has no DataPoolID tag.
-            if (m_Instances.ContainsKey(GroupID) == false)
+            // Every lookup and the Add run under s_Locker, which guarantees one instance per ID.
+            // The ID "" is a valid key, used when a script has no DataPoolID tag.
+            lock (s_Locker)
             {
-                lock (s_Locker)
+                if (m_Instances.ContainsKey(GroupID) == false)
                 {
-                    if (m_Instances.ContainsKey(GroupID) == false)
-                    {
-                        m_Instances.Add(GroupID, new ArithmGroup(GroupID));
-                    }
+                    m_Instances.Add(GroupID, new ArithmGroup(GroupID));
                 }
+                return m_Instances[GroupID];
             }
-            return m_Instances[GroupID];
         }
         /// <summary>
         /// 指定的算法组实例是否存在
@@ -258,7 +255,10 @@ namespace SysaLix.AlgorithmLib.ArithmGroup
         /// <returns>true,存在；false,不存在</returns>
         public static bool IsExist(string GroupID)
         {
-            return m_Instances.ContainsKey(GroupID);
+            lock (s_Locker)
+            {
+                return m_Instances.ContainsKey(GroupID);
+            }
         }
 
         /// <summary>
