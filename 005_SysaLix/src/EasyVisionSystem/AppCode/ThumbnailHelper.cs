@@ -179,7 +179,10 @@ namespace SysaLix.EasyVisionSystem.AppCode
         {
             using (var fs = File.OpenRead(filename))
             {
-                return (Bitmap)Image.FromStream(fs);
+                var ms = new MemoryStream();
+                fs.CopyTo(ms);
+                ms.Position = 0;
+                return (Bitmap)Image.FromStream(ms);
             }
         }
     }
