@@ -100,7 +100,7 @@ namespace SysaLix.EasyVisionSystem
             tileExcuteToolsContainer.AllowDrag = UiInteractionMgr.IsEditMode && InitCcdIndex != 99;
 
             // Created stopped; it only fires after Change. The callback runs on a thread-pool
-            // thread, which is why BindGridData marshals onto the UI thread.
+            // thread, which is why SortTileItemHandler marshals onto the UI thread.
             _sortTimer = new Timer(st => { SortTileItemHandler(); }, null, Timeout.Infinite, Timeout.Infinite);
 
             // Grid edits write straight into these tool objects.
@@ -318,6 +318,8 @@ namespace SysaLix.EasyVisionSystem
 
         bool SortTileItemHandler()
         {
+            if (tileExcuteToolsContainer.IsHandleCreated && tileExcuteToolsContainer.InvokeRequired)
+                return (bool)tileExcuteToolsContainer.Invoke(new Func<bool>(SortTileItemHandler));
             // Numbering starts at 1 and runs on across groups in on-screen order. For example,
             // group 1 with A and B, then group 2 with C, gives 1, 2, 3.
             var index = 1;
