@@ -1,5 +1,6 @@
 using DevExpress.XtraEditors;
 using SysaLix.EasyVisionSystem;
+using SysaLix.EVSCore.AlgorithmTools;
 using SysaLix.EVSCore.IOController;
 using SysaLix.EVSCore.Project;
 using SysaLix.EVSLib;
@@ -8,6 +9,7 @@ using SysaLix.EVSLib.Settings;
 using SysaLix.EVSLib.Tests;
 using SysaLix.Multilanguage;
 using SysaLix.Multilanguage.DevExpress;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -115,6 +117,42 @@ namespace SysaLix.Tests
                 }
                 AppSetting.Load();
                 Assert.Equal(7, AppSetting.Instance.RetryTimes4CameraCapturingImage);
+            }
+        }
+
+        /// <summary>
+        /// A code typed into the variable grid gets its "$" before it is compared with the
+        /// others, also beside a new variable that has no code yet.
+        /// </summary>
+        [Fact]
+        public void AVariableCodeGetsItsPrefixAndMayNotRepeatAnother()
+        {
+            using (new TempDataFolder())
+            {
+                TempDataFolder.SetUpMachine();
+                TempDataFolder.AddProject("P1");
+                using (var form = new FrmGlobalSetting())
+                {
+                    form.Show();
+                    Click(form, "btnAddVariable");
+                    Click(form, "btnAddVariable");
+                    var grid = Find<DevExpress.XtraGrid.GridControl>(form, "gridGlobalVariable");
+                    var code = grid.Columns.Cast<DataGridViewColumn>().First(x => x.DataPropertyName == "Code");
+                    var last = grid.Rows.Count - 1;
+                    List<string> Type(int row, string text) => AnswerMessageBoxes(() =>
+                    {
+                        grid.CurrentCell = grid[code.Index, row];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = text;
+                        grid.EndEdit();
+                    });
+                    AlgorithmVariable Variable(int row) => (AlgorithmVariable)grid.Rows[row].DataBoundItem;
+
+                    Assert.Empty(Type(last, "Width"));
+                    Assert.Equal("$Width", Variable(last).Code);
+                    Assert.Equal(new[] { "检测变量Code重复" }, Type(last - 1, "Width"));
+                    Assert.NotEqual("$Width", Variable(last - 1).Code);
+                }
             }
         }
 

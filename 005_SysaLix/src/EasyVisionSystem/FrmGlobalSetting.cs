@@ -39,10 +39,13 @@ namespace SysaLix.EasyVisionSystem
  
                 int rowHandler = gridGlobalVariableView.FocusedRowHandle;
                 // With no focused row the handle is negative, so the last row is used instead. The
-                // handle then serves as an index into _algorithmVariables, which holds only while
-                // grid row order matches list order.
+                // variable is then taken from the grid row for that handle.
                 rowHandler = rowHandler < 0 ? gridGlobalVariableView.DataRowCount - 1 : rowHandler;
-                AlgorithmVariable variable = this._algorithmVariables[rowHandler];
+                AlgorithmVariable variable = gridGlobalVariableView.GetRow(rowHandler) as AlgorithmVariable;
+                if (variable == null)
+                {
+                    return;
+                }
                 if (variable.IsDefault)
                 {
                     XtraMessageBox.Show("无法删除默认检测参数", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -128,12 +131,19 @@ namespace SysaLix.EasyVisionSystem
                 return;
             }
  
+            // The prefix is added only when missing, e.g. "Width" becomes "$Width" and "$Width"
+            // stays as it is.
+            if (!variable.Code.StartsWith("$"))
+            {
+                variable.Code = "$" + variable.Code;
+            }
+
             for (int i = 0; i < this._algorithmVariables.Count; i++)
             {
                 // Every other row is compared, ignoring case under the current culture, so
-                // "$Width" and "$WIDTH" count as the same Code. The focused handle is again used
-                // as a list index.
-                if (rowHandler != i && this._algorithmVariables[i].Code.Equals(variable.Code, StringComparison.CurrentCultureIgnoreCase))
+                // "$Width" and "$WIDTH" count as the same Code. The edited row itself is skipped
+                // by reference.
+                if (!ReferenceEquals(this._algorithmVariables[i], variable) && string.Equals(this._algorithmVariables[i].Code, variable.Code, StringComparison.CurrentCultureIgnoreCase))
                 {
                     // This restores the Code saved in CellValueChanging before the message is
                     // shown.
@@ -141,13 +151,6 @@ namespace SysaLix.EasyVisionSystem
                     XtraMessageBox.Show("检测变量Code重复", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-            }
- 
-            // The prefix is added only when missing, e.g. "Width" becomes "$Width" and "$Width"
-            // stays as it is.
-            if (!variable.Code.StartsWith("$"))
-            {
-                variable.Code = "$" + variable.Code;
             }
         }
         #endregion
