@@ -457,6 +457,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public void CloseEditor() => GridControl?.EndEdit();
 
+        /// <summary>
+        /// Writes the value held by the open cell editor to the row; the editor stays open.
+        /// </summary>
+        public bool PostEditor() => GridControl?.CommitEdit(DataGridViewDataErrorContexts.Commit) ?? true;
+
         public override void BeginInit() => _updates++;
 
         public override void EndInit()

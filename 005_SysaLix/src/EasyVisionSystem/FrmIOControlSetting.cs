@@ -61,6 +61,7 @@ namespace SysaLix.EasyVisionSystem {
             this.InitGridControl();
             gridGroupInputPortView.FocusedRowChanged += GridGroupInputPortView_FocusedRowChanged;
             repositoryItemCheckGroupIO.EditValueChanged += RepositoryItemCheckGroupIO_EditValueChanged;
+            gridCheckIOView.CellValueChanging += (s, args) => _groupIoCheckChanged = true;
             repositoryItemPopupContainerIO.Closed += RepositoryItemPopupContainerIO_Closed;
             gridGroupInputPortView.OptionsDetail.ShowDetailTabs = false; // 隐藏Tab按钮
             gridGroupInputPort.ShowOnlyPredefinedDetails = false; // 只显示预先设计的详细信息
@@ -402,7 +403,7 @@ namespace SysaLix.EasyVisionSystem {
         }
 
         /// <summary>
-        /// Set by any checkbox edit in the popup and cleared only after a write-back. If the popup
+        /// Set by any checkbox or level edit in the popup and cleared only after a write-back. If the popup
         /// closes with no edits, the focused row keeps its IoPorts untouched.
         /// </summary>
         private bool _groupIoCheckChanged = false;
@@ -416,8 +417,10 @@ namespace SysaLix.EasyVisionSystem {
                 if (currentRow is IOPortGroupSetting row) {
                     // Moving focus off the current row makes the grid post the value still held by
                     // the open check editor, so the last click reaches the data source before it
-                    // is read below. Math.Min keeps the handle on an existing row.
+                    // is read below. Math.Min keeps the handle on an existing row; on the last row
+                    // focus cannot move, so PostEditor posts the value.
                     this.gridCheckIOView.FocusedRowHandle = Math.Min(gridCheckIOView.FocusedRowHandle + 1, gridCheckIOView.RowCount - 1);
+                    this.gridCheckIOView.PostEditor();
                     List<IoPortDto> dataSource = this.gridCheckIOView.DataSource as List<IoPortDto>;
                     // Replaces the row's IoPorts with the checked rows only, in ascending port
                     // order because the rows are built from 0 upward. Unchecked ports are dropped,
