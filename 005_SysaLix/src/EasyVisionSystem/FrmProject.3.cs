@@ -132,7 +132,16 @@ namespace SysaLix.EasyVisionSystem
             _ftpSetting.Dir = txtDir.Text.Trim();
             #endregion
 
-            _plcSetting.Brand = cmbPLCBrand.EditValue?.ToString();
+            string plcName = cmbPLCBrand.EditValue?.ToString();
+            if (plcName != null && plcServers.TryGetValue(plcName, out PLCSetting plcServer))
+            {
+                _plcSetting.Brand = plcServer.Brand;
+                _plcSetting.Model = plcServer.Model;
+            }
+            else
+            {
+                _plcSetting.Brand = plcName;
+            }
             _plcSetting.TimeOutInMs = Convert.ToInt32(txtPLCTimeOut.EditValue);
 
             #region COM通讯================
