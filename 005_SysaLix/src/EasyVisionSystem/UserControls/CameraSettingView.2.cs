@@ -367,7 +367,10 @@ namespace SysaLix.EasyVisionSystem.UserControls
 
         private void trackBarGain_EditValueChanged(object sender, EventArgs e)
         {
-            spnedtGain.Value = (decimal)trackBarGain.Value;
+            if ((int)spnedtGain.Value != trackBarGain.Value)
+            {
+                spnedtGain.Value = (decimal)trackBarGain.Value;
+            }
         }
 
         private void spnedtGain_EditValueChanged(object sender, EventArgs e)

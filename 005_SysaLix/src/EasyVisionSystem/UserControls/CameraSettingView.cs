@@ -407,7 +407,7 @@ namespace SysaLix.EasyVisionSystem.UserControls
             // The stored gain and trigger delay are written after the live-camera block, so they
             // replace the gain that GetGain put on the bar. Gamma[0] must exist, as only the first
             // gamma entry is shown.
-            trackBarGain.Value = (int)CameraConfig.CameraParamInfo.Gain;
+            spnedtGain.Value = (decimal)CameraConfig.CameraParamInfo.Gain;
             spnedtGamma.Value = (decimal)CameraConfig.CameraParamInfo.Gamma[0];
             trackBarDelay.Value = (int)CameraConfig.TriggerInfo.TriggerDelayInUs;
 
