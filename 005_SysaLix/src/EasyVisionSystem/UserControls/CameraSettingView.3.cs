@@ -32,9 +32,7 @@ namespace SysaLix.EasyVisionSystem.UserControls
             // Otherwise the current instance is kept.
             if (camera.Id != Camera.Id)
             {
-                Camera.Model = new CameraModel(camera.Model.Brand, camera.Model.ModelNumber);
-                Camera.Id = camera.Id;
-                Camera = PluginManager.Instance.GetFactory<ICameraControllerFactory>().GetPeripheral(new CameraModel(cmbBrand.Text, cmbModel.Text), cmbID.Text);
+                Camera = PluginManager.Instance.GetFactory<ICameraControllerFactory>().GetPeripheral(new CameraModel(camera.Model.Brand, camera.Model.ModelNumber), camera.Id);
                 Camera.Init();
             }
             // Values missing from a list leave that list's current selection unchanged.
