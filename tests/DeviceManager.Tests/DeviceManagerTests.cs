@@ -172,6 +172,28 @@ namespace SysaLix.EVSLib.Tests
             }
         }
 
+        /// <summary>
+        /// Without a reference image a frame is still cut, each box at its own size.
+        /// </summary>
+        [Fact]
+        public void AFrameIsCutWithoutAReferenceImage()
+        {
+            using (var data = new TempDataFolder())
+            {
+                ZMCAux.ZAux_Close(Machine("Run"));
+                var setting = RunProject(data).WorkpieceSetting;
+                var pieces = new List<Bitmap>();
+                using (var frame = Frame())
+                {
+                    var areas = Device.GetWorkpieceImages(0, pieces, 1, 0, frame, setting.Tolerance, setting.IsReverse, 0, 0, setting.WorkpieceAreaSize,
+                        setting.Ratio4MinAreaSize, setting.Ratio4MinAreaSizeAtBoarder, null, 0, 0, false, AnalyseArea.Environment.INVALID_ANGLE, 0, 0, out _, out _);
+                    Assert.Equal(4, areas.Length);
+                    Assert.All(areas, a => Assert.True(a.width > 0 && a.height > 0));
+                }
+                pieces.ForEach(x => x.Dispose());
+            }
+        }
+
         [Fact]
         public void NgPiecesReachTheDisposalPointTwoFramesOn()
         {

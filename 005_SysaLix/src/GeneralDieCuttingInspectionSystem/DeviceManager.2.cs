@@ -340,7 +340,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             profiler.Start("GetAreaInfos");
             // If beMargin is set, the width and height arguments are the margins and each box
             // grows by twice them. Otherwise the project margins are used and every box takes the
-            // template's size, so all part images have the same dimensions.
+            // template's size, so all part images have the same dimensions; without a template a
+            // box keeps its own size.
             int margin4H = beMargin ? width : SettingManager.ProjectSetting.WorkpieceSetting.WorkpieceImageMargin4H;
             int margin4V = beMargin ? height : SettingManager.ProjectSetting.WorkpieceSetting.WorkpieceImageMargin4V;
             AreaInfo[] areaInfoList = GetAreaInfos(string.Format("CCD{0}-{1}", ccdIndex, ccdName), triggerSequence, captureTriggerTime, originalImage, tolerance, isReverse, beltHeight, depolishedDegree,
@@ -351,8 +352,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             for (int i = 0; i < areaInfoList.Length; ++i)
             {
                 AreaInfo info = areaInfoList[i];
-                info.width = beMargin ? info.width + width * 2 : template.Width;
-                info.height = beMargin ? info.height + height * 2 : template.Height;
+                info.width = beMargin ? info.width + width * 2 : (template == null ? info.width : template.Width);
+                info.height = beMargin ? info.height + height * 2 : (template == null ? info.height : template.Height);
                 areaInfoList[i] = info;
             }
 
