@@ -78,7 +78,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
 
                 if (isReverse)
                 {
-                    clone = ImageUtility.CloneBitmap(originalImage);
+                    clone = clone == originalImage ? ImageUtility.CloneBitmap(originalImage) : clone;
 
                     PictureProcessCaller.PictureProcessArithm.inverseGray(clone);
                 }
