@@ -377,6 +377,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                         // If either image is missing, the result is false.
                         if (beforeBitmap == null || flowAfterBitmap == null)
                         {
+                            beforeBitmap?.Dispose();
+                            flowAfterBitmap?.Dispose();
                             return result;
                         }
 
@@ -420,6 +422,11 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                             SettingManager.ProjectSetting.MarkSetting.MinSize,
                             SettingManager.ProjectSetting.MarkSetting.MaxSize
                             );
+
+                        srcMat?.Dispose();
+                        template?.Dispose();
+                        beforeBitmap.Dispose();
+                        flowAfterBitmap.Dispose();
 
                         LoggerHelper.Info($"检测个数：{markPoints.Length}, NG 个数：{points.Count(x => x.IsNg)}");
                         // Success means at least as many changed regions as NG points. Extra
