@@ -526,8 +526,12 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                         try { bmp2.Save($"D:\\2-{outImage2.Sequence}.png"); } catch (Exception) { }
                         bmp1.Dispose();
                         bmp2.Dispose();
-                        return;
+                        outImage1.Dispose();
+                        outImage2.Dispose();
+                        continue;
                     }
+                    bmp1.Dispose();
+                    bmp2.Dispose();
                     count++;
                     profiler.Stop();
                     LoggerHelper.Info($"合成图片, Count: {count}, Sequence：{key}, 耗时：{profiler.GetTotalElapsedTime()}");
