@@ -134,7 +134,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Entity
             }
             if (i == 2)
             {
-                part = part.Substring(0, part.Length - 1);
+                part = part.TrimEnd(']');
                 logMessage.LogTime = DateTime.ParseExact(part, "yyyy-MM-dd HH:mm:ss.fff", null);
             }
             if (i == 3)
