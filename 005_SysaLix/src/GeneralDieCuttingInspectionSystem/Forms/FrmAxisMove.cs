@@ -110,7 +110,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
         private void simpleButton5_Click(object sender, EventArgs e)
         {
             // Only an OK result starts the test.
-            if (DevExpress.XtraEditors.XtraMessageBox.Show("将行进到XY原点位置进行剥料测试，是否继续") != System.Windows.Forms.DialogResult.OK)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show("将行进到XY原点位置进行剥料测试，是否继续", "", MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK)
                 return;
             // In Mark mode a mark test at (0, 0) replaces the peel. It takes its width in mm from
             // spWidthMm and its speed level from spinEdit4, which the designer limits to 1–8.
