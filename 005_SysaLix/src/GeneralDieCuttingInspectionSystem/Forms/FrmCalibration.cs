@@ -337,7 +337,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                 return;
             }
             //重复调整时可用
-            if (_rectifiedImages.Count == 0)
+            if (_rectifiedImages.Count == 0 || _rectifiedImages.Values.Any(img => img is null))
             {
                 //获取相机(工位)画面
                 foreach (var cur in _cameraViewers)
@@ -354,7 +354,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                     else
                     {
                         //缓存纠正图像
-                        _rectifiedImages.Add(cur.Key, cloneImage);
+                        _rectifiedImages[cur.Key] = cloneImage;
                     }
                 }
             }
