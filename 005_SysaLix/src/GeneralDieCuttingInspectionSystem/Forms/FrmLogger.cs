@@ -370,13 +370,14 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
 
         private void btnSetLogLevel_Click(object sender, EventArgs e)
         {
-			// Writes only when the choice differs from the level read at load. That stored value
-			// is not updated after a write.
+			// Writes only when the choice differs from the level last read or written. That stored
+			// value is updated after a successful write.
 			if (_formerLogLevel != cmbLogLevel.Text)
 			{
 				var message = this.SetLoggerLevel(cmbLogLevel.Text);
 				if (string.IsNullOrWhiteSpace(message))
 				{
+					_formerLogLevel = cmbLogLevel.Text;
 					DevExpress.XtraEditors.XtraMessageBox.Show("日志级别修改成功，但是需要重新启动系统才能生效", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 				else
