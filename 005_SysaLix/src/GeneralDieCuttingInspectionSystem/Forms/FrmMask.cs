@@ -233,18 +233,24 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             }
             else
             {
+                bool dragged = _rectObject.Visible;
                 _rectObject.Visible = false;
                 // The bounds are the ones set by the last mouse move.
                 RectangleF rect = _rectObject.GetBounds();
+                foreach (var item in _selectedObjects)
+                {
+                    item.Selected = item == cnvspnlMaskReference.Canvas.SelectedObject;
+                }
                 _selectedObjects.Clear();
                 foreach (var item in cnvspnlMaskReference.Canvas.Layers[0].Objects)
                 {
-                    if (rect.Contains(item.Location))
+                    if (dragged && rect.Contains(item.Location))
                     {
                         _selectedObjects.Add(item);
                         item.Selected = true;
                     }
                 }
+                cnvspnlMaskReference.Canvas.Invalidate();
             }
         }
 
@@ -365,7 +371,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
         private unsafe void EnhanceWhiteLine(Bitmap image)
         {
             HashSet<int> set = new HashSet<int>();
-            BitmapData bmpData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadOnly, image.PixelFormat);
+            BitmapData bmpData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadWrite, image.PixelFormat);
             int num = bmpData.Stride * bmpData.Height;
             byte* ptr = (byte*)(void*)bmpData.Scan0;
             for (int j = 0; j < num; j++)
