@@ -175,6 +175,8 @@ namespace SysaLix.Tests
                 using (var form = Open(() => new FrmVirtualCalibration()))
                 {
                     ClickAndWait(form, "btnFetchImage");
+                    // 调整 needs a calibration first.
+                    Assert.Equal(new[] { "请先标定" }, ClickAndWait(form, "btnAdjust"));
                     Assert.Equal(new[] { "标定失败,[false,false,false,false]" }, ClickAndWait(form, "btnCalibrate"));
                 }
             }

@@ -253,6 +253,11 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
 
         private void btnAdjust_Click(object sender, EventArgs e)
         {
+            if (_calibrationString == null)
+            {
+                XtraMessageBox.Show("请先标定", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             SplashScreenManager.ShowForm(this, typeof(FrmWaiting), true, true, false);
             var bmps = new Bitmap[_virtualFlows.Count][];
             for (int i = 0; i < _virtualFlows.Count; i++)
@@ -267,8 +272,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                 }
             }
             // The pixel size comes from the first sub-camera of the first virtual camera only. The
-            // same value is used to stitch both virtual cameras and is saved on OK. Calibrate must
-            // have run first, or _calibrationString is null here.
+            // same value is used to stitch both virtual cameras and is saved on OK.
             StitchArithm.Instance.getResolution(_calibrationString[0][0], out _phyPerPix);
             for (int j = 0; j < _virtualFlows.Count; j++)
             {
@@ -285,7 +289,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                 System.Threading.Tasks.Task[] tasks = new System.Threading.Tasks.Task[_calibrationString[j].Length];
                 // The buffer is locked once and its Scan0 pointer is shared by all sub-camera
                 // tasks. It must stay locked until every task has finished.
-                var globalGray8Data = globalGray8Bmp.LockBits(new Rectangle(0, 0, globalGray8Bmp.Width, globalGray8Bmp.Height), ImageLockMode.ReadOnly, globalGray8Bmp.PixelFormat);
+                var globalGray8Data = globalGray8Bmp.LockBits(new Rectangle(0, 0, globalGray8Bmp.Width, globalGray8Bmp.Height), ImageLockMode.ReadWrite, globalGray8Bmp.PixelFormat);
                 Stopwatch stopwatch = new Stopwatch();
                 stopwatch.Restart();
                 for (int k = 0; k < _calibrationString[j].Length; k++)

@@ -484,7 +484,7 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera
                     StitchCaller.StitchArithm.Instance.preprocessForStitch(stitchBmp);
                     // All cameras write into this one locked buffer at the same time, so it stays
                     // locked until every task has finished.
-                    var stitchBmpData = stitchBmp.LockBits(new Rectangle(0, 0, stitchBmp.Width, stitchBmp.Height), ImageLockMode.ReadOnly, stitchBmp.PixelFormat);
+                    var stitchBmpData = stitchBmp.LockBits(new Rectangle(0, 0, stitchBmp.Width, stitchBmp.Height), ImageLockMode.ReadWrite, stitchBmp.PixelFormat);
 
                     Task[] tasksV = new Task[_cameraInfo.CalibrationString.Length];
                     for (int i = 0; i < _cameraInfo.CalibrationString.Length; i++)
