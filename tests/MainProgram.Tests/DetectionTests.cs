@@ -10,6 +10,8 @@ using SysaLix.GeneralDieCuttingInspectionSystem.Tools;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using SysaLix.EVSCore.Notification;
+using SysaLix.EVSCore.AlgorithmTools;
+using SysaLix.PluginCore.Plugin;
 using SysaLix.GeneralDieCuttingInspectionSystem.Enums;
 using SysaLix.GeneralDieCuttingInspectionSystem.Forms;
 using System;
@@ -123,6 +125,34 @@ namespace SysaLix.Tests
                 Assert.Equal(marks.Select(m => m.Key).Where(k => k % 2 == 1).OrderBy(k => k), buffer.Skip((int)Var(card, "HeadPos")).Select(i => (long)i));
                 // Two NG pieces peeled in each NG frame at the disposal point.
                 Assert.True(DeviceManager.Instance.GetInkjetTimes() >= peeled + 4);
+            });
+        }
+
+        /// <summary>
+        /// Only the measuring tools of a flow must share one reference image: a mathematical
+        /// operation first in the flow, with another one, does not hold the start.
+        /// </summary>
+        [Fact]
+        public void AMathematicalOperationFirstInTheFlowDoesNotHoldTheStart()
+        {
+            RunMachine((main, card) =>
+            {
+                var messages = AnswerMessageBoxes(() => Item(main, "biStartDetection").PerformClick(), DialogResult.Yes);
+                Assert.True(MainDetectMgr.IsStarted, string.Join("; ", messages));
+                AnswerMessageBoxes(() => Item(main, "biStopDetection").PerformClick(), DialogResult.Yes);
+            }, () =>
+            {
+                var project = ProjectManager.CurrentProject;
+                var flow = project.GetImageProcessFlow(0);
+                var width = flow.AlgorithmTools.Values.Single();
+                var math = PluginManager.Instance.GetFactory<IAlgorithmControllerFactory>().GetAlgorithm("MathematicalOperationTool");
+                math.Id = flow.GetNextAlgorithmToolId();
+                math.DetectionReferenceImageCode = "other";
+                ((IMathematicalOperationTool)math).Script = "1";
+                flow.RemoveAlgorithmTool(width.Id);
+                flow.AddOrUpdateAlgorithmTool(math);
+                flow.AddOrUpdateAlgorithmTool(width);
+                Assert.True(ProjectManager.Update(project));
             });
         }
 

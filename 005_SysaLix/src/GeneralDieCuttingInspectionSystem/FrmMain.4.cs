@@ -415,9 +415,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         private bool UseDifferentReferenceImage()
         {
             // Returns true when a mismatch is found, even though the name says otherwise. Tools
-            // are compared against the first tool in the flow's order. Mathematical operation
-            // tools are skipped as candidates. This method shows the message but does not set
-            // e.Cancel; the caller does.
+            // are compared against the first non-mathematical tool in the flow's order.
+            // Mathematical operation tools are skipped as candidates. This method shows the
+            // message but does not set e.Cancel; the caller does.
             foreach (var flow in ProjectManager.CurrentProject.ImageProcessFlowMap)
             {
                 var algorithmTools = flow.Value.AlgorithmTools.Values.ToArray();
@@ -426,7 +426,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     continue;
                 }
 
-                var first = algorithmTools[0].DetectionReferenceImageCode;
+                var first = algorithmTools.FirstOrDefault(x => !(x is IMathematicalOperationTool))?.DetectionReferenceImageCode;
                 foreach (var algTool in algorithmTools)
                 {
                     if (algTool is IMathematicalOperationTool)

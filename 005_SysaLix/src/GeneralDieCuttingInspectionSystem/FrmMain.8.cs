@@ -173,7 +173,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     tool.Name = info.Name;
                     tool.DisplaySequence = flow.GetNextAlgorithmToolSequence();
                     // A flow's tools share one reference image.
-                    tool.DetectionReferenceImageCode = flow.AlgorithmTools.Values.FirstOrDefault(x => x != null)?.DetectionReferenceImageCode
+                    tool.DetectionReferenceImageCode = flow.AlgorithmTools.Values.FirstOrDefault(x => x != null && !(x is IMathematicalOperationTool))?.DetectionReferenceImageCode
                         ?? flow.ReferenceImages.Keys.OrderBy(x => x).FirstOrDefault();
                     tool.DetectionReferenceImage = flow.GetReferenceImage(tool.DetectionReferenceImageCode);
                     ShowAddAlgorithmToolForm(tool);
