@@ -132,11 +132,12 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                         // Discarded detections are left out, so dropping a frame does not count as
                         // progress.
                         receivedNumber = MainDetectMgr.DetectionInProcess.Count(x => (!x.Value.IsDiscarded));
-                        // A check counts as busy while camera 0 has received fewer than
-                        // minimalFileNumber images, while the count of detections still in process
-                        // has changed since the last poll, or while any capture queue still holds
-                        // images. Only the first camera's received count is compared.
-                        if ((DeviceManager.Instance.ImageReceivedNumber[0] < minimalFileNumber)
+                        // A check counts as busy while detection is running and camera 0 has
+                        // received fewer than minimalFileNumber images, while the count of
+                        // detections still in process has changed since the last poll, or while
+                        // any capture queue still holds images. Only the first camera's received
+                        // count is compared.
+                        if ((MainDetectMgr.IsStarted && (DeviceManager.Instance.ImageReceivedNumber[0] < minimalFileNumber))
                         || (receivedNumber != previousReceivedNumber)
                         || CameraCaptureImageMgr.CapturedImageQueues.Any(x => x.Value.Count > 0))
                         {
