@@ -401,6 +401,24 @@ namespace SysaLix.Tests
             });
         }
 
+        /// <summary>
+        /// With no user-code keyword set (the form saves an empty box as ""), a scan is the
+        /// product barcode, not a user code.
+        /// </summary>
+        [Fact]
+        public void AScanWithoutAUserCodeKeywordIsTheBarcode()
+        {
+            // The scanner is the machine's: the closed windows of earlier tests leave it.
+            DeviceManager.Instance.Scanner.ReceiveMethod4String = null;
+            AsCustomer("", main =>
+            {
+                SettingManager.DeviceSetting.UserCodeKeyswords = "";
+                DeviceManager.Instance.Scanner.ReceiveMethod4String("P-123");
+                Assert.Equal("P-123", ((BarEditItem)Item(main, "beiBarCode")).EditValue);
+                Assert.NotEqual("P-123", ((BarEditItem)Item(main, "barUserCode")).EditValue);
+            });
+        }
+
         [Fact]
         public void GarnedorTakesTheUserCodeAsTheUsersName()
         {

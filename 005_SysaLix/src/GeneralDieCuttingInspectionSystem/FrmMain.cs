@@ -264,7 +264,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             // treated as a product barcode.
             Invoke(new Action(() =>
             {
-                if (str.Contains(SettingManager.DeviceSetting.UserCodeKeyswords))
+                if (!string.IsNullOrEmpty(SettingManager.DeviceSetting.UserCodeKeyswords) && str.Contains(SettingManager.DeviceSetting.UserCodeKeyswords))
                 {
                     barUserCode.EditValue = str;
                 }
@@ -472,7 +472,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                                     System.Threading.Thread.Sleep(100);
                                 }
                                 LoggerHelper.Info("停止检测：当前序号3 " + DeviceManager.Instance.GetTriggerImageIndex());
-                                biStopDetection.PerformClick();
+                                this.BeginInvoke(new Action(() => biStopDetection.PerformClick()));
                             }
                             #endregion
                             else
