@@ -127,7 +127,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
                 CheckSum(Reply, 1, 2, out b1, out b2);
                 if (Reply[3] == b1 && Reply[4] == b2)
                 {
-                    ret = BitConverter.ToInt32(new byte[] { Reply[2] }, 0);
+                    ret = Reply[2];
                 }
             }
 
