@@ -21,8 +21,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
         public int NgCheckCount { get; set; }
         public int MarkDisplayCount => MarkDisplay.Count;
 
-        public int MarkPointCount => MarkDisplay.Values.SelectMany(list => list).Count();
-        public int MarkNgPointCount => MarkDisplay.Values.SelectMany(list => list).Count(x => x.IsNg);
+        public int MarkPointCount { get { lock (_lock4NgImages) return MarkDisplay.Values.SelectMany(list => list).Count(); } }
+        public int MarkNgPointCount { get { lock (_lock4NgImages) return MarkDisplay.Values.SelectMany(list => list).Count(x => x.IsNg); } }
         public int MarkedCount => DeviceManager.Instance.GetInkjetTimes();
         public int MarkingCount
         {
@@ -32,7 +32,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
                 // Counts NG points on images at or after the current trigger image. With trigger
                 // index 10, NG points on images 10 and 12 count here, while image 9 counts as
                 // missing.
-                return MarkDisplay.Where(pair => pair.Key >= triggerImageIndex).SelectMany(pair => pair.Value).Count(point => point.IsNg);
+                lock (_lock4NgImages)
+                    return MarkDisplay.Where(pair => pair.Key >= triggerImageIndex).SelectMany(pair => pair.Value).Count(point => point.IsNg);
             }
         }
         public int MarkMissingCount
@@ -40,7 +41,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
             get
             {
                 var triggerImageIndex = DeviceManager.Instance.GetTriggerImageIndex();
-                return MarkDisplay.Where(pair => pair.Key < triggerImageIndex).SelectMany(pair => pair.Value).Count(point => point.IsNg);
+                lock (_lock4NgImages)
+                    return MarkDisplay.Where(pair => pair.Key < triggerImageIndex).SelectMany(pair => pair.Value).Count(point => point.IsNg);
             }
         }
 
@@ -97,11 +99,14 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
         /// </summary>
         public void ClearMarkDisplay()
         {
-            foreach (var pair in MarkDisplay)
+            lock (_lock4NgImages)
             {
-                pair.Value.Clear();
+                foreach (var pair in MarkDisplay)
+                {
+                    pair.Value.Clear();
+                }
+                MarkDisplay.Clear();
             }
-            MarkDisplay.Clear();
             NgCheckCount = 0;
         }
 
@@ -122,11 +127,14 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
         /// </summary>
         public void SetCurrentPoin(long triggerSequence, long sequence)
         {
-            if (!MarkDisplay.ContainsKey(triggerSequence))
+            lock (_lock4NgImages)
             {
-                return;
+                if (!MarkDisplay.ContainsKey(triggerSequence))
+                {
+                    return;
+                }
+                _currentPoint = MarkDisplay[triggerSequence].FirstOrDefault(x => x.Sequence == sequence);
             }
-            _currentPoint = MarkDisplay[triggerSequence].FirstOrDefault(x => x.Sequence == sequence);
             if (_currentPoint == null)
             {
                 LoggerHelper.Info($"未找到ng料信息:{triggerSequence}, {sequence}");
