@@ -94,7 +94,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.UserControls
         /// <param name="e">DataGridViewCellFormattingEventArgs</param>
         private void dataGridView1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (e.ColumnIndex == 2)
+            if (e.ColumnIndex == 1)
             {
                 bool value = bool.Parse(e.Value.ToString());
                 if (value)
@@ -115,7 +115,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.UserControls
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Header clicks give a row index of -1.
-            if (e.RowIndex >= 0)
+            if (e.RowIndex >= 0 && e.ColumnIndex == ClBtns.Index)
             {
                 IoMonitor item = _bindingList[e.RowIndex];
                 if (item.IsOutput)
