@@ -146,6 +146,7 @@ namespace SysaLix.CAD
                     AddPoint(new DPoint(x, y, 0));
                 }
             }
+            _cadImageScale = 1;
             pbView.Invalidate();
         }
 
