@@ -36,6 +36,7 @@ namespace DumpTest
         private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
             MessageBox.Show($"{e.Exception.Message}, {e.Exception.StackTrace}");
+            DumpManager.Dump();
         }
 
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
