@@ -95,8 +95,7 @@ namespace SysaLix.EVSCore.AlgorithmTools
 
             if (_ellapsedTimeMap.TryGetValue(tool.Id, out ConcurrentQueue<int> queue))
             {
-                // The lock makes the enqueue and the NG update atomic for one tool. The
-                // read-modify-write of "+= 1" on NgCountMap would otherwise lose increments.
+                // The lock makes the enqueue and the NG update atomic for one tool.
                 lock (queue)
                 {
                     queue.Enqueue(tool.TimeElapsed);
@@ -111,7 +110,7 @@ namespace SysaLix.EVSCore.AlgorithmTools
 
                     if (tool.IsNg)
                     {
-                        NgCountMap[tool.Id] += 1;
+                        NgCountMap.AddOrUpdate(tool.Id, 1, (key, value) => value + 1);
                     }
                 }
                 // 标记未排序
