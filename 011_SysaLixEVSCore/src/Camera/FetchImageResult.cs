@@ -27,10 +27,10 @@ namespace SysaLix.EVSCore.Camera
             if (Images == null)
                 return;
 
-            // Only images with a bitmap are disposed, so 3D-only images are skipped here.
+            // Every image is disposed, including 3D-only images.
             foreach (var image in Images)
             {
-                if (image?.BitmapImage != null)
+                if (image != null)
                     image.Dispose();
             }
         }
