@@ -301,7 +301,7 @@ namespace SysaLix.EVSCore.ScriptLua
                 temps.Add(root);
                 int level = root.Level + 1;
                 //临时算法工具默认属性，值为Lua全局变量
-                foreach (var item in values)
+                foreach (var item in values ?? new AlgorithmVariable[0])
                 {
                     if (item == null)
                         continue;
