@@ -461,7 +461,7 @@ namespace SysaLix.Geometry
             // Dividing by count-1 puts the first and last vertex of each arc exactly on the start
             // and end angles.
             float fStepOuter = (fEndAngle - fStartAngle) / (nNumOuter-1);
-            float fStepInner = (fStartAngle - fEndAngle) / (nNumInner-1);
+            float fStepInner = nNumInner > 1 ? (fStartAngle - fEndAngle) / (nNumInner-1) : 0;
             int nIndex = 0;
             for (int i = 0; i < nNumOuter; i++)
             {
