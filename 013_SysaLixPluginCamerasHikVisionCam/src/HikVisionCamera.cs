@@ -170,6 +170,10 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                 return oRet;
             }
 
+            // Grabbing is stopped first so no callback is still writing into the buffers freed
+            // below. Stop fails harmlessly when grabbing was never started.
+            Stop();
+
             lock (m_pcLockerForBmp)
             {
                 // The three buffers are always allocated together, so checking one of them is
@@ -189,10 +193,6 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
 
             try
             {
-                // Grabbing is stopped before close and destroy. Stop fails harmlessly when
-                // grabbing was never started.
-                Stop();
-
                 // ch:关闭相机 | en:Close camera
                 m_pcDev.MV_CC_CloseDevice_NET();
                 m_pcDev.MV_CC_DestroyDevice_NET();
@@ -244,13 +244,13 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                             // The SDK gives the address as a host-order integer with the first
                             // octet in the high byte. For example, 0xC0A80164 after the swap
                             // prints as 192.168.1.100.
-                            IPAddress ip = new IPAddress(IPAddress.HostToNetworkOrder((int)gigeInfo.nCurrentIp));
+                            IPAddress ip = new IPAddress((uint)IPAddress.HostToNetworkOrder((int)gigeInfo.nCurrentIp));
                             cameraIpInfo.Ip = ip.ToString();
 
-                            ip = new IPAddress(IPAddress.HostToNetworkOrder((int)gigeInfo.nCurrentSubNetMask));
+                            ip = new IPAddress((uint)IPAddress.HostToNetworkOrder((int)gigeInfo.nCurrentSubNetMask));
                             cameraIpInfo.SubnetMask = ip.ToString();
 
-                            ip = new IPAddress(IPAddress.HostToNetworkOrder((int)gigeInfo.nDefultGateWay));
+                            ip = new IPAddress((uint)IPAddress.HostToNetworkOrder((int)gigeInfo.nDefultGateWay));
                             cameraIpInfo.Gateway = ip.ToString();
                             return cameraIpInfo;
                         }
@@ -263,7 +263,7 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
 
         public override bool SetCameraIpInfo(CameraIpInfo ipInfo)
         {
-            if (m_pcDev == null) { return false; }
+            if (m_pcDev == null || Connected) { return false; }
 
             uint ip = (uint)(IPAddress.NetworkToHostOrder(IPAddress.Parse(ipInfo.Ip).Address) >> 32);
 
@@ -638,7 +638,7 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                 LoggerHelper.Error(ex.Message);
                 return false;
             }
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -986,6 +986,7 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
             if (whiteBalance != null && whiteBalance.Length >= colorNames.Length)
             {
                 MyCamera.MVCC_INTVALUE stIntValue = new MyCamera.MVCC_INTVALUE();
+                ret = true;
                 for (int i = 0; i < colorNames.Length; i++)
                 {
                     if (m_pcDev.MV_CC_SetEnumValue_NET("BalanceRatioSelector", (uint)i) == MyCamera.MV_OK
@@ -1008,8 +1009,12 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                             br = (uint)whiteBalance[i];
                         }
 
-                        m_pcDev.MV_CC_SetIntValue_NET("BalanceRatio", br);
+                        ret &= m_pcDev.MV_CC_SetIntValue_NET("BalanceRatio", br) == MyCamera.MV_OK;
 
+                    }
+                    else
+                    {
+                        ret = false;
                     }
                 }
                 // This copy needs at least 3 elements, which the Length check above guarantees.
@@ -1347,17 +1352,17 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                 BitmapData bmpData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadWrite, bmp.PixelFormat);
                 // FetchImage takes the ready buffer by swapping it into m_pcCurBmpTmp1. The
                 // callback only ever writes m_pcCurBmpTmp, so it can keep converting new frames
-                // while this thread copies out of m_pcCurBmpTmp1 outside the lock.
+                // while this thread copies out of m_pcCurBmpTmp1 under the lock.
                 lock (m_pcLockerForBmp)
                 {
                     IntPtr tmp = m_pcCurBmp;
                     m_pcCurBmp = m_pcCurBmpTmp1;
                     m_pcCurBmpTmp1 = tmp;
+                    // The copy length is the bitmap's stride times its height. This relies on the
+                    // callback having sized the buffers with the same 4-byte row rounding that
+                    // GDI+ uses for m_pcCurFmt.
+                    memcpy(bmpData.Scan0, m_pcCurBmpTmp1, (uint)(bmpData.Stride * bmpData.Height));
                 }
-                // The copy length is the bitmap's stride times its height. This relies on the
-                // callback having sized the buffers with the same 4-byte row rounding that GDI+
-                // uses for m_pcCurFmt.
-                memcpy(bmpData.Scan0, m_pcCurBmpTmp1, (uint)(bmpData.Stride * bmpData.Height));
 
                 bmp.UnlockBits(bmpData);
 
@@ -1433,7 +1438,10 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                         m_pcCurBmpTmp1 = Marshal.AllocHGlobal(CurBmpLen);
                     }
                 }
-                memcpy(m_pcCurBmpTmp, pData, (uint)(newDataLen * Height));
+                for (int row = 0; row < (int)Height; row++)
+                {
+                    memcpy(IntPtr.Add(m_pcCurBmpTmp, row * newDataLen), IntPtr.Add(pData, row * (int)Width), (uint)Width);
+                }
             }
             else if (pFrameInfo.enPixelType == MyCamera.MvGvspPixelType.PixelType_Gvsp_Mono10
                      || pFrameInfo.enPixelType == MyCamera.MvGvspPixelType.PixelType_Gvsp_Mono12
@@ -1459,7 +1467,10 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                         m_pcCurBmpTmp1 = Marshal.AllocHGlobal(CurBmpLen);
                     }
                 }
-                memcpy(m_pcCurBmpTmp, pData, (uint)(newDataLen * Height));
+                for (int row = 0; row < (int)Height; row++)
+                {
+                    memcpy(IntPtr.Add(m_pcCurBmpTmp, row * newDataLen), IntPtr.Add(pData, row * (int)Width * 2), Width * 2);
+                }
 
                 // Mono10 and Mono12 are rescaled in place to the 16-bit range. Mono16 is already
                 // 16-bit and is left as copied.
@@ -1503,7 +1514,10 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                         m_pcCurBmpTmp1 = Marshal.AllocHGlobal(CurBmpLen);
                     }
                 }
-                memcpy(m_pcCurBmpTmp, pData, (uint)(newDataLen * Height));
+                for (int row = 0; row < (int)Height; row++)
+                {
+                    memcpy(IntPtr.Add(m_pcCurBmpTmp, row * newDataLen), IntPtr.Add(pData, row * (int)Width * 2), Width * 2);
+                }
                 if (pFrameInfo.enPixelType == MyCamera.MvGvspPixelType.PixelType_Gvsp_BayerBG10
                     || pFrameInfo.enPixelType == MyCamera.MvGvspPixelType.PixelType_Gvsp_BayerGB10
                     || pFrameInfo.enPixelType == MyCamera.MvGvspPixelType.PixelType_Gvsp_BayerGR10
@@ -1525,9 +1539,13 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                 // At 3 bytes per pixel, Width 1001 gives 3003+3 = 3006, and 3006>>2<<2 = 3004
                 // bytes per row.
                 int newDataLen = (int)(Width * 3 + 3) >> 2 << 2;
-                // With Bayer-to-gray enabled, the output is an 8-bit indexed image, so the row
-                // length shrinks to the 1-byte padded size.
-                if (Config.Bayer2GrayConfig.ApplyBayer2Gray)
+                // For 8-bit Bayer input with Bayer-to-gray enabled, the output is an 8-bit indexed
+                // image, so the row length shrinks to the 1-byte padded size.
+                if (Config.Bayer2GrayConfig.ApplyBayer2Gray
+                    && (pFrameInfo.enPixelType == MyCamera.MvGvspPixelType.PixelType_Gvsp_BayerGR8
+                        || pFrameInfo.enPixelType == MyCamera.MvGvspPixelType.PixelType_Gvsp_BayerRG8
+                        || pFrameInfo.enPixelType == MyCamera.MvGvspPixelType.PixelType_Gvsp_BayerGB8
+                        || pFrameInfo.enPixelType == MyCamera.MvGvspPixelType.PixelType_Gvsp_BayerBG8))
                 {
                     m_pcCurFmt = PixelFormat.Format8bppIndexed;
                     newDataLen = (int)(Width + 3) >> 2 << 2;
@@ -1552,7 +1570,10 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                 {
                     case MyCamera.MvGvspPixelType.PixelType_Gvsp_RGB8_Packed:
                         {
-                            memcpy(m_pcCurBmpTmp, pData, (uint)(newDataLen * Height));
+                            for (int row = 0; row < (int)Height; row++)
+                            {
+                                memcpy(IntPtr.Add(m_pcCurBmpTmp, row * newDataLen), IntPtr.Add(pData, row * (int)Width * 3), Width * 3);
+                            }
                             // The camera sends R first, while a 24bpp GDI+ bitmap stores B first,
                             // so R and B are swapped in place.
                             PictureFormatTransformCaller.PictureFormatTransform.Instance.Exg_RB(m_pcCurBmpTmp, (int)Width, (int)Height);
@@ -1562,7 +1583,10 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                     // enough.
                     case MyCamera.MvGvspPixelType.PixelType_Gvsp_BGR8_Packed:
                         {
-                            memcpy(m_pcCurBmpTmp, pData, (uint)(newDataLen * Height));
+                            for (int row = 0; row < (int)Height; row++)
+                            {
+                                memcpy(IntPtr.Add(m_pcCurBmpTmp, row * newDataLen), IntPtr.Add(pData, row * (int)Width * 3), Width * 3);
+                            }
                             break;
                         }
                     case MyCamera.MvGvspPixelType.PixelType_Gvsp_BayerGR8:
@@ -1842,7 +1866,7 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera
                     case MyCamera.MvGvspPixelType.PixelType_Gvsp_YUV422_YUYV_Packed:
                         {
                             // YUYV is converted directly into the write buffer. The buffer is
-                            // sized as 24-bit unless Bayer-to-gray is on.
+                            // sized as 24-bit.
                             PictureFormatTransformCaller.PictureFormatTransform.Instance.YUV422Packed_To_DIB(YUV422_Type.YUYV, pData, m_pcCurBmpTmp, (int)Width, (int)Height);
                             break;
                         }

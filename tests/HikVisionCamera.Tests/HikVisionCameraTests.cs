@@ -149,6 +149,17 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera.Tests
                             Assert.Equal(Block(x, y).ToArgb(), bmp.GetPixel(x, y).ToArgb());
                         }
                 }
+
+                // Bayer-to-gray is for 8-bit Bayer frames only: BGR8 frames stay in colour.
+                Assert.True(camera.Stop().Success);
+                camera.Config.Bayer2GrayConfig.ApplyBayer2Gray = true;
+                Assert.True(camera.SetPixelFormat("BGR8_Packed"));
+                Assert.True(camera.Start().Success);
+                using (var bmp = Fetch(camera))
+                {
+                    Assert.Equal(PixelFormat.Format24bppRgb, bmp.PixelFormat);
+                    Assert.Equal(Block(20, 15).ToArgb(), bmp.GetPixel(20, 15).ToArgb());
+                }
             }
             finally
             {
