@@ -25,7 +25,7 @@ namespace SysaLix.PluginCore.Json
 
             if (objectType.IsAbstract || objectType.IsInterface)
             {
-                return true;
+                return !typeof(IEnumerable).IsAssignableFrom(objectType);
             }
 
             return objectType.GetCustomAttribute(typeof(JsonSerializeFlagAttribute)) != null;
@@ -159,7 +159,7 @@ namespace SysaLix.PluginCore.Json
             var valueType = value.GetType();
             var enumerableValue = (IsDictionary(valueType) ?
                                   GetDictionaryValue(valueType, value, jTokenName) :
-                                  IsList(valueType) ?
+                                  (IsList(valueType) || valueType.IsArray) ?
                                   value :
                                   GetPropertyOrFieldValue(valueType, value, jTokenName)) as IEnumerable;
 
@@ -257,7 +257,7 @@ namespace SysaLix.PluginCore.Json
 
                     var dicKeyType = dicKey.GetType();
                     var dicKeyStringValue = dicKey.ToString();
-                    if (!dicKeyType.IsPrimitive && dicKeyType != typeof(string))
+                    if (!dicKeyType.IsPrimitive && !dicKeyType.IsEnum && dicKeyType != typeof(string))
                     {
                         dicKeyStringValue = IsStruct(dicKeyType) ?
                                             JsonConvert.SerializeObject(dicKey).Trim('\"') :
