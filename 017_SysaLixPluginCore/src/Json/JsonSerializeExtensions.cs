@@ -89,9 +89,9 @@ namespace SysaLix.PluginCore.Json
             return data;
         }
 
-        private static List<Dictionary<string, object>> DeserializeData(JArray data)
+        private static List<object> DeserializeData(JArray data)
         {
-            var ListValue = new List<Dictionary<string, object>>();
+            var ListValue = new List<object>();
 
             foreach (var item in data)
             {
@@ -100,10 +100,14 @@ namespace SysaLix.PluginCore.Json
                     var dic = DeserializeData(jo);
                     ListValue.Add(dic);
                 }
-                if (item is JArray ja)
+                else if (item is JArray ja)
                 {
                     var list = DeserializeData(ja);
-                    ListValue.AddRange(list);
+                    ListValue.Add(list);
+                }
+                else
+                {
+                    ListValue.Add(item.ToObject<object>());
                 }
             }
             return ListValue;
@@ -151,11 +155,27 @@ namespace SysaLix.PluginCore.Json
             }
             else if (valueType.IsGenericType)
             {
-                var enumerableValue = value as IEnumerable<object>;
+                if (value is System.Collections.IDictionary dictValue)
+                {
+                    var dicValue = new Dictionary<string, object>();
+                    foreach (System.Collections.DictionaryEntry entry in dictValue)
+                    {
+                        dicValue.Add(entry.Key.ToString(), entry.Value);
+                    }
+                    dictionary.Add(name, dicValue);
+                    return;
+                }
 
-                var valueList = new List<Dictionary<string, object>>();
+                var enumerableValue = value as System.Collections.IEnumerable;
+
+                var valueList = new List<object>();
                 foreach (var item in enumerableValue ?? new List<object>())
                 {
+                    if (item is null || item.GetType().IsValueType || item.GetType().IsSealed)
+                    {
+                        valueList.Add(item);
+                        continue;
+                    }
                     var subDic = new Dictionary<string, object>();
                     AddToDictionary(item, subDic);
                     valueList.Add(subDic);
