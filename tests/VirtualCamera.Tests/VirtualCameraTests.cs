@@ -36,6 +36,8 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera.Tests
         {
             if (Directory.Exists(_dir)) Directory.Delete(_dir, true);
             File.Delete(Path.Combine(_setup, "7.json"));
+            File.Delete(Path.Combine(_setup, "8.json"));
+            File.Delete(Path.Combine(_setup, "8b.json"));
             // Application.StartupPath is the test host's folder: leave it as it was.
             if (Directory.Exists(_setup) && Directory.GetFileSystemEntries(_setup).Length == 0) Directory.Delete(_setup);
         }
@@ -116,6 +118,20 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera.Tests
             var fromJson = new VirtualCamera();
             fromJson.InitCameras(info);
             Assert.Equal(info.CalibrationString, fromJson.CalibrationString);
+        }
+
+        /// <summary>
+        /// Two setup files with one serial number give one camera (the camera list of the camera
+        /// setting is still made).
+        /// </summary>
+        [Fact]
+        public void TwoSetupFilesWithOneSerialNumberGiveOneCamera()
+        {
+            var info = new VirtualCameraInfo { SN = "Virtual8", Cameras = new List<ImageProcessFlowConfig>() };
+            new JsonStorage(_setup).Save("8", info);
+            new JsonStorage(_setup).Save("8b", info);
+            // A new controller: one reads the setup folder once.
+            Assert.Single(new VirtualCameraController().GetConnectedCameras(), x => x.Id == "Virtual8");
         }
     }
 }

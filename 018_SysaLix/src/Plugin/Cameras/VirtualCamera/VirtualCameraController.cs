@@ -41,6 +41,8 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera
 
             foreach (var item in items)
             {
+                if (Peripherals.ContainsKey(item.Id))
+                    continue;
                 ICamera camera = new VirtualCamera(new CameraModel(Model.Brand, Model.ModelNumber), item.Id);
                 Peripherals.Add(camera.Id, camera);
             }
