@@ -21,18 +21,16 @@ namespace SysaLix.AlgorithmLib.Library {
             LUADllCaller.getInstance(m_nID).setCommandProcessor(fnCB);
         }
         /// <summary>
-        /// Double-checked lock: callers with the same id get the same wrapper. Creation is
-        /// serialized under s_pcLocker.
+        /// Lookups and creation run under s_pcLocker, so callers with the same id get the same
+        /// wrapper.
         /// </summary>
         public static LUA getInstance(int nID) {
-            if (!s_mapThis.ContainsKey(nID)) {
-                lock(s_pcLocker) {
-                    if (!s_mapThis.ContainsKey(nID)) {
-                        s_mapThis.Add(nID, new LUA(nID));
-                    }
+            lock(s_pcLocker) {
+                if (!s_mapThis.ContainsKey(nID)) {
+                    s_mapThis.Add(nID, new LUA(nID));
                 }
+                return s_mapThis[nID];
             }
-            return s_mapThis[nID];
         }
         /// <summary>
         /// A null script opens the editor as empty. On cancel the caller's string is left unchanged
@@ -126,14 +124,12 @@ namespace SysaLix.AlgorithmLib.Library {
             m_nID = nID;
         }
         public static LUADllCaller getInstance(int nID) {
-            if (!s_mapThis.ContainsKey(nID)) {
-                lock (s_pcLocker) {
-                    if (!s_mapThis.ContainsKey(nID)) {
-                        s_mapThis.Add(nID, new LUADllCaller(nID));
-                    }
+            lock (s_pcLocker) {
+                if (!s_mapThis.ContainsKey(nID)) {
+                    s_mapThis.Add(nID, new LUADllCaller(nID));
                 }
+                return s_mapThis[nID];
             }
-            return s_mapThis[nID];
         }
 
         public void setCommandProcessor(LUA.CommandCB fnCB) {
@@ -202,7 +198,10 @@ namespace SysaLix.AlgorithmLib.Library {
             if (pcThis.m_fnCmd != null) {
                 strResult = pcThis.m_fnCmd(nLUAID, strCommand, strParams);
             }
-            int nResultLen = strResult.Length + 1;
+            IntPtr szResult = Marshal.StringToHGlobalAnsi(strResult);
+            // Counted in the bytes the marshaller wrote: a non-ASCII char takes more than one.
+            int nResultLen = 1;
+            while (Marshal.ReadByte(szResult, nResultLen - 1) != 0) nResultLen++;
             int nExtLen = nOffset;
             int nMax = nResultLen + nExtLen;
             // The result plus its terminator is capped at 10239 bytes. For a 20000-char result,
@@ -216,7 +215,6 @@ namespace SysaLix.AlgorithmLib.Library {
                 nExtLen = 0;
             }
             nResultLen = nMax - nExtLen;
-            IntPtr szResult = Marshal.StringToHGlobalAnsi(strResult);
             memcpy(szRtBuff, szResult , (uint)(nResultLen - 1));
             byte* pUCH = (byte *)szRtBuff.ToPointer();
             pUCH[nResultLen - 1] = 0;

@@ -45,6 +45,11 @@ namespace SysaLix.Tests
             Assert.False(failed.Success);
             Assert.Contains("boom", failed.Message);
 
+            // An answer beyond ASCII reaches the script whole.
+            env.setCommandProcessor((id, cmd, par) => "héllo 中文");
+            object[] wide = { new STRING("byname"), new STRING("if answer() ~= 'héllo 中文' then error('cut') end"), new BOOL(false) };
+            Assert.True(SysaLix.AlgorithmLib.Executor.Executor.Instance.ExecuteMethod("Script", "LUAScript", wide).Success);
+
             Assert.Equal(-1, SysaLix.AlgorithmLib.Executor.Executor.Instance.ExecuteMethod("Script", "noSuchMethod", new object[0]).Code);
         }
 
