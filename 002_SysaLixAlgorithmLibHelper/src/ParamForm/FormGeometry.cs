@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using SysaLix.AlgorithmLib;
 
@@ -108,8 +109,8 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
             m_VertNum.Clear();
             // The format is "x,y;x,y;...|n,n,...". Pairs that do not split into exactly two
             // numbers, or that fail to parse, are skipped silently, and so are counts that fail to
-            // parse. An empty string yields no points. Parsing uses the current culture, as does
-            // formatting in toString.
+            // parse. An empty string yields no points. Parsing uses the invariant culture, as do
+            // formatting in toString and Convertor.
             string[] strpair = m_strValue.Split('|');
             if (strpair.Length > 0)
             {
@@ -121,7 +122,7 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                     {
                         try
                         {
-                            System.Drawing.PointF pt = new System.Drawing.PointF(float.Parse(strpoint[0]), float.Parse(strpoint[1]));
+                            System.Drawing.PointF pt = new System.Drawing.PointF(float.Parse(strpoint[0], CultureInfo.InvariantCulture), float.Parse(strpoint[1], CultureInfo.InvariantCulture));
                             m_Points.Add(pt);
                         }
                         catch (Exception) { }
@@ -177,9 +178,9 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
             for (int i = 0; i < m_Points.Count; i++)
             {
                 if (strpoints.Length == 0)
-                    strpoints += string.Format("{0},{1}", m_Points[i].X, m_Points[i].Y);
+                    strpoints += string.Format(CultureInfo.InvariantCulture, "{0},{1}", m_Points[i].X, m_Points[i].Y);
                 else
-                    strpoints += string.Format(";{0},{1}", m_Points[i].X, m_Points[i].Y);
+                    strpoints += string.Format(CultureInfo.InvariantCulture, ";{0},{1}", m_Points[i].X, m_Points[i].Y);
             }
             string strvertnums = "";
             for (int i = 0; i < m_VertNum.Count; i++)
@@ -848,8 +849,8 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                             // height are their differences. For example, (10,20) and (50,80) give
                             // a 40 by 60 rectangle.
                             e.Graphics.DrawRectangle(System.Drawing.Pens.LightGreen,
-                                ptf.X / xi, ptf.Y / yi,
-                                ptf1.X / xi - ptf.X / xi, ptf1.Y / yi - ptf.Y / yi);
+                                Math.Min(ptf.X, ptf1.X) / xi, Math.Min(ptf.Y, ptf1.Y) / yi,
+                                Math.Abs(ptf1.X / xi - ptf.X / xi), Math.Abs(ptf1.Y / yi - ptf.Y / yi));
                         }
                         e.Graphics.DrawString(string.Format("{0}", i),
                            System.Drawing.SystemFonts.DefaultFont, System.Drawing.Brushes.LightGreen,
@@ -858,9 +859,9 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                     if (m_Points.Count % 2 != 0)
                     {
                         e.Graphics.DrawRectangle(System.Drawing.Pens.Blue,
-                            m_Points[m_Points.Count - 1].X / xi, m_Points[m_Points.Count - 1].Y / yi,
-                            m_Cur.X / xi - m_Points[m_Points.Count - 1].X / xi,
-                            m_Cur.Y / yi - m_Points[m_Points.Count - 1].Y / yi);
+                            Math.Min(m_Points[m_Points.Count - 1].X, m_Cur.X) / xi, Math.Min(m_Points[m_Points.Count - 1].Y, m_Cur.Y) / yi,
+                            Math.Abs(m_Cur.X / xi - m_Points[m_Points.Count - 1].X / xi),
+                            Math.Abs(m_Cur.Y / yi - m_Points[m_Points.Count - 1].Y / yi));
                     }
                     break;
                 case (int)GeometryInfo.Circle:
@@ -1163,7 +1164,22 @@ namespace SysaLix.AlgorithmLib.Helper.ParamForm
                 // An empty group leaves the box without an image.
                 if (picnew.Length > 0)
                 {
-                    pbView.Image = (System.Drawing.Bitmap)picnew[0].getBitmap().Clone();
+                    if (picnew[0].getPixelFormat() == System.Drawing.Imaging.PixelFormat.Format16bppGrayScale)
+                    {
+                        Library.Gray16Process g16 = new Library.Gray16Process();
+                        DataType.BOOL bA = new DataType.BOOL();
+                        bA.v = true;
+                        DataType.Picture picnew8 = null;
+                        g16.Gray16ToGray8(picnew[0], out picnew8, bA, bA);
+                        if (picnew8 != null && !picnew8.IsNull())
+                        {
+                            pbView.Image = picnew8.getBitmap();
+                        }
+                    }
+                    else
+                    {
+                        pbView.Image = (System.Drawing.Bitmap)picnew[0].getBitmap().Clone();
+                    }
                 }
 
                 if (pbView.Image != null)
