@@ -315,13 +315,13 @@ namespace DevExpress.Utils.Svg
 
 namespace DevExpress.LookAndFeel
 {
-    // Imported by FrmMain.5.cs; no type of it is used.
+    // Imported by FrmMain.DetectionRun.cs; no type of it is used.
     internal static class NamespaceHolder { }
 }
 
 namespace DevExpress.Pdf
 {
-    // Imported by FrmMain.2.cs; no type of it is used.
+    // Imported by FrmMain.ProjectAndToolTiles.cs; no type of it is used.
     internal static class NamespaceHolder { }
 }
 
