@@ -5,7 +5,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
     /// <summary>
     /// One inspected workpiece in an image: its centre (Location), size and angle in image pixels,
     /// its column on the belt, the detection sequence and whether it is NG. Written from its
-    /// callers (the mark processing in Program.DeviceManager.cs, MarkUtility, NgRectObject).
+    /// callers (the mark processing in DeviceManager.MarksAndAxes.cs, MarkUtility, NgRectObject).
     /// </summary>
     public class WorkpiecePoint
     {
