@@ -226,11 +226,11 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         public void RemoveAlgorithmToolSetting(string id)
         {
             FileOutputSetting fileOutputSetting = ProjectManager.CurrentProject.LoadSetting<FileOutputSetting>(ProjectSettingType.FileOutputSetting, false);
-            List<FileOutputSettingItem> settingItems = fileOutputSetting.SettingItems;
-            List<FileOutputSettingItem> list = new List<FileOutputSettingItem>();
+            List<FileOutputSettingItem> fileItems = fileOutputSetting.SettingItems;
+            List<FileOutputSettingItem> keptFileItems = new List<FileOutputSettingItem>();
             //所有算法工具及其id，用于校验
             var pcsAllAlgorithmIds = ProjectManager.CurrentProject.ImageProcessFlows.SelectMany(x => x.AlgorithmTools.Keys).ToArray();
-            foreach (FileOutputSettingItem item in settingItems)
+            foreach (FileOutputSettingItem item in fileItems)
             {
                 if (item.PropertyName.StartsWith("T" + id))
                 {
@@ -247,39 +247,39 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                         continue;
                     }
                 }
-                list.Add(item);
+                keptFileItems.Add(item);
             }
             // File output is switched on at every save, whatever it was before.
             fileOutputSetting.ExecuteOutput = true;
-            fileOutputSetting.SettingItems = list;
+            fileOutputSetting.SettingItems = keptFileItems;
             ProjectManager.CurrentProject.SaveSetting(ProjectSettingType.FileOutputSetting, fileOutputSetting);
             //处理PLC设置
             PLCOutputSetting plcOutputSetting = ProjectManager.CurrentProject.LoadSetting<PLCOutputSetting>(ProjectSettingType.PLCOutputSetting, false);
-            List<PLCOutputSettingItem> settingItems2 = plcOutputSetting.SettingItems;
-            List<PLCOutputSettingItem> list2 = new List<PLCOutputSettingItem>();
-            foreach (PLCOutputSettingItem pLCOutputSettingItem in settingItems2)
+            List<PLCOutputSettingItem> plcItems = plcOutputSetting.SettingItems;
+            List<PLCOutputSettingItem> keptPlcItems = new List<PLCOutputSettingItem>();
+            foreach (PLCOutputSettingItem plcItem in plcItems)
             {
                 // Only items of the deleted tool that fire per tool (Each) are removed; items in
                 // any other trigger mode keep the id.
-                if (pLCOutputSettingItem.AlgorithmToolId != id || pLCOutputSettingItem.Mode != OutputTriggerMode.Each)
+                if (plcItem.AlgorithmToolId != id || plcItem.Mode != OutputTriggerMode.Each)
                 {
-                    list2.Add(pLCOutputSettingItem);
+                    keptPlcItems.Add(plcItem);
                 }
             }
-            plcOutputSetting.SettingItems = list2;
+            plcOutputSetting.SettingItems = keptPlcItems;
             ProjectManager.CurrentProject.SaveSetting(ProjectSettingType.PLCOutputSetting, plcOutputSetting);
             //处理IO设置
             IOOutputSetting ioOutputSetting = ProjectManager.CurrentProject.LoadSetting<IOOutputSetting>(ProjectSettingType.IOOutputSetting, false);
-            List<IOOutputSettingItem> settingItems3 = ioOutputSetting.SettingItems;
-            List<IOOutputSettingItem> list3 = new List<IOOutputSettingItem>();
-            foreach (IOOutputSettingItem settingItem in settingItems3)
+            List<IOOutputSettingItem> ioItems = ioOutputSetting.SettingItems;
+            List<IOOutputSettingItem> keptIoItems = new List<IOOutputSettingItem>();
+            foreach (IOOutputSettingItem settingItem in ioItems)
             {
                 if (settingItem.AlgorithmToolId != id || settingItem.Mode != OutputTriggerMode.Each)
                 {
-                    list3.Add(settingItem);
+                    keptIoItems.Add(settingItem);
                 }
             }
-            ioOutputSetting.SettingItems = list3;
+            ioOutputSetting.SettingItems = keptIoItems;
             ProjectManager.CurrentProject.SaveSetting(ProjectSettingType.IOOutputSetting, ioOutputSetting);
         }
 
@@ -296,34 +296,33 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             // The camera index is taken from the id itself: drop the last two characters, parse
             // the rest and subtract one, so "205" gives "2", then 2, then flow index 1. Ids need
             // at least two trailing characters; a one-character id makes Substring throw.
-            int num = algorithmToolId.Substring(0, algorithmToolId.Length - 2).ParseInt(0) - 1;
-            IAlgorithmTool algorithmTool = ProjectManager.CurrentProject.GetImageProcessFlow(num)?.AlgorithmTools?.Values?.FirstOrDefault((IAlgorithmTool x) => x.Id == algorithmToolId);
+            int ccdIndex = algorithmToolId.Substring(0, algorithmToolId.Length - 2).ParseInt(0) - 1;
+            IAlgorithmTool algorithmTool = ProjectManager.CurrentProject.GetImageProcessFlow(ccdIndex)?.AlgorithmTools?.Values?.FirstOrDefault((IAlgorithmTool x) => x.Id == algorithmToolId);
             if (algorithmTool == null)
             {
                 return;
             }
-            // Assumes the tab at position num is that camera's page, with a SplitContainerControl
-            // first and a TileControl first in Panel2; any other layout makes a cast yield null
-            // and the next access throw.
-            TileControl ctrl = ((this.xtraTabControl.TabPages[num].Controls[0] as SplitContainerControl).Panel2.Controls[0] as TileControl);
-            UiInteractionMgr.CurrentImageProcessFlowIndex = num;
+            // Assumes the tab at position ccdIndex is that camera's page, with a
+            // SplitContainerControl first and a TileControl first in Panel2; any other layout makes
+            // a cast yield null and the next access throw.
+            TileControl ctrl = ((this.xtraTabControl.TabPages[ccdIndex].Controls[0] as SplitContainerControl).Panel2.Controls[0] as TileControl);
+            UiInteractionMgr.CurrentImageProcessFlowIndex = ccdIndex;
             UiInteractionMgr.CurrentAlgorithmToolId = algorithmTool.Id;
             // Stays 0 when this camera has no latest detection; the notifications then carry the
             // configured tool and sequence 0.
-            long num2 = 0L;
+            long sequence = 0L;
             //取对应编号的最新结果
-            ImageProcessFlowDetection lastImageProcessFlowDetection = MainDetectMgr.GetLastImageProcessFlowDetection(num);
-            IAlgorithmTool algorithmTool2 = lastImageProcessFlowDetection?.AlgorithmTools?.FirstOrDefault((IAlgorithmTool x) => x.Id == algorithmToolId);
-            if (algorithmTool2 != null)
+            ImageProcessFlowDetection lastImageProcessFlowDetection = MainDetectMgr.GetLastImageProcessFlowDetection(ccdIndex);
+            IAlgorithmTool latestAlgorithmTool = lastImageProcessFlowDetection?.AlgorithmTools?.FirstOrDefault((IAlgorithmTool x) => x.Id == algorithmToolId);
+            if (latestAlgorithmTool != null)
             {
-                algorithmTool = algorithmTool2;
-                num2 = lastImageProcessFlowDetection.Sequence;
+                algorithmTool = latestAlgorithmTool;
+                sequence = lastImageProcessFlowDetection.Sequence;
             }
-            string obj = this._selectedAlgorithmToolId;
             TileItem selectedItem = ctrl.SelectedItem;
-            string y = ((selectedItem != null) ? selectedItem.Tag?.ToString() : null);
+            string selectedTileTag = ((selectedItem != null) ? selectedItem.Tag?.ToString() : null);
             // The tile is restyled only when the tile control's selected item is this tool.
-            if (obj == y)
+            if (algorithmToolId == selectedTileTag)
             {
                 RefreshTitleItemAppearance(ctrl.SelectedItem, algorithmTool);
             }
@@ -334,8 +333,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 {
                     algorithmTool
                 },
-                CcdIndex = num,
-                Sequence = num2
+                CcdIndex = ccdIndex,
+                Sequence = sequence
             });
             EventNotificationCenter.Publish(new AlgorithmToolDetectRoiNotificationData
             {
@@ -343,8 +342,8 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 {
                     algorithmTool
                 },
-                CcdIndex = num,
-                Sequence = num2
+                CcdIndex = ccdIndex,
+                Sequence = sequence
             });
         }
         private void xtraTabControl_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
@@ -429,29 +428,29 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             }
             // The dialog edits a serialized clone, so Cancel leaves the original untouched; only
             // OK swaps the clone into eventData and calls the callback.
-            IAlgorithmTool algorithmTool2 = JsonSerializeExtensions.SerializingClone<IAlgorithmTool>(eventData.AlgorithmTool);
-            ImageProcessFlowConfig imageProcessFlow = ProjectManager.CurrentProject.GetImageProcessFlow(algorithmTool2.CcdIndex);
+            IAlgorithmTool toolClone = JsonSerializeExtensions.SerializingClone<IAlgorithmTool>(eventData.AlgorithmTool);
+            ImageProcessFlowConfig imageProcessFlow = ProjectManager.CurrentProject.GetImageProcessFlow(toolClone.CcdIndex);
             // Binds the clone to the tools of its own camera's flow.
-            algorithmTool2.Init(imageProcessFlow.AlgorithmTools.Values, true);
+            toolClone.Init(imageProcessFlow.AlgorithmTools.Values, true);
             DialogResult dialogResult;
-            IMathematicalOperationTool mathematicalOperationTool = algorithmTool2 as IMathematicalOperationTool;
+            IMathematicalOperationTool mathematicalOperationTool = toolClone as IMathematicalOperationTool;
             if (mathematicalOperationTool != null)
             {
-                using (FrmMathematicalOperationsTool frmMathematicalOperationsTool = new FrmMathematicalOperationsTool(algorithmTool2))
+                using (FrmMathematicalOperationsTool frmMathematicalOperationsTool = new FrmMathematicalOperationsTool(toolClone))
                 {
                     dialogResult = frmMathematicalOperationsTool.ShowDialog();
                 }
             }
             else
             {
-                using (FrmEditAlgorithmTool frmEditAlgorithmTool = new FrmEditAlgorithmTool(algorithmTool2, null))
+                using (FrmEditAlgorithmTool frmEditAlgorithmTool = new FrmEditAlgorithmTool(toolClone, null))
                 {
                     dialogResult = frmEditAlgorithmTool.ShowDialog();
                 }
             }
             if (dialogResult == DialogResult.OK)
             {
-                eventData.AlgorithmTool = algorithmTool2;
+                eventData.AlgorithmTool = toolClone;
                 if (eventData.OnDialogResultOk != null)
                 {
                     eventData.OnDialogResultOk(eventData.AlgorithmTool);
