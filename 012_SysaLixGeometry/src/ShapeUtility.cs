@@ -305,12 +305,10 @@ namespace SysaLix.Geometry
             {
                 for (int a = 0; a < 180; a++)
                 {
-                    // Despite their names, miny and maxx hold the min and max of the rotated x.
-                    // minx and maxy hold the min and max of the rotated y.
-                    double maxy = -999999;
-                    double minx = +999999;
-                    double miny = +999999;
-                    double maxx = -999999;
+                    double maxY = -999999;
+                    double minY = +999999;
+                    double minX = +999999;
+                    double maxX = -999999;
                     double a1 = (Angle1 + a * Step) / 180.0 * Pi;
                     sin = Math.Sin(a1);
                     cos = Math.Cos(a1);
@@ -322,24 +320,24 @@ namespace SysaLix.Geometry
                         ty = vy;
                         vx = cos * tx - sin * ty;
                         vy = sin * tx + cos * ty;
-                        if (vx < miny) miny = vx;
-                        if (vx > maxx) maxx = vx;
-                        if (vy > maxy) maxy = vy;
-                        if (vy < minx) minx = vy;
+                        if (vx < minX) minX = vx;
+                        if (vx > maxX) maxX = vx;
+                        if (vy > maxY) maxY = vy;
+                        if (vy < minY) minY = vy;
                     }
                     // The +1 treats extents as inclusive pixel counts. With no vertices, the
                     // extents stay negative, nothing is stored, and the result is a 1x1 box at the
                     // origin.
-                    double a2 = maxx - miny + 1;
-                    double a3 = maxy - minx + 1;
+                    double a2 = maxX - minX + 1;
+                    double a3 = maxY - minY + 1;
                     if (a2 > 0 && a3 > 0 && a2 * a3 < Area)
                     {
                         // Parameters holds max y, min y, min x and max x of the rotated points, in
                         // that order.
-                        Parameters[0] = maxy;
-                        Parameters[1] = minx;
-                        Parameters[2] = miny;
-                        Parameters[3] = maxx;
+                        Parameters[0] = maxY;
+                        Parameters[1] = minY;
+                        Parameters[2] = minX;
+                        Parameters[3] = maxX;
                         Area = a2 * a3;
                         Angle = Angle1 + a * Step;
 
