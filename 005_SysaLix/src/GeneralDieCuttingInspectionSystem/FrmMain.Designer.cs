@@ -601,7 +601,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             this.btsiIsMarkCheck.Caption = "剥料免确认";
             this.btsiIsMarkCheck.Id = 24;
             this.btsiIsMarkCheck.Name = "btsiIsMarkCheck";
-            this.btsiIsMarkCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barToggleSwitchItem1_CheckedChanged);
+            this.btsiIsMarkCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.btsiIsMarkCheck_CheckedChanged);
             // 
             // btnMarkCheck
             // 

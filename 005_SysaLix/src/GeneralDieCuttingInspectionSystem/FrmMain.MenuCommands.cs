@@ -666,7 +666,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             DeviceManager.Instance.PauseAfterNgDisposal = btsAutoStop.Checked;
         }
 
-        private void barToggleSwitchItem1_CheckedChanged(object sender, ItemClickEventArgs e)
+        private void btsiIsMarkCheck_CheckedChanged(object sender, ItemClickEventArgs e)
         {
             // Inverted: with the switch on, marking results need no confirmation.
             DeviceManager.Instance.NgDisposalResultNeedConfirmation = !btsiIsMarkCheck.Checked;
