@@ -153,15 +153,15 @@ namespace AnalyseArea
             Bitmap testMap = (Bitmap)bitmap.Clone();
 
 
-            int rr;
-            int rrrate;
+            int foundMax;
+            int foundMin;
 
-            int rects4L = 398832;
-            int dist = 402820;
+            int minArea = 398832;
+            int minAreaAtBorder = 402820;
 
             Environment.AreaInfo[] areaInfos;
-            Environment.Instance.analyseAreaWithWhiteBack(bitmap,60, rects4L, out rr, out rrrate,
-                0.5236089f, dist, 100,
+            Environment.Instance.analyseAreaWithWhiteBack(bitmap,60, minArea, out foundMax, out foundMin,
+                0.5236089f, minAreaAtBorder, 100,
             100,999, 0,1,true, out areaInfos, map2, null);
         }
     }

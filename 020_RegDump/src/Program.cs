@@ -46,24 +46,24 @@ namespace RegDump
             try
             {
                 // Writing under HKEY_LOCAL_MACHINE needs administrator rights.
-                RegistryKey hkml = Registry.LocalMachine;
+                RegistryKey hklm = Registry.LocalMachine;
                 string regDir = @"SOFTWARE\Microsoft\Windows\Windows Error Reporting";
                 // The check comes before creating the key so that the message is printed only when
                 // the key is new.
                 if (!IsRegeditItemExist(regDir, "LocalDumps")) 
                 {
-                    hkml.CreateSubKey(regDir + @"\LocalDumps");
+                    hklm.CreateSubKey(regDir + @"\LocalDumps");
                     Console.WriteLine("创建 LocalDumps 项");
                 }
                 regDir += @"\LocalDumps";
                 if (!IsRegeditItemExist(regDir, name)) 
                 {
-                    hkml.CreateSubKey(regDir+"\\" + name); 
+                    hklm.CreateSubKey(regDir+"\\" + name); 
                     Console.WriteLine("创建 " + name + " 项");
                 }
                 // The key is reopened with write access because the results of CreateSubKey above
                 // are not kept, and both paths must end with a writable handle.
-                RegistryKey AppkeyName = hkml.OpenSubKey(regDir + "\\" + name, true);
+                RegistryKey AppkeyName = hklm.OpenSubKey(regDir + "\\" + name, true);
                 AppkeyName.SetValue("DumpCount", count, RegistryValueKind.DWord);
                 Console.WriteLine("创建 DumpCount：" + count);
                 // 1 is a mini dump and 2 a full dump, as the prompt offers.

@@ -51,7 +51,7 @@ namespace SysaLix.AlgorithmLib.Library
             [DllImport("Gray16Process.dll", EntryPoint = "rotate", CallingConvention = CallingConvention.Cdecl)]
             public static extern void rotateDll(IntPtr puchGray16, int nWidth, int nStride, int nHeight, int nRotBaseX, int nRotBaseY, float fAngle, [MarshalAs(UnmanagedType.I1)] bool bFast);
             [DllImport("Gray16Process.dll", EntryPoint = "move", CallingConvention = CallingConvention.Cdecl)]
-            public static extern void moveDll(IntPtr puchpuchGray16Gray, int nWidth, int nStride, int nHeight, int nOffX, int nOffY);
+            public static extern void moveDll(IntPtr puchGray16, int nWidth, int nStride, int nHeight, int nOffX, int nOffY);
             /// <summary>
             /// The pin array is flat, as x, y pairs, so it holds 2 * nPinNum ints.
             /// </summary>

@@ -251,10 +251,10 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
         {
 
             int iTop = 1;            
-            foreach (ParamInfoCtrl oChkest in pnlParams.Controls)
+            foreach (ParamInfoCtrl oParamInfoCtrl in pnlParams.Controls)
             {
-                oChkest.Location = new Point(1, iTop);
-                iTop += oChkest.Height + 2;
+                oParamInfoCtrl.Location = new Point(1, iTop);
+                iTop += oParamInfoCtrl.Height + 2;
             }
         }
 

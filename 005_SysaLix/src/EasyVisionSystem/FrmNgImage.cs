@@ -694,7 +694,7 @@ namespace SysaLix.EasyVisionSystem
             // If the current image is not found, nextIndex stays -1 and the search starts at the
             // first entry.
             var nextIndex = -1;
-            ImageData mrxt = null;
+            ImageData nextImageData = null;
             var images = _cacheImageDatas[_lastImageData.CcdIndex].Images;
             for (int i = 0; i < images.Count; i++)
             {
@@ -714,17 +714,17 @@ namespace SysaLix.EasyVisionSystem
                     var img = images[i];
                     if (img.ConfigIndex == _lastImageData.ConfigIndex)
                     {
-                        mrxt = img;
+                        nextImageData = img;
                         break;
                     }
                 }
             }
 
 
-            if (mrxt != null)
+            if (nextImageData != null)
             {
-                PreviewImage(mrxt.FileFullName);//预览
-                _lastImageData = mrxt;
+                PreviewImage(nextImageData.FileFullName);//预览
+                _lastImageData = nextImageData;
 
                 prevLabel.Enabled = true;
             }
@@ -735,7 +735,7 @@ namespace SysaLix.EasyVisionSystem
 
             // Disabled at the end of the list for this config, until "prev" or a double-click
             // enables it again.
-            nextLabel.Enabled = mrxt != null;
+            nextLabel.Enabled = nextImageData != null;
         }
 
         /// <summary>

@@ -357,13 +357,13 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             int[] B = new int[(int)Math.Ceiling((decimal)second.Count / 32)];
             second.CopyTo(B, 0);
 
-            bool flag = false;
-            for (int i = 0; i < A.Length && !flag; i++)
+            bool differs = false;
+            for (int i = 0; i < A.Length && !differs; i++)
             {
-                flag |= A[i] != B[i];
+                differs |= A[i] != B[i];
             }
 
-            return !flag;
+            return !differs;
         }
 
         //转储

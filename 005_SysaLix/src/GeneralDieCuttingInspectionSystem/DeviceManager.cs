@@ -205,14 +205,14 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                                 PictureProcessArithm.correctBrightnessWithWhiteBoard(capturedImage.BitmapImage, Instance.BlankImages[capturedImage.CCDIndex]);
                             }
                             Profiler profiler1 = new Profiler();
-                            bool flag = false;
+                            bool rectified = false;
                             Bitmap outBitmap = null;
                             try
                             {
                                 // If rectification throws, the raw image is saved under ErrorImage
                                 // and logged. A dump is written only while detection is running,
                                 // and then the image is dropped.
-                                flag = Rectify.Rectify.getInstance(capturedImage.CCDIndex).RectifyWithQRDotBoardFast(capturedImage.BitmapImage, out outBitmap);
+                                rectified = Rectify.Rectify.getInstance(capturedImage.CCDIndex).RectifyWithQRDotBoardFast(capturedImage.BitmapImage, out outBitmap);
 
                             }
                             catch (Exception e)
@@ -258,7 +258,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                                 }
                                 continue;
                             }
-                            if (flag)
+                            if (rectified)
                             {
                                 // The rectified bitmap replaces the captured one, so the old
                                 // bitmap is disposed first to avoid leaking it.

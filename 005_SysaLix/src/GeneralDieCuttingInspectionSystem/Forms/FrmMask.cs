@@ -372,9 +372,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
         {
             HashSet<int> set = new HashSet<int>();
             BitmapData bmpData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadWrite, image.PixelFormat);
-            int num = bmpData.Stride * bmpData.Height;
+            int byteCount = bmpData.Stride * bmpData.Height;
             byte* ptr = (byte*)(void*)bmpData.Scan0;
-            for (int j = 0; j < num; j++)
+            for (int j = 0; j < byteCount; j++)
             {
                 // Any non-zero byte becomes 255, so the gray CAD lines turn into a binary image
                 // before the bounding box fit.

@@ -74,7 +74,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
             byte xInt1 = (byte)((xAbs - xInt * 100) / 10);
             byte xInt2 = (byte)(xAbs - xInt * 100 - xInt1 * 10);
 
-            byte yAignal = (byte)(yVoltage > 0 ? '+' : '-');
+            byte ySignal = (byte)(yVoltage > 0 ? '+' : '-');
             int yAbs = (int)Math.Abs(yVoltage * 100);
             byte yInt = (byte)(yAbs / 100);
             byte yInt1 = (byte)((yAbs - yInt * 100) / 10);
@@ -91,7 +91,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
             // digits for Y, three delay digits, two checksum slots, CR.
             byte[] BCommand = new byte[] { 0x02, (byte)'D', (byte)(b1 + '0'), (byte)(b2 + '0'),
                           xSignal, (byte)(xInt + '0'), (byte)(xInt1 + '0'),(byte)(xInt2 + '0'),
-                          yAignal, (byte)(yInt + '0'), (byte)(yInt1 + '0'),(byte)(yInt2 + '0'),
+                          ySignal, (byte)(yInt + '0'), (byte)(yInt1 + '0'),(byte)(yInt2 + '0'),
                           (byte)(delayInt + '0'), (byte)(delayInt1 + '0'),(byte)(delayInt2 + '0'),
                           0x00, 0x00, 0x0D };
 

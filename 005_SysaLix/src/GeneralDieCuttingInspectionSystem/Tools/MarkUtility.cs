@@ -110,7 +110,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
             NgCheckCount = 0;
         }
 
-        public void GetMarkDisplay()
+        public void LogMarkDisplay()
         {
             LoggerHelper.Info("==================================================================================");
             LoggerHelper.Info($"MarkDisplay: {MarkDisplayCount}, MarkDisplayNgPointCount:{MarkNgPointCount}");
