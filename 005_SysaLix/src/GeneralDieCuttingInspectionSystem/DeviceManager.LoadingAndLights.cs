@@ -483,7 +483,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         {
             // Order: user variable set to 2, green button output off, yellow light, membrane off,
             // timer stopped, capture interval queues cleared.
-            ZMCAux.ZAux_Direct_SetUserVar(_motionCardHandle, VarDeviceState, 2f);
+            ZMCAux.ZAux_Direct_SetUserVar(_motionCardHandle, VarDeviceState, (float)DeviceState.Paused);
             ZMCAux.ZAux_Direct_SetOp(_motionCardHandle, SettingManager.DeviceSetting.OutPort4GreenLightButton, 0);
             SetThreeLightYellowOn();
             TurnOnMembrane(false);

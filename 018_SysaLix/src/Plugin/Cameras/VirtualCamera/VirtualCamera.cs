@@ -461,8 +461,7 @@ namespace SysaLix.Plugin.Cameras.VirtualCamera
                     var index = i;
                     tasks[index] = Task.Run(() => { return _cameras[index].FetchImage(nFetchTimeOutMS); });
                 }
-                Task[] tasksv1 = tasks;
-                Task.WaitAll(tasksv1);
+                Task.WaitAll(tasks);
                 if (tasks.Any(x => !x.Result.Success))
                 {
                     return result;
