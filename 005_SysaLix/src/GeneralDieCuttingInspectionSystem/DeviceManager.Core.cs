@@ -627,7 +627,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
             _referenceImage = project.GetImageProcessFlow(setting.Camera4ImageCutting)?.ReferenceImages.Values.FirstOrDefault()?.BitmapImage;
 
             ImageQueueMap.Clear();
-            foreach (var flow in project.ImageProcessFlows.Where(x => x.Camera != null && x.Index != 4))
+            foreach (var flow in project.ImageProcessFlows.Where(x => x.Camera != null && x.Index != (int)CCDName.合并检测))
             {
                 var queue = new SemaphoreSlimQueueWorker<ICapturedImage>($"CCD{flow.Index}");
                 ImageQueueMap[flow.Index] = queue;
@@ -637,7 +637,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                     StartThread($"ProcessCapturedImage-CCD{flow.Index}-{i}", () => ProcessCapturedImage(queue));
                 }
             }
-            if (project.GetImageProcessFlow(4) != null && ImageQueueMap.ContainsKey(2) && ImageQueueMap.ContainsKey(3))
+            if (project.GetImageProcessFlow((int)CCDName.合并检测) != null && ImageQueueMap.ContainsKey((int)CCDName.面光检测1) && ImageQueueMap.ContainsKey((int)CCDName.面光检测2))
             {
                 StartThread("SynthesizeImage", SynthesizeImage);
             }
