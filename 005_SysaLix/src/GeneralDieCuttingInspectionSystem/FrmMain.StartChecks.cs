@@ -414,10 +414,10 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
         /// <returns></returns>
         private bool UseDifferentReferenceImage()
         {
-            // Returns true when a mismatch is found, even though the name says otherwise. Tools
-            // are compared against the first non-mathematical tool in the flow's order.
-            // Mathematical operation tools are skipped as candidates. This method shows the
-            // message but does not set e.Cancel; the caller does.
+            // Returns true when a mismatch is found. Tools are compared against the first
+            // non-mathematical tool in the flow's order; mathematical operation tools are skipped
+            // as candidates. This method shows the message but does not set e.Cancel; the caller
+            // does.
             foreach (var flow in ProjectManager.CurrentProject.ImageProcessFlowMap)
             {
                 var algorithmTools = flow.Value.AlgorithmTools.Values.ToArray();

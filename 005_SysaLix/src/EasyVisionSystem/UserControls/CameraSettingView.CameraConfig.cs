@@ -369,7 +369,7 @@ namespace SysaLix.EasyVisionSystem.UserControls
         {
             if ((int)spnedtGain.Value != trackBarGain.Value)
             {
-                spnedtGain.Value = (decimal)trackBarGain.Value;
+                spnedtGain.Value = trackBarGain.Value;
             }
         }
 
