@@ -58,6 +58,30 @@ namespace SysaLix.Tests
         }
 
         [Fact]
+        public void ACancelledValueLeavesAParameterOnItsPoolEntry()
+        {
+            const string name = "t-cancel";
+            SetPicture(name, 1);
+            string script = "";
+            AnswerDialogs(() => ArithmGroupBuilder.Instance.show(name, ref script),
+                ("GroupArithmForm", f => Click(f, "btnAddArithm")),
+                ("ArithmListForm", f => Pick(f, "Script", "LUAScript")),
+                // The LUAID goes to a new pool text 7; then a value is typed in and cancelled.
+                ("ArithmSettingForm", f => Param(f, 0, "btnNew")),
+                ("frmInputAttri", f => Enter(f, "edtID", "7")),
+                ("FormValue", f => Enter(f, "edtValue", "0")),
+                ("ArithmSettingForm", f => Param(f, 0, "btnInputValue")),
+                ("FormValue", f => Click(f, "btnCancel")),
+                ("ArithmSettingForm", f => Param(f, 1, "btnInputValue")),
+                ("FormValue", f => Enter(f, "edtValue", "x = 1")),
+                ("ArithmSettingForm", f => Click(f, "btnOK")),
+                ("GroupArithmForm", f => ClickMenu(f, "tsmiOK")));
+            var luaId = ArithmGroup.getInstance(name).Arithms[0].ParamsDescribe.ParamDescribes[0];
+            Assert.True(luaId.FromDataPool);
+            Assert.Equal(7L, luaId.Value);
+        }
+
+        [Fact]
         public void ExportWritesTheCallerCodeAndCopiesTheDlls()
         {
             string dir = Path.Combine(Path.GetTempPath(), "t-export-" + Guid.NewGuid().ToString("N"));

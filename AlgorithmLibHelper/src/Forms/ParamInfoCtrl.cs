@@ -1588,6 +1588,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
@@ -1610,11 +1611,10 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
-                // The flag is cleared after either dialog outcome.
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("FLOAT"))
             {
@@ -1643,6 +1643,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
@@ -1665,10 +1666,10 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("DOUBLE"))
             {
@@ -1697,6 +1698,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
@@ -1717,10 +1719,10 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("BOOL"))
             {
@@ -1750,6 +1752,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
@@ -1772,10 +1775,10 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("STRING"))
             {
@@ -1804,6 +1807,7 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
@@ -1826,10 +1830,10 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                     if (DialogResult.OK == form.ShowDialog())
                     {
                         m_ParamDescribe.Value = form.Value;
+                        m_ParamDescribe.FromDataPool = false;
                         this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                     }
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("PointLF"))
             {
@@ -1845,10 +1849,9 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                 if (DialogResult.OK == form.ShowDialog())
                 {
                     m_ParamDescribe.Value = form.Value;
+                    m_ParamDescribe.FromDataPool = false;
                     this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                 }
-
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("Line"))
             {
@@ -1862,9 +1865,9 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                 if (DialogResult.OK == form.ShowDialog())
                 {
                     m_ParamDescribe.Value = form.Value;
+                    m_ParamDescribe.FromDataPool = false;
                     this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("Path"))
             {
@@ -1878,9 +1881,9 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                 if (DialogResult.OK == form.ShowDialog())
                 {
                     m_ParamDescribe.Value = form.Value;
+                    m_ParamDescribe.FromDataPool = false;
                     this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("Poly"))
             {
@@ -1894,9 +1897,9 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                 if (DialogResult.OK == form.ShowDialog())
                 {
                     m_ParamDescribe.Value = form.Value;
+                    m_ParamDescribe.FromDataPool = false;
                     this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("Rect"))
             {
@@ -1910,9 +1913,9 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                 if (DialogResult.OK == form.ShowDialog())
                 {
                     m_ParamDescribe.Value = form.Value;
+                    m_ParamDescribe.FromDataPool = false;
                     this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("Circle"))
             {
@@ -1926,9 +1929,9 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                 if (DialogResult.OK == form.ShowDialog())
                 {
                     m_ParamDescribe.Value = form.Value;
+                    m_ParamDescribe.FromDataPool = false;
                     this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
             else if (strType.StartsWith("Ring"))
             {
@@ -1942,9 +1945,9 @@ namespace SysaLix.AlgorithmLib.Helper.Forms
                 if (DialogResult.OK == form.ShowDialog())
                 {
                     m_ParamDescribe.Value = form.Value;
+                    m_ParamDescribe.FromDataPool = false;
                     this.lblValue.Text = (null != m_ParamDescribe.Value) ? m_ParamDescribe.Value.ToString() : "";
                 }
-                m_ParamDescribe.FromDataPool = false;
             }
         }
         #endregion
