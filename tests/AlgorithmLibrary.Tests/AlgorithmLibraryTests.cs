@@ -89,6 +89,11 @@ namespace SysaLix.Tests
             Assert.False(dp.PictureExisted(4));
             Assert.True(dp.getINT(5, out INT next, out _, out _));
             Assert.Equal(65, next.v);
+
+            // The pool's next ID is past every ID set, also one set at the counter itself.
+            long id = dp.genID();
+            dp.setINT(id + 1, new INT(1));
+            Assert.NotEqual(id + 1, dp.genID());
         }
 
         [Fact]

@@ -15,10 +15,11 @@ namespace SysaLix.AlgorithmLib.DataPool
         private static Dictionary<string, DataPool> s_mapDP = new Dictionary<string, DataPool>();
         /// <summary>
         /// Returns the next ID and then advances the counter. IDs start at 10000, and the set
-        /// methods push the counter beyond any larger ID stored explicitly.
+        /// methods push the counter beyond any ID stored explicitly.
         /// </summary>
-        public long genID() { return m_ID++; }
+        public long genID() { lock (m_lockerForID) return m_ID++; }
         private long m_ID = 10000;
+        private object m_lockerForID = new object();
         public string ID { get; private set; } = "";
         public string LastError { get; set; } = "";
         /// <summary>
@@ -345,8 +346,9 @@ namespace SysaLix.AlgorithmLib.DataPool
         {
             if (ID < 1) return;
             // This keeps genID from later handing out an ID that was set explicitly. For example,
-            // with m_ID at 10000, setINT(20000, ...) moves it to 20001.
-            if (ID > m_ID) m_ID = ID + 1;
+            // with m_ID at 10000, setINT(20000, ...) moves it to 20001, and setINT(10000, ...) to
+            // 10001.
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForINT)
             {
                 if (!m_mapINT.ContainsKey(ID))
@@ -424,7 +426,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setINTs(long ID, INTs Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForINTs)
             {
                 if (!m_mapINTs.ContainsKey(ID))
@@ -487,7 +489,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setFLOAT(long ID, FLOAT Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForFLOAT)
             {
                 if (!m_mapFLOAT.ContainsKey(ID))
@@ -551,7 +553,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setFLOATs(long ID, FLOATs Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForFLOATs)
             {
                 if (!m_mapFLOATs.ContainsKey(ID))
@@ -614,7 +616,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setDOUBLE(long ID, DOUBLE Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForDOUBLE)
             {
                 if (!m_mapDOUBLE.ContainsKey(ID))
@@ -678,7 +680,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setDOUBLEs(long ID, DOUBLEs Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForDOUBLEs)
             {
                 if (!m_mapDOUBLEs.ContainsKey(ID))
@@ -741,7 +743,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setBOOL(long ID, BOOL Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForBOOL)
             { 
                 if (!m_mapBOOL.ContainsKey(ID))
@@ -805,7 +807,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setBOOLs(long ID, BOOLs Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForBOOLs)
             { 
                 if (!m_mapBOOLs.ContainsKey(ID))
@@ -868,7 +870,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setSTRING(long ID, STRING Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             // A null text is stored as "", so readers of v never meet null.
             if (Val.v == null) Val.v = "";
             lock (m_lockerForSTRING)
@@ -936,7 +938,7 @@ namespace SysaLix.AlgorithmLib.DataPool
             if (ID < 1) return;
             // A null array is stored as an empty one.
             if (Val.v == null) Val.v = new string[0];
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForSTRINGs)
             {
                 if (!m_mapSTRINGs.ContainsKey(ID))
@@ -999,7 +1001,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setPointLF(long ID, PointLF Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForPointLF)
             {
                 if (!m_mapPointLF.ContainsKey(ID))
@@ -1064,7 +1066,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setPointLFs(long ID, PointLF[] Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForPointLFs)
             {
                 if (!m_mapPointLFs.ContainsKey(ID))
@@ -1131,7 +1133,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setLine(long ID, Line Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForLine)
             {
                 if (!m_mapLine.ContainsKey(ID))
@@ -1194,7 +1196,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setLines(long ID, Line[] Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForLines)
             {
                 if (!m_mapLines.ContainsKey(ID))
@@ -1258,7 +1260,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setPath(long ID, Path Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForPath)
             {
                 if (!m_mapPath.ContainsKey(ID))
@@ -1321,7 +1323,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setPaths(long ID, Path[] Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForPaths)
             {
                 if (!m_mapPaths.ContainsKey(ID))
@@ -1385,7 +1387,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setPoly(long ID, Poly Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForPoly)
             {
                 if (!m_mapPoly.ContainsKey(ID))
@@ -1448,7 +1450,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setPolys(long ID, Poly[] Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForPolys)
             {
                 if (!m_mapPolys.ContainsKey(ID))
@@ -1511,7 +1513,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setRect(long ID, Rect Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForRect)
             {
                 if (!m_mapRect.ContainsKey(ID))
@@ -1574,7 +1576,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setRects(long ID, Rect[] Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForRects)
             {
                 if (!m_mapRects.ContainsKey(ID))
@@ -1638,7 +1640,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setCircle(long ID, Circle Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForCircle)
             {
                 if (!m_mapCircle.ContainsKey(ID))
@@ -1701,7 +1703,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setCircles(long ID, Circle[] Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForCircles)
             {
                 if (!m_mapCircles.ContainsKey(ID))
@@ -1765,7 +1767,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setRing(long ID, Ring Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForRing)
             {
                 if (!m_mapRing.ContainsKey(ID))
@@ -1828,7 +1830,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setRings(long ID, Ring[] Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForRings)
             {
                 if (!m_mapRings.ContainsKey(ID))
@@ -1896,7 +1898,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setPicture(long ID, Picture Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForPicture)
             {
                 if (!m_mapPicture.ContainsKey(ID))
@@ -1972,7 +1974,7 @@ namespace SysaLix.AlgorithmLib.DataPool
         public void setPictures(long ID, Picture[] Val, string Name = "", string Describe = "")
         {
             if (ID < 1) return;
-            if (ID > m_ID) m_ID = ID + 1;
+            lock (m_lockerForID) if (ID >= m_ID) m_ID = ID + 1;
             lock (m_lockerForPictures)
             {
                 if (!m_mapPictures.ContainsKey(ID))
