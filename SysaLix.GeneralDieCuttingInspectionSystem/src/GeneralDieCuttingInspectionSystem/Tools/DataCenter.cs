@@ -71,27 +71,28 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
                         {
                             // Only the newest record by CreateTime is refreshed, so older runs
                             // that never stopped normally keep their last written values.
+                            // The read and the update hold one lock, so StopInspection cannot
+                            // store the final record between them.
                             results = _inspectionRecordRepository.CurrentDb.AsQueryable()
                                 .OrderByDescending(x => x.CreateTime).Take(1)
                                 .ToArray();
-                        }
-
-                        if (results.Any())
-                        {
-                            var inspectionRecord = results[0];
-                            // A record already closed by StopInspection is left alone, so its
-                            // final counts are not overwritten.
-                            if (!inspectionRecord.StopNormally)
+                            if (results.Any())
                             {
-                                // 如果已经由停止函数处理，就不需要定时处理了
-                                inspectionRecord.StopTime = DateTime.Now;
-                                inspectionRecord.TotalCount = MainDetectMgr.YieldStatistics.Total;
-                                inspectionRecord.DiscardedCount = MainDetectMgr.DiscardedNumber;
-                                inspectionRecord.NgCount = MainDetectMgr.YieldStatistics.NgCount;
-                                inspectionRecord.YieldRate = (float)MainDetectMgr.YieldStatistics.Yield;
-                                lock (_lock4InspectionRecord)
+                                var inspectionRecord = results[0];
+                                // A record already closed by StopInspection is left alone, so its
+                                // final counts are not overwritten.
+                                if (!inspectionRecord.StopNormally)
                                 {
-                                    _inspectionRecordRepository.Update(inspectionRecord);
+                                    // 如果已经由停止函数处理，就不需要定时处理了
+                                    inspectionRecord.StopTime = DateTime.Now;
+                                    inspectionRecord.TotalCount = MainDetectMgr.YieldStatistics.Total;
+                                    inspectionRecord.DiscardedCount = MainDetectMgr.DiscardedNumber;
+                                    inspectionRecord.NgCount = MainDetectMgr.YieldStatistics.NgCount;
+                                    inspectionRecord.YieldRate = (float)MainDetectMgr.YieldStatistics.Yield;
+                                    lock (_lock4InspectionRecord)
+                                    {
+                                        _inspectionRecordRepository.Update(inspectionRecord);
+                                    }
                                 }
                             }
                         }
