@@ -85,6 +85,10 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera.Tests
                 Assert.Equal(15, camera.GetExposure()); // clamped to the camera's minimum
                 Assert.True(camera.SetGain(3.5f));
                 Assert.Equal(3.5f, camera.GetGain());
+                // Software trigger mode also switches a free-running camera to triggering.
+                Assert.True(camera.SetTriggerMode(false));
+                Assert.True(camera.SetSoftTriggerMode());
+                Assert.True(camera.IsTriggerMode());
                 Assert.True(camera.SetTriggerMode(true));
                 Assert.True(camera.IsTriggerMode());
                 Assert.True(camera.SetTriggerSource("Software"));
@@ -118,6 +122,9 @@ namespace SysaLix.Plugin.Cameras.HikVisionCamera.Tests
                     Assert.Equal(new Size(16, 10), bmp.Size);
                     Assert.Equal(((8 + 3) * 7 + (4 + 2) * 3) % 256, bmp.GetPixel(3, 2).R);
                 }
+                // A started camera is stopped, then disconnected.
+                Assert.True(camera.Uninit().Success);
+                Assert.False(camera.Started);
             }
             finally
             {

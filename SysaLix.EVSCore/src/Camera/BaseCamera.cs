@@ -170,14 +170,14 @@ namespace SysaLix.EVSCore.Camera
         }
 
         /// <summary>
-        /// Disconnect runs before Stop, and Stop is skipped if Disconnect fails, so a camera can
-        /// stay marked as started.
+        /// Stop runs before Disconnect, and Disconnect runs once the camera is no longer started;
+        /// a camera that fails to stop stays connected.
         /// </summary>
         public virtual OperationResult Uninit()
         {
-            var res = Disconnect();
-            if (res.Success)
-                res = Stop();
+            var res = Stop();
+            if (!Started)
+                res = Disconnect();
 
             return res;
         }
@@ -291,13 +291,11 @@ namespace SysaLix.EVSCore.Camera
         }
 
         /// <summary>
-        /// The result of SetTriggerSource is ignored, so this always returns true, and trigger mode
-        /// itself is not switched on.
+        /// Switches trigger mode on with the software source; false when either fails.
         /// </summary>
         public bool SetSoftTriggerMode()
         {
-            SetTriggerSource(PROPERTY_SOFTWARE);
-            return true;
+            return SetTriggerMode(true) && SetTriggerSource(PROPERTY_SOFTWARE);
         }
 
         public virtual bool SoftTrigger()
