@@ -191,12 +191,19 @@ namespace SysaLix.EasyVisionSystem
                 return;
             }
 
+            // Every Code is kept with a leading "$", like the four defaults; for example "Speed"
+            // is stored as "$Speed".
+            if (!algorithmVariable.Code.StartsWith("$"))
+            {
+                algorithmVariable.Code="$"+algorithmVariable.Code;  
+            }
+
             for (int i = 0; i < _algorithmVariables.Count; i++)
             {
                 // Codes are compared case-insensitively under the current culture, so "$Lot" and
                 // "$lot" count as duplicates. The edited row is skipped by its handle, which
                 // assumes handle equals list index.
-                if (rowHandle != i && _algorithmVariables[i].Code.Equals(algorithmVariable.Code,StringComparison.CurrentCultureIgnoreCase))
+                if (rowHandle != i && string.Equals(_algorithmVariables[i].Code, algorithmVariable.Code, StringComparison.CurrentCultureIgnoreCase))
                 {
                     // Reverts to the Code saved in CellValueChanging and shows the error.
                     algorithmVariable.Code = _gridViewCellOldValue?.ToString();
@@ -204,14 +211,6 @@ namespace SysaLix.EasyVisionSystem
                     return;
                 }
             }
-
-            // Every Code is kept with a leading "$", like the four defaults; for example "Speed"
-            // is stored as "$Speed".
-            if (!algorithmVariable.Code.StartsWith("$"))
-            {
-                algorithmVariable.Code="$"+algorithmVariable.Code;  
-            }
-       
         }
 
         #endregion
