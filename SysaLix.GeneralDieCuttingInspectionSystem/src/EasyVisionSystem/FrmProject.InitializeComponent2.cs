@@ -319,8 +319,8 @@ namespace SysaLix.EasyVisionSystem
             this.UnitType.Name = "UnitType";
             this.UnitType.Properties.Columns = 2;
             this.UnitType.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "像素单位"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "物理单位")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "像素单位"),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "物理单位")});
             this.UnitType.Size = new System.Drawing.Size(317, 28);
             this.UnitType.StyleController = this.layoutControlDefault;
             this.UnitType.TabIndex = 7;

@@ -124,13 +124,13 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             ((System.Windows.Forms.Control)layoutControl4).TabIndex = 0;
             ((System.Windows.Forms.Control)layoutControl4).Text = "layoutControl4";
             // rgNgDisposalType
-            ((DevExpress.XtraEditors.BaseEdit)rgNgDisposalType).EditValue = true;
+            ((DevExpress.XtraEditors.BaseEdit)rgNgDisposalType).EditValue = 0;
             ((System.Windows.Forms.Control)rgNgDisposalType).Location = new System.Drawing.Point(294, 364);
             ((System.Windows.Forms.Control)rgNgDisposalType).Name = "rgNgDisposalType";
             rgNgDisposalType.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(true, "人工"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(false, "墨盒"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(false, "剥料")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "人工"),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "墨盒"),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "剥料")});
             ((System.Windows.Forms.Control)rgNgDisposalType).Size = new System.Drawing.Size(241, 28);
             ((DevExpress.XtraEditors.BaseControl)rgNgDisposalType).StyleController = (DevExpress.XtraEditors.IStyleController)layoutControl4;
             ((System.Windows.Forms.Control)rgNgDisposalType).TabIndex = 11;

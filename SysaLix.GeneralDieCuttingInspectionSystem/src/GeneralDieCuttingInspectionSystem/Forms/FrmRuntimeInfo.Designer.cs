@@ -2767,11 +2767,11 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             this.rdgrpCaptureImage.Location = new System.Drawing.Point(0, 0);
             this.rdgrpCaptureImage.Name = "rdgrpCaptureImage";
             this.rdgrpCaptureImage.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "背光", true, ((short)(0))),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "同轴", true, ((short)(1)), ""),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "面光1", true, ((short)(2))),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "面光2", true, ((short)(3))),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "底面", true, ((short)(5)))});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "背光", true, ((short)(0))),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "同轴", true, ((short)(1)), ""),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "面光1", true, ((short)(2))),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(3, "面光2", true, ((short)(3))),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(4, "底面", true, ((short)(5)))});
             this.rdgrpCaptureImage.Size = new System.Drawing.Size(638, 48);
             this.rdgrpCaptureImage.TabIndex = 2;
             this.rdgrpCaptureImage.SelectedIndexChanged += new System.EventHandler(this.rdgrpCaptureImage_SelectedIndexChanged);
