@@ -7,6 +7,8 @@ using SysaLix.Authority.Entity;
 using SysaLix.Authority.Forms;
 using SysaLix.Authority.Tool;
 using SysaLix.EVSCore.AlgorithmTools;
+using SysaLix.EVSCore.Project;
+using SysaLix.EVSLib.OutputSetting;
 using SysaLix.EVSLib.Settings;
 using SysaLix.EVSLib.Tests;
 using SysaLix.GeneralDieCuttingInspectionSystem;
@@ -124,6 +126,28 @@ namespace SysaLix.Tests
                     Assert.Empty(Tiles(main, "tileControl1"));
                     Assert.Equal(new[] { "T301 宽度" }, Tiles(main, "tileControl2"));
                     Assert.Equal(BarItemVisibility.Always, Item(main, "ambiDeviceSetting").Visibility);
+                }
+                finally
+                {
+                    Close(main);
+                }
+            }
+        }
+
+        [Fact]
+        public void ADeletedToolLeavesTheFileOutputSwitchedOff()
+        {
+            using (new TempDataFolder())
+            {
+                TempDataFolder.SetUpMachine();
+                AddProject("P1", 0);
+                ProjectManager.CurrentProject.SaveSetting(ProjectSettingType.FileOutput, new FileOutputSetting { ExecuteOutput = false });
+                var main = Start("admin", "admin");
+                try
+                {
+                    Assert.Equal(new[] { "确定要删除算法工具T101？" }, AnswerMessageBoxes(() => Item(main, "bbAlgorithmToolDelete").PerformClick(), DialogResult.Yes));
+                    Assert.Empty(Tiles(main, "tileControl0"));
+                    Assert.False(ProjectManager.CurrentProject.LoadSetting<FileOutputSetting>(ProjectSettingType.FileOutput, false).ExecuteOutput);
                 }
                 finally
                 {

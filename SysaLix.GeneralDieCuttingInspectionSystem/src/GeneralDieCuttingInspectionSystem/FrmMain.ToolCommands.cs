@@ -249,8 +249,6 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem
                 }
                 keptFileItems.Add(item);
             }
-            // File output is switched on at every save, whatever it was before.
-            fileOutputSetting.ExecuteOutput = true;
             fileOutputSetting.SettingItems = keptFileItems;
             ProjectManager.CurrentProject.SaveSetting(ProjectSettingType.FileOutputSetting, fileOutputSetting);
             //处理PLC设置
