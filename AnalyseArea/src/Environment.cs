@@ -1606,13 +1606,14 @@ namespace AnalyseArea
                     AreaInfo[] remainAreas2 = remainAreas.ToArray();
                     for (int i = 0; i < remainAreas2.Length; i++)
                     {
-                        // Only later items in the same group are compared, so the last item of
-                        // each group keeps 99999. That value also goes into the spacing list.
+                        // Every other item in the same group is compared, so each keeps the
+                        // spacing to its nearest neighbour; only an item alone in its group keeps
+                        // 99999. That value also goes into the spacing list.
                         float minDist = 99999;
-                        for (int j = i + 1; j < remainAreas2.Length; j++)
+                        for (int j = 0; j < remainAreas2.Length; j++)
                         {
                             float dx = System.Math.Abs(remainAreas2[i].center.X - remainAreas2[j].center.X);
-                            if (dx < minDist)
+                            if (j != i && dx < minDist)
                             {
                                 minDist = dx;
                             }
@@ -1676,10 +1677,10 @@ namespace AnalyseArea
                     for (int i = 0; i < remainAreas2.Length; i++)
                     {
                         float minDist = 99999;
-                        for (int j = i + 1; j < remainAreas2.Length; j++)
+                        for (int j = 0; j < remainAreas2.Length; j++)
                         {
                             float dy = System.Math.Abs(remainAreas2[i].center.Y - remainAreas2[j].center.Y);
-                            if (dy < minDist)
+                            if (j != i && dy < minDist)
                             {
                                 minDist = dy;
                             }

@@ -120,6 +120,8 @@ namespace AnalyseArea.Tests
             var task = Task.Run(() => Analyse.analyseGrid(areas, 10, 10, true, true));
             Assert.True(task.Wait(TimeSpan.FromSeconds(10)), "analyseGrid did not return");
             Assert.DoesNotContain(0, task.Result);
+            // A regular grid has no area off it, the last of each row and column included.
+            Assert.Empty(task.Result);
         }
 
         private static int Differences(Bitmap bmp, Func<int, int, int> expected)
