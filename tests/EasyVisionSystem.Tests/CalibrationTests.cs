@@ -178,6 +178,18 @@ namespace SysaLix.Tests
                     // 调整 needs a calibration first.
                     Assert.Equal(new[] { "请先标定" }, ClickAndWait(form, "btnAdjust"));
                     Assert.Equal(new[] { "标定失败,[false,false,false,false]" }, ClickAndWait(form, "btnCalibrate"));
+
+                    // The stand-in finds no board: each second sub-camera 80 mm to the right, at
+                    // 0.5 mm a pixel. 调整 shows the stitch in the first viewer, and again from
+                    // the sub-camera images when repeated.
+                    var strings = new[] { "0.5;0;0", "0.5;80;0" };
+                    typeof(FrmVirtualCalibration).GetField("_calibrationString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .SetValue(form, new[] { strings, strings });
+                    var viewer = Find<CameraViewer>(form, "0");
+                    Assert.Equal(new[] { "调整完成" }, ClickAndWait(form, "btnAdjust"));
+                    var first = viewer.Image.Size;
+                    Assert.Equal(new[] { "调整完成" }, ClickAndWait(form, "btnAdjust"));
+                    Assert.Equal(first, viewer.Image.Size);
                 }
             }
         }

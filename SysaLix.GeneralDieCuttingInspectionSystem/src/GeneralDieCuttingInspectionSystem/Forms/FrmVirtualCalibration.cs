@@ -42,6 +42,10 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
         /// </summary>
         private string[][] _calibrationString;
         private double _phyPerPix;
+        /// <summary>
+        /// The sub-camera image that a stitched result replaced in its viewer, by that result.
+        /// </summary>
+        private Dictionary<Bitmap, Bitmap> _subImagesUnderStitch = new Dictionary<Bitmap, Bitmap>();
         private int _triggerLight;
         public FrmVirtualCalibration()
         {
@@ -218,7 +222,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                     // With two virtual cameras of two sub-cameras each it runs 0 to 3, matching
                     // the four flags. The image is cloned because GetStitch may invert it in
                     // place, and the viewer's own image must stay unchanged.
-                    flags[i * imageProcessFlowConfigs.Count + j]=GetStitch((Bitmap)_cameraViewers[i][j].Image.Clone(), out _calibrationString[i][j], i!=0);
+                    flags[i * imageProcessFlowConfigs.Count + j]=GetStitch((Bitmap)SubImage(_cameraViewers[i][j]).Clone(), out _calibrationString[i][j], i!=0);
                 }
             }
 
@@ -251,6 +255,14 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
             return result;
         }
 
+        /// <summary>
+        /// The viewer's sub-camera image, also where Adjust shows a stitched result in its place.
+        /// </summary>
+        private Bitmap SubImage(CameraViewer viewer)
+        {
+            return viewer.Image != null && _subImagesUnderStitch.TryGetValue(viewer.Image, out Bitmap subImage) ? subImage : viewer.Image;
+        }
+
         private void btnAdjust_Click(object sender, EventArgs e)
         {
             if (_calibrationString == null)
@@ -268,7 +280,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                 bmps[i] = new Bitmap[imageProcessFlowConfigs.Count];
                 for (int j = 0; j < imageProcessFlowConfigs.Count; j++)
                 {
-                    bmps[i][j] = ImageUtility.CloneBitmap(_cameraViewers[i][j].Image);
+                    bmps[i][j] = ImageUtility.CloneBitmap(SubImage(_cameraViewers[i][j]));
                 }
             }
             // The pixel size comes from the first sub-camera of the first virtual camera only. The
@@ -310,8 +322,10 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                 // A new 8bpp indexed bitmap does not carry a grey palette, so set one after
                 // unlocking and before display.
                 ImageUtility.SetGray8Palette(globalGray8Bmp);
-                // The stitched result replaces the image in the first viewer of each column, so
-                // Adjust reads that viewer's image as a stitched image on a later run.
+                // The stitched result replaces the image in the first viewer of each column (OK
+                // takes the image size from it); a later Calibrate or Adjust reads the sub-camera
+                // image under it.
+                _subImagesUnderStitch[globalGray8Bmp] = bmps[j][0];
                 _cameraViewers[j][0].SetImage(globalGray8Bmp);
             }
             
