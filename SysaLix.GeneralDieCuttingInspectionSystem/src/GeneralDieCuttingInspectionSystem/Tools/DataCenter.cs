@@ -89,10 +89,7 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Tools
                                     inspectionRecord.DiscardedCount = MainDetectMgr.DiscardedNumber;
                                     inspectionRecord.NgCount = MainDetectMgr.YieldStatistics.NgCount;
                                     inspectionRecord.YieldRate = (float)MainDetectMgr.YieldStatistics.Yield;
-                                    lock (_lock4InspectionRecord)
-                                    {
-                                        _inspectionRecordRepository.Update(inspectionRecord);
-                                    }
+                                    _inspectionRecordRepository.Update(inspectionRecord);
                                 }
                             }
                         }
