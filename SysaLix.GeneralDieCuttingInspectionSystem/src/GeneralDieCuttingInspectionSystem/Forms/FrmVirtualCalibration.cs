@@ -324,7 +324,9 @@ namespace SysaLix.GeneralDieCuttingInspectionSystem.Forms
                 ImageUtility.SetGray8Palette(globalGray8Bmp);
                 // The stitched result replaces the image in the first viewer of each column (OK
                 // takes the image size from it); a later Calibrate or Adjust reads the sub-camera
-                // image under it.
+                // image under it. The entry of the stitch it replaces is dropped, so only the
+                // stitch shown is kept.
+                if (_cameraViewers[j][0].Image != null) _subImagesUnderStitch.Remove(_cameraViewers[j][0].Image);
                 _subImagesUnderStitch[globalGray8Bmp] = bmps[j][0];
                 _cameraViewers[j][0].SetImage(globalGray8Bmp);
             }
